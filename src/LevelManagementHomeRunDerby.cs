@@ -1,0 +1,50 @@
+using UnityEngine;
+
+public class LevelManagementHomeRunDerby : MonoBehaviour {
+
+	public static LevelManagementHomeRunDerby instance;
+	
+	private bool mbGameOver;
+	
+	public float _TotalHealthRest = 1;
+	
+	public float _MaxHealth = 1;
+	
+	void Start () 
+	{
+		instance = this;
+	}
+	
+	/// <summary>
+	/// Health is clamped at 0, and reaching it latches mbGameOver once.
+	/// </summary>
+	public void HealthBarIncreseDecrese(float pHealthReduce, bool pIncrese)
+	{
+		switch(pIncrese)
+		{
+		case false: _TotalHealthRest -= pHealthReduce;
+		break;
+		
+		case true: _TotalHealthRest += pHealthReduce;
+		break;
+		}
+		
+		if(_TotalHealthRest <= 0 && mbGameOver == false)
+		{
+			_TotalHealthRest = 0;
+			
+			// Only a reduction of exactly 0.16f fires the event. Other amounts still latch
+			// mbGameOver.
+			if(pHealthReduce == 0.16f)
+			{
+				EventManagerHomeRunDerby.instance.GameOverTrigger();
+			}
+			
+			mbGameOver = true;
+		}
+	}
+	
+	private void GameOverLastPitch()
+	{
+	}
+}

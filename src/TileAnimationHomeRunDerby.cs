@@ -1,0 +1,86 @@
+using UnityEngine;
+
+public class TileAnimationHomeRunDerby : MonoBehaviour 
+{
+	private Vector2 	mUVOffset = new Vector2(0.0f, 0.0f);
+	
+	public	float 		_MoveRatio = 0.01f,
+	
+						_MoveRatioY = 0.01f;
+						
+	private bool		_GameRunning = true;
+	
+	public	GameObject	_Target;
+	
+	public	RunningObject	_eRunningState;
+	
+	public	enum RunningObject : int
+	{
+		RunningAlways = 0,
+		NotAlways
+	}
+
+	void Update () 
+	{
+		if(_Target!=null)
+		{
+			// With a target, the offset follows its position, e.g. x 250 at ratio 0.01 gives 2.5
+			// and the fraction 0.5 is kept.
+			float t = _Target.transform.position.x;
+			float i = _Target.transform.position.y;
+			
+			t *=  _MoveRatio;
+			i *=  _MoveRatioY;
+			
+			// The whole part is removed to keep the offset within the wrap range of a tiled
+			// texture; casting to int rounds toward zero, so negative positions give negative
+			// fractions.
+			int n = (int)t;
+			int j = (int)i;
+			
+			t -= n;
+			i -= j;
+			
+			mUVOffset.x = t;
+			mUVOffset.y = i;
+			
+			GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", mUVOffset);
+		}
+		else if(_GameRunning|| _eRunningState == RunningObject.RunningAlways)
+		{
+			float t = mUVOffset.x;
+			float i = mUVOffset.y;
+			
+			// Moves a fixed amount each frame, independent of frame time, so the scroll speed
+			// follows the frame rate.
+			t += _MoveRatio*0.02f;
+			i += _MoveRatioY*0.02f;
+			
+			int n = (int)t;
+			int j = (int)i;
+			
+			t -= n;
+			i -= j;
+			
+			mUVOffset.x = t;
+			mUVOffset.y = i;
+			
+			GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", mUVOffset);
+		}
+
+	}
+	//if game over the it will not be running..because it is present in field
+	void GameOver()
+	{
+		_GameRunning = false;
+	}
+	
+	/// <summary>
+	/// Resumes scrolling and resets the texture to its starting offset.
+	/// </summary>
+	void GameRestart()
+	{
+		_GameRunning = true;
+		mUVOffset = new Vector2(0.0f,0.0f);
+	}
+}

@@ -1,0 +1,87 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves a scroll bar opposite to the parent's vertical motion, scaled by a multiplier.
+/// </summary>
+public class barScroll : MonoBehaviour
+{
+
+	#region Members
+
+	public Transform _parent;
+
+	/// <summary>
+	///  Represents the magic number which can be tweaked for varying positions
+	/// </summary>
+	public float barspeedmultiplier = 0.75f;
+
+	/// <summary>
+	/// Represents the local reference to the transform of parent for buton
+	/// </summary>
+	private Transform mtrparent;
+
+	/// <summary>
+	/// Represents the gameobject reference to transform of the bar
+	/// </summary>
+	private Transform mytransform;
+
+	/// <summary>
+	/// Represents the initial position of the bar
+	/// </summary>
+	private Vector3 barinitialposition;
+
+	/// <summary>
+	/// Represents the positional shift of parent
+	/// </summary>
+	private float mfparentshift;
+
+	/// <summary>
+	/// Represents the current parent position
+	/// </summary>
+	private float mfCurrentparentpos;
+
+	/// <summary>
+	/// Represents the smoothness multiplier factor
+	/// </summary>
+	private float smoothnessmultiplier = 1f;
+
+	/// <summary>
+	/// Represents the flag for the credit page
+	/// </summary>
+	public bool _iscredit = false;
+
+	#endregion
+	#region Methods
+	/// <summary>
+	/// Start is called on the frame when a script is enabled just before
+	/// any of the Update methods is called the first time.
+	/// </summary>
+	void Start()
+	{
+		mtrparent = _parent.transform;
+		mytransform = gameObject.transform;
+		barinitialposition = mytransform.position;
+		// Uses the first frame's delta as a constant factor rather than a value updated each
+		// frame.
+		if (_iscredit == true) smoothnessmultiplier = Time.deltaTime;
+	}
+
+	/// <summary>
+	/// Update is called every frame, if the MonoBehaviour is enabled.
+	/// </summary>
+	void Update()
+	{
+		// Works out the parent's movement since the last frame; on the first frame the stored
+		// shift is zero, so this is the negative of the parent's Y position.
+		mfCurrentparentpos = mfparentshift - mtrparent.position.y;
+		mfparentshift = mtrparent.position.y;
+		// X and Z stay pinned to their initial values while only Y accumulates.
+		mytransform.position = new Vector3
+			(barinitialposition.x,
+			 mytransform.position.y + (barspeedmultiplier * mfCurrentparentpos) * smoothnessmultiplier,
+			barinitialposition.z
+			);
+	}
+
+	#endregion
+}
