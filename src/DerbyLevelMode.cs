@@ -777,7 +777,7 @@ public class DerbyLevelMode : MonoBehaviour {
     /// </summary>
     public void FirstModeinit(HandleAIAndPlayer pHandleAIAndPlayer)
     {
-        if (pHandleAIAndPlayer._PlayerGameState == HandleAIAndPlayer.PlayerGameStates.NewGame)
+        if (pHandleAIAndPlayer._PlayerGameState == HandleAIAndPlayer.PlayerGameState.InGameState)
         {
             for (int i = 0; i < 10; i++)
             {
@@ -802,7 +802,7 @@ public class DerbyLevelMode : MonoBehaviour {
     
     public void SecondModeInit(HandleAIAndPlayer pHandleAIAndPlayer)
     {
-        if (pHandleAIAndPlayer._PlayerGameState == HandleAIAndPlayer.PlayerGameStates.NewGame)
+        if (pHandleAIAndPlayer._PlayerGameState == HandleAIAndPlayer.PlayerGameState.InGameState)
         {
             for (int i = 0; i < 10; i++)
             {

@@ -43,7 +43,7 @@ public class LevelProgressionManager : MonoBehaviour
 		instance = this;
 	}
 
-	public void UpgrateCoins(int pCoinsAdded, bool bAdded)
+	public void UpgrateCoins(int pCoinsAdded, bool bAdded = true)
 	{
 		switch (bAdded)
 		{
@@ -60,7 +60,7 @@ public class LevelProgressionManager : MonoBehaviour
 		PlayerPrefs.SetInt("TotalCoin", _TotalCoin);
 	}
 
-	public void UpgrateTickets(int pTicketsAdded, bool bAdded)
+	public void UpgrateTickets(int pTicketsAdded, bool bAdded = true)
 	{
 		switch (bAdded)
 		{
@@ -75,7 +75,7 @@ public class LevelProgressionManager : MonoBehaviour
 		PlayerPrefs.SetInt("TotalTickets", _TotalTickets);
 	}
 
-	public void UpgrateTotalScoreForLevel(int pScoreAdded, bool bAdded)
+	public void UpgrateTotalScoreForLevel(int pScoreAdded, bool bAdded = true)
 	{
 		switch (bAdded)
 		{

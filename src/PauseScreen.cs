@@ -19,7 +19,7 @@ public class PauseScreen :GUIItemsManager {
     bool mbisgamequit;
     void Awake()
     {
-        if(transform.name=="PauseMenu(Clone)")
+        if(transform.name=="PauseMenu")
         {
             ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.Show_FullScreen_Ads, "2", null);
         }
