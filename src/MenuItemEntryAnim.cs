@@ -81,7 +81,7 @@ public class MenuItemEntryAnim : MonoBehaviour
 			mvStartPos = transform.position;
 		}
 
-		mfTime += Time.deltaTime;
+		mfTime += Time.unscaledDeltaTime;
 		float lfT = _Duration > 0f ? Mathf.Clamp01(mfTime / _Duration) : 1f;
 		transform.position = Vector3.Lerp(mvStartPos, _EndPos, lfT);
 		transform.localScale = Vector3.Lerp(_StartScale, _EndScale, lfT);

@@ -52,10 +52,40 @@ namespace Tests
 			return BallGenerationHomeRunDerby.instance.CreatedBall.GetComponent<BallControlsHomeRunDerby>();
 		}
 
+		/// <summary>Steps until the ball's hit is scored (its state leaves Hit).</summary>
+		static void Land(BallControlsHomeRunDerby ball)
+		{
+			Until(() => ball == null || ball._BallState != BallControlsHomeRunDerby.BallState.Hit);
+		}
+
+		/// <summary>Steps until the current screen of the secondary manager is the named one.</summary>
+		static T Loaded<T>(string name, float seconds = 120f) where T : GUIItemsManager
+		{
+			Until(() => Find<T>(name) != null && Find<T>(name).meState == eGUI_ITEMS_MANAGER_STATE.Settled, seconds);
+			return Find<T>(name);
+		}
+
 		/// <summary>Taps the middle of the screen, away from the HUD's buttons.</summary>
 		static void TapScreen()
 		{
-			Host.Tap(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+			Host.Tap(new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
+		}
+
+		/// <summary>
+		/// Aims the stick as tilt would, with the ball's centre dx right of and dy above the stick's
+		/// centre once the ball is near, and taps when the ball touches the stick.
+		/// </summary>
+		static BallControlsHomeRunDerby Swing(float dx, float dy)
+		{
+			BallControlsHomeRunDerby ball = NextBall();
+			Until(() => ball.transform.position.z < 4f);
+			Vector3 next = ball.transform.position + ball.GetComponent<Rigidbody>().velocity / 30f;
+			Stick.transform.position = new Vector3(next.x - dx, next.y - dy, Stick.transform.position.z);
+			Host.Step(1f / 30f);
+			Assert.Equal(StickControlsHomeRunDerby.CollisionStay.Contacts, Stick._CollisionStay);
+			Stick.transform.position = new Vector3(ball.hit1.point.x - dx, ball.hit1.point.y - dy, Stick.transform.position.z);
+			TapScreen();
+			return ball;
 		}
 
 		[Fact]
@@ -73,6 +103,136 @@ namespace Tests
 			Assert.True(ball.transform.position.z < z - 5f);
 			PopUpManagerHomeRunDerby popup = Find<PopUpManagerHomeRunDerby>("SpeedPopUp(Clone)");
 			Assert.Matches("^(Fast|Curve|Fast Curve|Sinker) Ball \\d\\d MPH$", popup._PopUpText[0].text);
+		}
+	
+		[Fact]
+		public void TiltMovesTheStickWithinItsLimits()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			StickControlsHomeRunDerby stick = Stick;
+			Vector3 start = stick.transform.position;
+			Host.SetTilt(new Vector3(0.05f, -1, 0));
+			Host.Step(1f / 30f);
+			Assert.True(stick.transform.position.x > start.x + 0.2f);
+			Host.SetTilt(new Vector3(0.05f, -1, -0.05f));
+			Host.Step(1f / 30f);
+			Assert.True(stick.transform.position.y > start.y + 0.2f);
+			Host.SetTilt(new Vector3(3, -1, -3));
+			Host.Run(0.2f);
+			Assert.Equal(new Vector3(stick._XMaxValue, stick._YMaxValue, start.z), stick.transform.position);
+		}
+
+		[Fact]
+		public void ATapWhileTheBallTouchesTheStickLaunchesItWithTheShotCameraOfItsAngle()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = Swing(0.06f, -0.15f);
+			TabControlsHomeRunDerby tab = Find<TabControlsHomeRunDerby>("TabControls");
+			Assert.Equal(BallControlsHomeRunDerby.BallState.Hit, ball._BallState);
+			Assert.Equal(GameManagerHomeRunDerby.ShotHit.Hit, GameManager._ShotHit);
+			Vector3 v = ball.GetComponent<Rigidbody>().velocity;
+			Assert.True(v.z > 15f && v.y > 10f && v.x > 0f);
+			// 6 to 18 degrees to the right is the sixth of the nine shot cameras.
+			Assert.InRange(tab._xDiff + tab._xDiffBg, 6f, 18f);
+			Assert.True(GameManager._Camera[5].activeSelf);
+			Assert.Equal(ball.transform, GameManager._Camera[5].GetComponent<SmoothLookAtHomeRunDerby>().target);
+			Assert.False(GameManager._MainCamera.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void ATapThatMissesIsAnOutAndTheSweetSpotPlaysTheEffectCameraBeforeTheLaunch()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = NextBall();
+			Until(() => GameManager._HitBall == GameManagerHomeRunDerby.HitBall.CanHit);
+			TapScreen();
+			Assert.Equal(1, Scoring._Outs);
+			Assert.Equal(GameManagerHomeRunDerby.HitBall.NotHit, GameManager._HitBall);
+			Until(() => ball == null);
+			Assert.Equal(GameManagerHomeRunDerby.ShotHit.Miss, GameManager._ShotHit);
+			Assert.NotNull(GameObject.Find("WhiffPopUp1(Clone)") ?? GameObject.Find("WhiffPopUp2(Clone)") ?? GameObject.Find("WhiffPopUp3(Clone)"));
+
+			ball = Swing(0f, 0f);
+			Assert.NotEqual(BallControlsHomeRunDerby.BallState.Hit, ball._BallState);
+			Assert.True(ball.GetComponent<Rigidbody>().isKinematic);
+			Assert.True(GameManager._SlowEffectCamera.activeSelf || GameManager._CameraParticleEffect.activeSelf);
+			Assert.Equal(0.5f, Time.timeScale);
+			Until(() => ball._BallState == BallControlsHomeRunDerby.BallState.Hit);
+			Assert.False(ball.GetComponent<Rigidbody>().isKinematic);
+			Assert.True(ball.GetComponent<Rigidbody>().velocity.z > 20f);
+			Assert.False(GameManager._SlowEffectCamera.activeSelf || GameManager._CameraParticleEffect.activeSelf);
+			Assert.True(GameManager._Camera[4].activeSelf);
+			Assert.Equal(1, Scoring._Outs);
+		}
+
+		[Fact]
+		public void AHomeRunIntoTheStandsScoresWithItsPopupStatisticsAndExtraTimeThenTheNextPitchComes()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = Swing(0.06f, -0.15f);
+			Land(ball);
+			int distance = GameStatesmanager.instance._HighestDistanceHomeRun;
+			Assert.InRange(distance, 200, 500);
+			Assert.Equal(distance + 250, Scoring._Score);
+			Assert.Equal("+" + distance, Find<GUIText>("HomeRunPopUp(Clone)/ScoreCount").text);
+			Assert.Equal(1, GameStatesmanager.instance._HomeRunCount);
+			Assert.Equal(1, GameStatesmanager.instance._LongestStrek);
+			Assert.Equal(distance, GameStatesmanager.instance._BallTravelled);
+			Assert.Equal(distance / 100, GameManager._ExtraHomeRunTime);
+			Assert.Equal(0, Scoring._Outs);
+			Until(() => ball == null);
+			Assert.True(GameManager._MainCamera.gameObject.activeSelf);
+			Assert.False(GameManager._Camera[5].activeSelf);
+			Assert.NotEqual(ball, NextBall());
+		}
+
+		[Fact]
+		public void OutOfTheParkTheLightAndThe2XTargetPayTheirBonusesAndThreeInARowMoveThePitcher()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = Swing(0f, 0.1f);
+			Land(ball);
+			Assert.InRange(Scoring._Score, 1100, 1500);
+			Assert.NotNull(GameObject.Find("HomeRunOutPopUp(Clone)"));
+
+			int score = Scoring._Score;
+			ball = Swing(-0.1f, 0.1f);
+			Land(ball);
+			Assert.InRange(Scoring._Score - score, 2100, 2500);
+			Assert.False(Find<Renderer>("LightTowerLeft").enabled);
+			Assert.Equal(new[] { "1", "12" }, Platform.Achievements.ToArray());
+
+			score = Scoring._Score;
+			ball = Swing(-0.1f, -0.15f);
+			Land(ball);
+			int distance = (Scoring._Score - score - 250) / 2;
+			Assert.InRange(distance, 200, 500);
+			Assert.True(Find<BreckingEffectHomeRunDerby>("2X").enabled);
+			Assert.Equal("2X", Find<GUIText>("HomeRunPopUp(Clone)/Mul").text);
+			Assert.Equal(1, GameManager._MulValue);
+			Assert.Equal(3, GameStatesmanager.instance._LongestStrek);
+			Assert.Equal(1, Scoring._ExtraBall);
+			Assert.Equal(GameManagerHomeRunDerby.ExtraPitcherGoodSadFeel.GoodFeelling, GameManager._ExtraPitcherGoodSadFeel);
+			Assert.Equal(1.75f, GameManager._BallThrowTime);
+		}
+
+		[Fact]
+		public void AShortFlyIsAnOutOnTheGroundAndAFoulIsAnOutAtTheWall()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = Swing(-0.1f, -0.25f);
+			Land(ball);
+			Assert.Equal(1, Scoring._Outs);
+			Assert.NotNull(GameObject.Find("HitPopUp(Clone)"));
+			Assert.Equal(0, GameStatesmanager.instance._HomeRunCount);
+			Assert.InRange(Scoring._Score, 100, 499);
+
+			ball = Swing(0.45f, 0.1f);
+			Until(() => ball == null);
+			Assert.Equal(2, Scoring._Outs);
+			Assert.Equal(GameManagerHomeRunDerby.ShotHit.fall, GameManager._ShotHit);
+			Assert.NotNull(GameObject.Find("FoulPopUp(Clone)"));
+			NextBall();
 		}
 	}
 }

@@ -32,21 +32,17 @@ namespace Example
 			Build.Obj<LevelManagementHomeRunDerby>("LevelManagement");
 			Build.Obj<GyrometerWithAccelerometer>("GyrometerWithAccelerometer");
 
-			// Field: ground, the home-run stands, the out-of-park roof, a light tower and the targets.
+			// Field: ground, the home-run stands, the out-of-park space above them, two light towers
+			// and the targets in front of the stands.
 			Collider("Ground", "ground", new Vector3(0, -1, 100), new Vector3(400, 2, 400));
-			Collider("StadiumHomeRun", "StadiumHomeRun", new Vector3(0, 15, 75), new Vector3(80, 30, 2));
-			Collider("OutOfPark", "OutOfHomeRun", new Vector3(0, 45, 90), new Vector3(200, 30, 30));
+			Collider("Stands", "StadiumHomeRun", new Vector3(0, 10, 61), new Vector3(90, 20, 2));
+			Collider("OutOfPark", "OutOfHomeRun", new Vector3(0, 40, 80), new Vector3(200, 40, 40));
 			CheckHigherAndLowerDeviceHomeRunDerby lights = Build.Obj<CheckHigherAndLowerDeviceHomeRunDerby>("CheckHigherAndLowerDevice");
 			lights.ActiveOnHighterOnLowerDevice = new GameObject[0];
-			lights.ActiveOnLowerOnLowerDevice = new[] { LightTower("LightTowerLeft", -30), LightTower("LightTowerRight", 30) };
-			foreach (string target in new[] { "2X", "3X", "5X" })
-			{
-				GameObject t = Collider(target, "Untagged", new Vector3(target == "2X" ? -20 : target == "3X" ? 0 : 20, 20, 73), new Vector3(6, 6, 1)).gameObject;
-				t.AddComponent<Renderer>();
-				Build.Obj("Piece", t.transform);
-				Build.Obj("Particles", t.transform);
-				t.AddComponent<BreckingEffectHomeRunDerby>().enabled = false;
-			}
+			lights.ActiveOnLowerOnLowerDevice = new[] { LightTower("LightTowerLeft", new Vector3(-20, 28, 57)), LightTower("LightTowerRight", new Vector3(20, 28, 57)) };
+			Target("2X", new Vector3(-15, 14, 57));
+			Target("3X", new Vector3(0, 13, 57));
+			Target("5X", new Vector3(-20, 6, 57));
 
 			// The stick the batter aims with tilt: its image, base and ring, on their layers.
 			GameObject stick = Build.Obj("StickImage1");
@@ -154,15 +150,15 @@ namespace Example
 			tab._Camera = mainCamera.GetComponent<Camera>();
 			tab._hitSound = Sounds("Hit", 4);
 			// The sweet spot: a contact this near the stick's centre plays an effect camera.
-			tab.mf_XEffectCameraMin = -4f;
-			tab.mf_XEffectCameraMax = 4f;
-			tab.mf_YEffectCameraMin = -0.05f;
-			tab.mf_YEffectCameraMax = 0.05f;
+			tab.mf_XEffectCameraMin = -8f;
+			tab.mf_XEffectCameraMax = 8f;
+			tab.mf_YEffectCameraMin = -0.08f;
+			tab.mf_YEffectCameraMax = 0.08f;
 
 			// The walls: behind the plate (a pitch that gets by) and the two foul walls.
 			Wall("BackWall", OuterWallHomeRunDerby.eOutCondition.OutStraight, new Vector3(0, 5, -3), new Vector3(40, 10, 1), stickControls, mainCamera);
-			Wall("LeftWall", OuterWallHomeRunDerby.eOutCondition.OutLeftRightFall, new Vector3(-41, 25, 40), new Vector3(2, 50, 80), stickControls, mainCamera);
-			Wall("RightWall", OuterWallHomeRunDerby.eOutCondition.OutLeftRightFall, new Vector3(41, 25, 40), new Vector3(2, 50, 80), stickControls, mainCamera);
+			Wall("LeftWall", OuterWallHomeRunDerby.eOutCondition.OutLeftRightFall, new Vector3(-45, 30, 30), new Vector3(2, 60, 60), stickControls, mainCamera);
+			Wall("RightWall", OuterWallHomeRunDerby.eOutCondition.OutLeftRightFall, new Vector3(45, 30, 30), new Vector3(2, 60, 60), stickControls, mainCamera);
 
 			AddBattingScreens();
 		}
@@ -191,8 +187,11 @@ namespace Example
 		static void Hud(string name, GameLevelManagerHomeRunDerby.GameMode mode)
 		{
 			GamePlayGUIItemsManagerHomeRunDerby gui = Build.Screen<GamePlayGUIItemsManagerHomeRunDerby>(SecondManager, name, "Pitch", "Restart", "Pause");
+			// Pause sits in the top right corner, where a tap is not a swing.
 			gui._pausebutton = Build.Child(gui.gameObject, "Pause");
+			gui._pausebutton.transform.localPosition = new Vector3(0.97f, 0.96f, 0);
 			gui._Dummypause = Build.Image("Dummypause", gui.transform).gameObject;
+			gui._Dummypause.transform.localPosition = gui._pausebutton.transform.localPosition;
 			gui._Dummypause.SetActive(false);
 			GameLevelManagerHomeRunDerby level = gui.gameObject.AddComponent<GameLevelManagerHomeRunDerby>();
 			level._GameMode = mode;
@@ -310,15 +309,25 @@ namespace Example
 		}
 
 		/// <summary>A light tower whose lamp, named "Light", is hit by the ball.</summary>
-		static GameObject LightTower(string name, float x)
+		static GameObject LightTower(string name, Vector3 lampPosition)
 		{
 			GameObject tower = Build.Obj(name);
 			tower.AddComponent<Renderer>();
 			BoxCollider lamp = Build.Obj<BoxCollider>("Light", tower.transform);
-			lamp.transform.position = new Vector3(x, 40, 74);
+			lamp.transform.position = lampPosition;
 			lamp.transform.localScale = new Vector3(10, 6, 1);
 			Build.Obj("Bulb", lamp.transform);
 			return tower;
+		}
+
+		/// <summary>A multiplier target that breaks into pieces when hit.</summary>
+		static void Target(string name, Vector3 position)
+		{
+			GameObject target = Collider(name, "Untagged", position, new Vector3(8, 5, 1)).gameObject;
+			target.AddComponent<Renderer>();
+			Build.Obj("Piece", target.transform);
+			Build.Obj("Particles", target.transform);
+			target.AddComponent<BreckingEffectHomeRunDerby>().enabled = false;
 		}
 
 		static void Wall(string name, OuterWallHomeRunDerby.eOutCondition condition, Vector3 position, Vector3 size, StickControlsHomeRunDerby stick, GameObject camera)

@@ -8,7 +8,7 @@ namespace UnityEngine
 	/// <summary>The frame clock; timeScale scales time and deltaTime.</summary>
 	public static class Time
 	{
-		static float mTime, mDelta, mReal;
+		static float mTime, mDelta, mReal, mUnscaled;
 		internal static bool mInFixed;
 
 		public static float timeScale = 1f;
@@ -17,17 +17,19 @@ namespace UnityEngine
 		public static float time { get { return mTime; } }
 		public static float deltaTime { get { return mInFixed ? fixedDeltaTime * timeScale : mDelta; } }
 		public static float realtimeSinceStartup { get { return mReal; } }
+		public static float unscaledDeltaTime { get { return mInFixed ? fixedDeltaTime : mUnscaled; } }
 
 		internal static void BeginFrame(float seconds)
 		{
 			mReal += seconds;
+			mUnscaled = seconds;
 			mDelta = seconds * timeScale;
 			mTime += mDelta;
 		}
 
 		internal static void Reset()
 		{
-			mTime = mDelta = mReal = 0;
+			mTime = mDelta = mReal = mUnscaled = 0;
 			timeScale = 1f;
 			fixedDeltaTime = 0.02f;
 		}
