@@ -149,7 +149,7 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 	
 	private void Checkrevivecondition()
 	{
-		if(!GameStatesmanager.instance._isRevive)
+		if(GameStatesmanager.instance._isRevive)
 		{
 			_LastChanceText.SetActive(true);
 			_GoOut.SetActive(false);

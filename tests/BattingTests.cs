@@ -65,6 +65,36 @@ namespace Tests
 			return Find<T>(name);
 		}
 
+		/// <summary>Misses a swing at the next pitch: the tap comes before the ball reaches the stick.</summary>
+		static void MissNextPitch()
+		{
+			NextBall();
+			Until(() => GameManager._HitBall == GameManagerHomeRunDerby.HitBall.CanHit);
+			TapScreen();
+		}
+
+		/// <summary>The seconds the Arcade clock shows, "m:ss".</summary>
+		static int Clock(GameLevelManagerHomeRunDerby level)
+		{
+			string[] parts = level._TotalTimeRest.text.Split(':');
+			Assert.Equal(2, parts[1].Length);
+			return int.Parse(parts[0]) * 60 + int.Parse(parts[1]);
+		}
+
+		/// <summary>A text of a screen by name.</summary>
+		static GUIText Text(Component screen, string name)
+		{
+			return Build.Child(screen.gameObject, name).GetComponent<GUIText>();
+		}
+
+		/// <summary>A returning player's saved totals, set before the scene loads.</summary>
+		static void Saved(int coins, int tickets)
+		{
+			PlayerPrefs.SetInt("LoadticketandCoin", 1);
+			PlayerPrefs.SetInt("TotalCoin", coins);
+			PlayerPrefs.SetInt("TotalTickets", tickets);
+		}
+
 		/// <summary>Taps the middle of the screen, away from the HUD's buttons.</summary>
 		static void TapScreen()
 		{
@@ -233,6 +263,179 @@ namespace Tests
 			Assert.Equal(GameManagerHomeRunDerby.ShotHit.fall, GameManager._ShotHit);
 			Assert.NotNull(GameObject.Find("FoulPopUp(Clone)"));
 			NextBall();
+		}
+	
+		[Fact]
+		public void TheArcadeClockRunsWithTheTimeHomeRunsAddAndAtZeroAScoreNearTheBestIsOfferedExtraTime()
+		{
+			GameLevelManagerHomeRunDerby level = StartRound(GameManagerHomeRunDerby.GameMode.Arcade).GetComponent<GameLevelManagerHomeRunDerby>();
+			PlayerPrefs.SetInt("TotalScoreMax", 800);
+			Host.Run(1f);
+			Assert.Equal(90 - (int)Math.Ceiling(TimeManagement.instance._TotalTime), Clock(level));
+			BallControlsHomeRunDerby ball = Swing(0.06f, -0.15f);
+			Land(ball);
+			Host.Run(0.2f);
+			Assert.Equal(2, GameManager._ExtraHomeRunTime);
+			Assert.Equal(92 - (int)Math.Ceiling(TimeManagement.instance._TotalTime), Clock(level));
+			Assert.Equal(Scoring._Score.ToString(), level._TotalScore.text);
+			Assert.Equal("1", level._HomeRunText.text);
+			Assert.Equal("0", level._OutText.text);
+			AddExtratime revive = Loaded<AddExtratime>("AddExtratime");
+			Assert.True(TimeManagement.instance._TotalTime >= 92f);
+			Assert.Equal(BallGenerationHomeRunDerby.BallType.EffectBall, BallGenerationHomeRunDerby.instance._BallTypeWithTime);
+			Assert.Equal(Scoring._Score, GameManager._TotalScore);
+			Assert.Equal(Scoring._Score.ToString(), revive._CurrentScore.text);
+			Assert.Equal("800", revive._BestScore.text);
+		}
+
+		[Fact]
+		public void ClassicEndsAtItsOutsLimitWithTheClassicResultsAndEscapeLeavesForTheFirstScene()
+		{
+			GameLevelManagerHomeRunDerby level = StartRound(GameManagerHomeRunDerby.GameMode.Classic).GetComponent<GameLevelManagerHomeRunDerby>();
+			Assert.False(level._LastChanceText.activeSelf);
+			for (int i = 1; i < 7; i++) MissNextPitch();
+			Host.Run(0.2f);
+			Assert.Equal("6", level._OutText.text);
+			MissNextPitch();
+			GameOverManagerHomeRunDerby results = Loaded<GameOverManagerHomeRunDerby>("GameoverClassicmode", 5f);
+			Assert.Equal("2_0", Platform.Scores.Last());
+			Assert.Equal(7, Scoring._Outs);
+			Host.SetKey(KeyCode.Escape, true);
+			Host.Step(1f / 30f);
+			Assert.Equal(0, Application.loadedLevel);
+		}
+
+		[Fact]
+		public void PauseHoldsTheBallAndTheClockAndTheLevelScreenLoadedAgainPlaysOn()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = NextBall();
+			Host.Run(0.1f);
+			Build.Tap("Pause");
+			Rigidbody body = ball.GetComponent<Rigidbody>();
+			Assert.Equal(GameManagerHomeRunDerby.GameState.Pause, GameManager._gameState);
+			Assert.Equal(0f, Time.timeScale);
+			Assert.True(body.isKinematic);
+			Host.Step(1f / 30f);
+			Assert.Null(Find<GamePlayGUIItemsManagerHomeRunDerby>(DerbyScenes.ArcadeLevel));
+			Vector3 at = ball.transform.position;
+			float clock = TimeManagement.instance._TotalTime;
+			Host.Run(1f);
+			Assert.Equal(at, ball.transform.position);
+			Assert.Equal(clock, TimeManagement.instance._TotalTime);
+
+			// Resume counts down on the menus' countdown screens, whose end loads the level screen again.
+			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ArcadeLevel);
+			Host.Run(1f);
+			Assert.Equal(GameManagerHomeRunDerby.GameState.Play, GameManager._gameState);
+			Assert.Equal(1f, Time.timeScale);
+			Assert.False(body.isKinematic);
+			Assert.True(ball.transform.position.z < at.z - 5f);
+
+			Host.ApplicationPause(true);
+			Assert.Equal(GameManagerHomeRunDerby.GameState.Pause, GameManager._gameState);
+			Assert.Equal(0f, Time.timeScale);
+			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ArcadeLevel);
+			Host.Run(1f);
+			Assert.Equal(1f, Time.timeScale);
+			Build.Tap("Restart");
+			Assert.Equal(0, Application.loadedLevel);
+		}
+
+		[Fact]
+		public void ExtraTimeForCoinsGivesTheClockBackAndTheRoundPlaysOn()
+		{
+			Saved(300, 0);
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			PlayerPrefs.SetInt("TotalScoreMax", 800);
+			Land(Swing(0.06f, -0.15f));
+			Loaded<AddExtratime>("AddExtratime");
+			Host.Run(1.1f);
+			Assert.Equal("9", Find<AddExtratime>("AddExtratime")._Countdowntext.text);
+			Build.Tap("usecoins");
+			Assert.Equal(100, LevelProgressionManager.instance._TotalCoin);
+			Assert.Equal(59f, TimeManagement.instance._TotalTime);
+			Assert.True(GameStatesmanager.instance._isRevive);
+
+			// The countdown ("CountDown3", the menus' screens) ends by loading the level screen.
+			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ArcadeLevel);
+			Host.Run(1f);
+			Assert.InRange(Clock(Find<GameLevelManagerHomeRunDerby>(DerbyScenes.ArcadeLevel)), 29, 31);
+			NextBall();
+			Assert.Equal(GameManagerHomeRunDerby.GameState.Play, GameManager._gameState);
+		}
+
+		[Fact]
+		public void AClassicChanceForAWatchedVideoSetsTheOutsBackAndShowsTheLastChance()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Classic);
+			PlayerPrefs.SetInt("TotalScoreMaxClassic", 800);
+			Land(Swing(0.06f, -0.15f));
+			for (int i = 0; i < 7; i++) MissNextPitch();
+			Loaded<AddExtrachance>("Addanotherchance", 5f);
+			Platform.MakeNextVideoWatched();
+			Build.Tap("watchvideosbutton");
+			Host.Run(1.1f);
+			Assert.Equal(6, Scoring._Outs);
+			Assert.Null(Find<AddExtrachance>("Addanotherchance"));
+
+			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ClassicLevel);
+			Host.Run(1f);
+			GameLevelManagerHomeRunDerby level = Find<GameLevelManagerHomeRunDerby>(DerbyScenes.ClassicLevel);
+			Assert.True(level._LastChanceText.activeSelf);
+			Assert.False(level._TotalOut.activeSelf);
+			MissNextPitch();
+			Loaded<GameOverManagerHomeRunDerby>("GameoverClassicmode", 5f);
+		}
+
+		[Fact]
+		public void TheResultsShowTheRoundSaveTheBestsCreditCoinsAndSendTheScoreAndPlayAgainClearsTheRound()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			Land(Swing(0.06f, -0.15f));
+			GameOverManagerHomeRunDerby results = Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby");
+			GameStatesmanager states = GameStatesmanager.instance;
+			int score = Scoring._Score, distance = states._HighestDistanceHomeRun;
+			int coins = distance / 100 + 2 + 5 + distance / 20;
+			Assert.Equal(score.ToString(), Text(results, "TotalScore").text);
+			Assert.Equal(distance.ToString(), Text(results, "LongestHr").text);
+			Assert.Equal("1", Text(results, "HomeRunTotal").text);
+			Assert.Equal(score, PlayerPrefs.GetInt("TotalScoreMax"));
+			Assert.Equal(distance, PlayerPrefs.GetInt("LongestHrMax"));
+			Assert.Equal(1, PlayerPrefs.GetInt("HomeRunTotalMax"));
+			Assert.Equal(50 + coins, LevelProgressionManager.instance._TotalCoin);
+			Assert.Equal(100 + coins / 25, LevelProgressionManager.instance._TotalTickets);
+			Assert.Equal((50 + coins).ToString(), Text(results, "TotalCoins").text);
+			Assert.Equal("1_" + score, Platform.Scores.Single());
+			Build.Tap("Achievement");
+			Build.Tap("LeaderBoard");
+			Assert.Equal(new[] { "Show_Achievement", "Show_Score" }, Platform.Requests.Skip(Platform.Requests.Count - 2).ToArray());
+
+			Build.Tap("PlayAgain");
+			Assert.Equal(0, Scoring._Score);
+			Assert.Equal(0, states._HomeRunCount);
+			Assert.Equal(0f, TimeManagement.instance._TotalTime);
+			Assert.NotNull(GameObject.Find("Multipler"));
+			Host.Run(0.5f);
+			Assert.Null(Find<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby"));
+			Assert.Equal("Show_FullScreen_Ads", Platform.Requests.Last());
+		}
+
+		[Fact]
+		public void CareerMilestonesSendTheirAchievementsAndTheRoundsScoreRaisesTheLevel()
+		{
+			Saved(0, 0);
+			PlayerPrefs.SetInt("CarrerHomerun", 4);
+			PlayerPrefs.SetInt("TotalScoreForLevelProgression", 4900);
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			Land(Swing(-0.1f, 0.1f));
+			Assert.Equal(new[] { "12", "2" }, Platform.Achievements.ToArray());
+			Assert.Equal(1, PlayerPrefs.GetInt("CarreerLighthit"));
+			Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby");
+			int total = 4900 + Scoring._Score;
+			Assert.Equal(total, PlayerPrefs.GetInt("TotalScoreForLevelProgression"));
+			Assert.Equal(1, LevelProgressionManager.instance._Levelvalue);
+			Assert.Equal(total - 5000, LevelProgressionManager.instance._LevelMinValue);
 		}
 	}
 }

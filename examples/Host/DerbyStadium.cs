@@ -25,6 +25,8 @@ namespace Example
 		{
 			GameManagerHomeRunDerby game = GameObject.Find("GameManagerHomeRunDerby").GetComponent<GameManagerHomeRunDerby>();
 			GameHandler handler = GameObject.Find("GameHandler").GetComponent<GameHandler>();
+			// The round's clock runs but while an effect camera shows a sweet-spot hit.
+			game._TimeRunning = GameManagerHomeRunDerby.TimeRunning.Running;
 
 			// Singletons the batting scripts reach in their Start and Awake, made before their users.
 			Build.Obj<EventManagerHomeRunDerby>("EventManagerHomeRunDerby");
