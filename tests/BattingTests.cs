@@ -81,6 +81,12 @@ namespace Tests
 			return int.Parse(parts[0]) * 60 + int.Parse(parts[1]);
 		}
 
+		/// <summary>Makes the Arcade round 30 s long, as a shorter setting of its time would.</summary>
+		static void ShortRound()
+		{
+			GameStatesmanager.instance._Gametime = 30;
+		}
+
 		/// <summary>A text of a screen by name.</summary>
 		static GUIText Text(Component screen, string name)
 		{
@@ -392,6 +398,7 @@ namespace Tests
 		public void TheResultsShowTheRoundSaveTheBestsCreditCoinsAndSendTheScoreAndPlayAgainClearsTheRound()
 		{
 			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			ShortRound();
 			Land(Swing(0.06f, -0.15f));
 			GameOverManagerHomeRunDerby results = Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby");
 			GameStatesmanager states = GameStatesmanager.instance;
@@ -428,6 +435,7 @@ namespace Tests
 			PlayerPrefs.SetInt("CarrerHomerun", 4);
 			PlayerPrefs.SetInt("TotalScoreForLevelProgression", 4900);
 			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			ShortRound();
 			Land(Swing(-0.1f, 0.1f));
 			Assert.Equal(new[] { "12", "2" }, Platform.Achievements.ToArray());
 			Assert.Equal(1, PlayerPrefs.GetInt("CarreerLighthit"));
