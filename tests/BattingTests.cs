@@ -292,6 +292,8 @@ namespace Tests
 			Assert.Equal(Scoring._Score, GameManager._TotalScore);
 			Assert.Equal(Scoring._Score.ToString(), revive._CurrentScore.text);
 			Assert.Equal("800", revive._BestScore.text);
+			Build.Tap("NoButton");
+			Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby", 1f);
 		}
 
 		[Fact]
