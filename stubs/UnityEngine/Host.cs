@@ -60,7 +60,7 @@ namespace UnityEngine
 		public static void LoadScene(int index)
 		{
 			foreach (GameObject go in mObjects.ToArray())
-				if (!go.mIsAsset && go.transform.parent == null) DestroyNow(go);
+				if (go.transform.parent == null) DestroyNow(go);
 			Physics.mOverlaps.Clear();
 			Application.loadedLevel = index;
 			mLoading = true;

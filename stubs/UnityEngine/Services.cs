@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 
 		public static float time { get { return mTime; } }
-		public static float deltaTime { get { return mInFixed ? fixedDeltaTime * timeScale : mDelta; } }
+		public static float deltaTime { get { return mInFixed ? fixedDeltaTime : mDelta; } }
 		public static float realtimeSinceStartup { get { return mReal; } }
 
 		internal static void BeginFrame(float seconds)
