@@ -8,7 +8,7 @@ namespace Slugfest
 {
 		/// <summary>
 		/// Grows each particle's scale every frame once its active delay has passed, then snaps it
-		/// to zero and restarts the cycle. Frozen while the derby game state is Pause.
+		/// to zero and restarts the cycle. Frozen while the game state is Pause.
 		/// </summary>
 		public class CameraParticlesParent : MonoBehaviour
 		{
@@ -28,7 +28,7 @@ namespace Slugfest
 
 				void Update ()
 				{  
-						if (GameManagerHomeRunDerby.instance._gameState != GameManagerHomeRunDerby.GameState.Pause) {
+						if (GameManagerSlugFest.instance._gameState != GameManagerSlugFest.GameState.Pause) {
 								for (int i = 0; i < _ParticleChild.Length; i++) {
 										if (Time.time - _ParticleChild [i].mf_Time > _ParticleChild [i]._TimeForActive) {
 												// _ValueSet needs at least as many entries as

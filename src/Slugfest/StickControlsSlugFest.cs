@@ -93,6 +93,7 @@ namespace Slugfest
             mvStickPrePosition = _transform.position;
             mvRestetStickValue = _transform.position;
             mfTime = Time.time;
+            Input.gyro.enabled = true;
         }
 
         void Update()

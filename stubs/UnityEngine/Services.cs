@@ -36,13 +36,13 @@ namespace UnityEngine
 	/// <summary>Keys the scripts read.</summary>
 	public enum KeyCode { None, Escape }
 
-	/// <summary>The device's gyroscope.</summary>
+	/// <summary>The device's gyroscope; it reads nothing until enabled.</summary>
 	public class Gyroscope
 	{
 		internal Vector3 mGravity = new Vector3(0, -1, 0);
 
 		public bool enabled;
-		public Vector3 gravity { get { return mGravity; } }
+		public Vector3 gravity { get { return enabled ? mGravity : Vector3.zero; } }
 	}
 
 	/// <summary>Mouse, keys and tilt, set by the host each frame.</summary>

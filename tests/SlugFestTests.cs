@@ -1,0 +1,189 @@
+using System;
+using System.Linq;
+using Example;
+using Slugfest;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>The SlugFest build: its scene 0 holds the round, from the countdown to the game over.</summary>
+	public class SlugFestTests : Game
+	{
+		/// <summary>A screen point on no button, where a tap is a swing.</summary>
+		static readonly Vector3 Field = new Vector3(480, 320, 0);
+
+		/// <summary>Loads scene 0 and steps until the countdown has led to the settled "GameLevelManager" screen.</summary>
+		static void Play()
+		{
+			SlugFestScenes.Register();
+			Host.LoadScene(0);
+			Assert.True(RunUntil(() => Find<GamePlayGUIItemsManagerSlugFest>("GameLevelManager")?.meState == eGUI_ITEMS_MANAGER_STATE.Settled, 5f));
+		}
+
+		/// <summary>Steps frames until the condition holds or the span has passed; tells whether it held.</summary>
+		static bool RunUntil(Func<bool> done, float seconds)
+		{
+			for (float t = 0; t < seconds; t += 1f / 30f)
+			{
+				if (done()) return true;
+				Host.Step(1f / 30f);
+			}
+			return done();
+		}
+
+		static BallControlsSlugFest Ball { get { return UnityEngine.Object.FindObjectOfType<BallControlsSlugFest>(); } }
+
+		static StickControlsSlugFest Stick { get { return Find<StickControlsSlugFest>("StickImage1"); } }
+
+		static GameManagerSlugFest GameManager { get { return GameManagerSlugFest.instance; } }
+
+		/// <summary>Waits for the next ball to reach the bat, then taps: the swing.</summary>
+		static BallControlsSlugFest SwingAtNextBall()
+		{
+			Assert.True(RunUntil(() => Ball != null && Stick._CollisionStay == StickControlsSlugFest.CollisionStay.Contacts && GameManager._HitBall == GameManagerSlugFest.HitBall.CanHit, 10f));
+			BallControlsSlugFest ball = Ball;
+			Host.Tap(Field);
+			return ball;
+		}
+
+		static string PopUpText(string name)
+		{
+			GameObject popUp = GameObject.Find(name + "(Clone)");
+			return popUp == null ? null : popUp.GetComponentInChildren<GUIText>().text;
+		}
+
+		[Fact]
+		public void CountdownLeadsToTheLevelScreenWithItsHudThenThePitchAndRestartBeginsAgain()
+		{
+			SlugFestScenes.Register();
+			Host.LoadScene(0);
+			Host.Step(1f / 30f);
+			Assert.NotNull(GameObject.Find("CountDown3"));
+			Assert.True(RunUntil(() => GameObject.Find("CountDown1") != null, 3f));
+			Assert.Null(GameObject.Find("CountDown3"));
+			Assert.True(RunUntil(() => Find<GamePlayGUIItemsManagerSlugFest>("GameLevelManager")?.meState == eGUI_ITEMS_MANAGER_STATE.Settled, 2f));
+			Assert.Null(GameObject.Find("CountDown1"));
+			Assert.NotNull(Build.Child(GameObject.Find("GameLevelManager"), "Pitch"));
+			Assert.Equal("1 : 29", Find<GameLevelManagerSlugFest>("GameLevelManager")._TotalTimeRest.text);
+			Assert.True(RunUntil(() => Ball != null, 3f));
+
+			Build.Tap("Restart");
+			Host.Step(1f / 30f);
+			Assert.Null(GameObject.Find("GameLevelManager"));
+			Assert.Null(Ball);
+			Assert.NotNull(GameObject.Find("CountDown3"));
+		}
+
+		[Fact]
+		public void PitchMakesALevelBallThatFliesAtTheBatWithItsTypeForcesAndShowsItsSpeed()
+		{
+			Play();
+			Assert.True(RunUntil(() => Ball != null, 3f));
+			BallControlsSlugFest ball = Ball;
+			Assert.Contains(ScoringSlugFest.instance._LevelManager[0]._Ball, b => b.name + "(Clone)" == ball.name);
+			Assert.Equal(BallControlsSlugFest.BallType.TopDown, ball._BallType);
+			Assert.True(ball.GetComponent<Rigidbody>().velocity.z < -10f);
+			// The sinker is held up early and drops late.
+			Assert.True(RunUntil(() => ball.GetComponent<Rigidbody>().velocity.y > 0f, 0.3f));
+			Assert.True(RunUntil(() => ball.GetComponent<Rigidbody>().velocity.y < -2f, 1f));
+			string speed = PopUpText("SpeedPopUp");
+			Assert.Matches("^Sinker Ball (8[0-9]|9[0-4]) MPH$", speed);
+			PopUpManagerSlugFest popUp = UnityEngine.Object.FindObjectOfType<PopUpManagerSlugFest>();
+			Assert.True(RunUntil(() => popUp._PopUpText[0].color.a < 0.5f, 3f));
+			Assert.True(RunUntil(() => popUp == null, 3f));
+		}
+
+		[Fact]
+		public void TiltAimsTheStickAndATapOnContactLaunchesTheBallThroughTheEffectAndShotCameras()
+		{
+			Play();
+			float x = Stick.transform.position.x;
+			Host.SetTilt(new Vector3(0.05f, -1f, 0f));
+			Host.Step(1f / 30f);
+			Assert.True(Stick.transform.position.x > x + 0.2f);
+			Host.SetTilt(new Vector3(0f, -1f, 0f));
+			Host.Step(1f / 30f);
+			Assert.Equal(x, Stick.transform.position.x, 3);
+
+			BallControlsSlugFest ball = SwingAtNextBall();
+			GameObject effect = GameManager._CameraParticleEffect;
+			Assert.True(effect.activeSelf);
+			Assert.False(GameManager._MainCamera.gameObject.activeSelf);
+			Assert.Equal(GameManagerSlugFest.TimeRunning.None, GameManager._TimeRunning);
+			Assert.True(ball.GetComponent<Rigidbody>().isKinematic);
+			Quaternion turn = effect.transform.rotation;
+			Host.Run(1.2f);
+			Assert.NotEqual(turn, effect.transform.rotation);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<Slugfest.CameraParticlesParent>());
+
+			Assert.True(RunUntil(() => ball._BallState == BallControlsSlugFest.BallState.Hit, 2f));
+			Host.Step(1f / 30f);
+			Assert.False(effect.activeSelf);
+			Assert.Equal(GameManagerSlugFest.TimeRunning.Running, GameManager._TimeRunning);
+			Assert.True(ball.GetComponent<Rigidbody>().velocity.z > 10f);
+			GameObject shot = Assert.Single(GameManager._Camera, c => c.activeSelf);
+			Assert.Same(ball.transform, shot.GetComponent<SmoothLookAtSlugFest>().target);
+			turn = shot.transform.rotation;
+			Host.Step(1f / 30f);
+			Assert.NotEqual(turn, shot.transform.rotation);
+			Assert.EndsWith(" FT", ball._GuiTextObject.text);
+		}
+
+		[Fact]
+		public void AHomeRunAddsTimeDistance250AndBonusAndAGroundBallScoresItsDistanceAndResetsTheBonus()
+		{
+			Play();
+			ScoringSlugFest scoring = ScoringSlugFest.instance;
+			BallControlsSlugFest ball = SwingAtNextBall();
+			Assert.True(RunUntil(() => PopUpText("HomeRunPopUp") != null, 10f));
+			int distance = int.Parse(PopUpText("HomeRunPopUp").TrimStart('+'));
+			Assert.InRange(distance, 300, 500);
+			Assert.Equal(distance + 250, scoring._Score);
+			Assert.Equal(2, scoring._HrBonus);
+			Assert.Equal(5, GameManager._ExtraHomeRunTime);
+			Assert.Same(scoring._Green, scoring._ExtraEffectGameObject[0].GetComponent<Renderer>().material);
+			Host.Step(1f / 30f);
+			Assert.Equal((distance + 250).ToString(), scoring._ScoreText.text);
+			Assert.Equal("2X", scoring._HrBonusText.text);
+
+			// CameraBack readies the next pitch two seconds later.
+			Host.Run(2.1f);
+			Assert.True(ball == null);
+			Assert.True(GameManager._MainCamera.gameObject.activeSelf);
+			Assert.DoesNotContain(GameManager._Camera, c => c.activeSelf);
+			Assert.True(RunUntil(() => Ball != null, 3f));
+
+			SwingAtNextBall();
+			Assert.True(RunUntil(() => PopUpText("HitPopUp") != null, 10f));
+			int ground = int.Parse(PopUpText("HitPopUp").TrimStart('+'));
+			Assert.InRange(ground, 50, 300);
+			Assert.Equal(distance + 250 + ground, scoring._Score);
+			Assert.Equal(1, scoring._HrBonus);
+			Assert.Equal(0, scoring._Outs);
+		}
+
+		[Fact]
+		public void ClockCountsDownWithItsBarAndWarningsThenGameOverLeadsToTheDummyScreen()
+		{
+			Play();
+			GameLevelManagerSlugFest level = Find<GameLevelManagerSlugFest>("GameLevelManager");
+			Assert.True(RunUntil(() => level._TotalTimeRest.text == "0 : 45", 50f));
+			Assert.Equal(0.5f, level._FrontTexture.material.GetFloat("_Cutoff"), 1);
+			Assert.Equal(0f, level._TimeAboutToOverSound[0]._Time);
+			Assert.True(RunUntil(() => level._TotalTimeRest.text == "0 : 25", 25f));
+			Assert.True(RunUntil(() => level._TimeAboutToOverSound[0]._Time > 0f, 1.1f));
+			Assert.True(RunUntil(() => level._TimeAboutToOverSound[2]._Time > 0f, 20f));
+
+			Assert.True(RunUntil(() => GameObject.Find("GameOver") != null, 15f));
+			Assert.Equal("0 : 00", level._TotalTimeRest.text);
+			Assert.Equal(GameManagerSlugFest.GameState.GameOver, GameManager._gameState);
+			Assert.False(GameManager._BgSound.activeSelf);
+			Assert.True(RunUntil(() => GameObject.Find("DummyScreenSlugFest") != null, 3f));
+			Assert.Null(GameObject.Find("GameLevelManager"));
+			Assert.True(Find<CameraEnableDisableSlugFest>("CameraEnableDisable")._RotateCamera.activeSelf);
+			Host.Run(5f);
+			Assert.Null(Ball);
+		}
+	}
+}
