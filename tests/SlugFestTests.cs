@@ -185,5 +185,33 @@ namespace Tests
 			Host.Run(5f);
 			Assert.Null(Ball);
 		}
+
+		[Fact]
+		public void AnUnhitBallIsAnOutAtTheBackWallAWhiffIfSwungAtAndAHitBallIntoASideWallIsAFoul()
+		{
+			Play();
+			ScoringSlugFest scoring = ScoringSlugFest.instance;
+			Assert.True(RunUntil(() => Ball != null, 3f));
+			Assert.True(RunUntil(() => scoring._Outs == 1, 3f));
+			Assert.NotNull(GameObject.Find("OutPopUp(Clone)"));
+			Assert.Null(UnityEngine.Object.FindObjectsOfType<AutoDestroySlugFest>().FirstOrDefault(p => p.name.StartsWith("Whiff")));
+			Assert.Null(Ball);
+
+			// The next pitch comes a second later; a swing before the ball reaches the bat is a whiff.
+			Assert.True(RunUntil(() => Ball != null && GameManager._HitBall == GameManagerSlugFest.HitBall.CanHit, 4f));
+			Host.Tap(Field);
+			Assert.True(RunUntil(() => scoring._Outs == 2, 3f));
+			Assert.NotNull(UnityEngine.Object.FindObjectsOfType<AutoDestroySlugFest>().FirstOrDefault(p => p.name.StartsWith("Whiff")));
+
+			// Aimed left, the bat meets the ball with its right end and sends it foul.
+			Host.SetTilt(new Vector3(-0.06f, -1f, 0f));
+			Host.Step(1f / 30f);
+			BallControlsSlugFest ball = SwingAtNextBall();
+			Assert.True(RunUntil(() => scoring._Outs == 3, 10f));
+			Assert.True(ball == null);
+			Assert.NotNull(GameObject.Find("FoulPopUp(Clone)"));
+			Assert.Equal(0, scoring._Score);
+			Assert.True(RunUntil(() => Ball != null, 4f));
+		}
 	}
 }

@@ -240,8 +240,8 @@ namespace Example
 			back._MaxOutPrefabPosition = new Vector2(0.8f, 0.8f);
 			back._WhiffPopUp = new[] { PopUp("Whiff0"), PopUp("Whiff1"), PopUp("Whiff2") };
 			GameObject foul = PopUp("FoulPopUp");
-			Wall("OuterWallLeft", OuterWallSlugFest.eOutCondition.OutLeftRightFall, new Vector3(-70f, 0f, 50f), new Vector3(1f, 200f, 120f), sticks)._Fall = foul;
-			Wall("OuterWallRight", OuterWallSlugFest.eOutCondition.OutLeftRightFall, new Vector3(70f, 0f, 50f), new Vector3(1f, 200f, 120f), sticks)._Fall = foul;
+			Wall("OuterWallLeft", OuterWallSlugFest.eOutCondition.OutLeftRightFall, new Vector3(-32f, 0f, 60f), new Vector3(1f, 200f, 120f), sticks)._Fall = foul;
+			Wall("OuterWallRight", OuterWallSlugFest.eOutCondition.OutLeftRightFall, new Vector3(32f, 0f, 60f), new Vector3(1f, 200f, 120f), sticks)._Fall = foul;
 		}
 
 		static OuterWallSlugFest Wall(string name, OuterWallSlugFest.eOutCondition condition, Vector3 position, Vector3 size, StickControlsSlugFest sticks)
