@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static float fixedDeltaTime = 0.02f;
 
 		public static float time { get { return mTime; } }
-		public static float deltaTime { get { return mInFixed ? fixedDeltaTime * timeScale : mDelta; } }
+		public static float deltaTime { get { return mInFixed ? fixedDeltaTime : mDelta; } }
 		public static float realtimeSinceStartup { get { return mReal; } }
 		public static float unscaledDeltaTime { get { return mInFixed ? fixedDeltaTime : mUnscaled; } }
 
@@ -38,13 +38,13 @@ namespace UnityEngine
 	/// <summary>Keys the scripts read.</summary>
 	public enum KeyCode { None, Escape }
 
-	/// <summary>The device's gyroscope.</summary>
+	/// <summary>The device's gyroscope; it reads nothing until enabled.</summary>
 	public class Gyroscope
 	{
 		internal Vector3 mGravity = new Vector3(0, -1, 0);
 
 		public bool enabled;
-		public Vector3 gravity { get { return mGravity; } }
+		public Vector3 gravity { get { return enabled ? mGravity : Vector3.zero; } }
 	}
 
 	/// <summary>Mouse, keys and tilt, set by the host each frame.</summary>
