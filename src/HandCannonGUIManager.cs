@@ -82,9 +82,9 @@ public class HandCannonGUIManager : GUIItemsManager
 			SoundManagerHomeRunDerby.instance.SfxSwitch();
 			if (item.name == "Exit")
 			{
-				switch(GameStatesmanager.instance._Pagename)
+				switch(GameStatesmanager.instance._fromlevelselect)
 				{
-					case GameStatesmanager.eSettingfrom.LevelSelect:
+					case true:
 						_screenManager.LoadScreen("LevelSelect");
 						break;
 						

@@ -54,7 +54,7 @@ public class Scrolling : ScrollAndPaging {
 				
 				_screenManager.closeScreenManager();
 				
-				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea1");
+				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea2");
 				
 				
 			}
@@ -65,7 +65,7 @@ public class Scrolling : ScrollAndPaging {
 				
 				_screenManager.closeScreenManager();
 				
-				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea1");
+				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea3");
 				
 				
 			}
@@ -76,7 +76,7 @@ public class Scrolling : ScrollAndPaging {
 				
 				_screenManager.closeScreenManager();
 				
-				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea1");
+				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea4");
 				
 				
 			}
@@ -87,7 +87,7 @@ public class Scrolling : ScrollAndPaging {
 				
 				_screenManager.closeScreenManager();
 				
-				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea1");
+				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea5");
 				
 				
 			}
@@ -98,7 +98,7 @@ public class Scrolling : ScrollAndPaging {
 				
 				_screenManager.closeScreenManager();
 				
-				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea1");
+				_screenManagerObj.GetComponent<ScreenManager>().LoadScreen("LevelArea6");
 				
 				
 			}

@@ -104,5 +104,223 @@ namespace Tests
 			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
 		}
+
+		/// <summary>
+		/// The countdown finds the stadium's "TabControls"; until the stadium's part of the scene is
+		/// built in this branch, an empty object of that name stands in.
+		/// </summary>
+		static void StadiumStandIn()
+		{
+			if (GameObject.Find("TabControls") == null) new GameObject("TabControls");
+		}
+
+		/// <summary>Starts with coins and tickets other than the first start's 50 and 100, and the tutorial passed.</summary>
+		static void Stock(int coins, int tickets)
+		{
+			PlayerPrefs.SetInt("LoadticketandCoin", 1);
+			PlayerPrefs.SetInt("TotalCoin", coins);
+			PlayerPrefs.SetInt("TotalTickets", tickets);
+			PlayerPrefs.SetInt("Tutorialset", 1);
+		}
+
+		[Fact]
+		public void BatShopSellsForCoinsOrShowsThePopupAndEquipsTheBatSkin()
+		{
+			Stock(600, 100);
+			Boot();
+			Tap("MainPageHomeRunDerbySecondary", "Bat");
+			Host.Run(1f);
+			Assert.Equal("HandCannon", Shown(DerbyScenes.SecondManager));
+			Build.Tap("Buy3");
+			Assert.NotNull(GameObject.Find("NoCoinsPopUp(Clone)"));
+			Assert.Equal(0, PlayerPrefs.GetInt("HandCannon2"));
+			Build.Tap("Buy2");
+			Assert.Equal(100, Progress._TotalCoin);
+			Assert.Equal("100", Find<MainMenuPageManagerHomeRunDerby>("MainPageHomeRunDerby")._TotalCoins.text);
+			Assert.Equal(1, PlayerPrefs.GetInt("HandCannon1"));
+			Build.Tap("Equip2");
+			Assert.Equal(2, PlayerPrefs.GetInt("HandCannon1"));
+			Assert.Equal(1, PlayerPrefs.GetInt("HandCannon0"));
+			Assert.Equal("Bat2", Build.Child(GameObject.Find("batsman animation-4"), "Bat").GetComponent<Renderer>().material.name);
+			Assert.True(Build.Child(GameObject.Find("HandCannon"), "Equiped2").activeSelf);
+			Build.Tap("Exit");
+			Host.Run(1f);
+			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+		}
+
+		[Fact]
+		public void SettingsSwitchPrefsAndIconsAndGoBackWhereTheyCameFrom()
+		{
+			Boot();
+			Tap("MainPageHomeRunDerbySecondary", "Setting");
+			Host.Run(1f);
+			GameObject page = GameObject.Find("SettingPage");
+			Assert.False(Build.Child(page, "Bat").activeSelf);
+			Build.Tap("SoundOn");
+			Build.Tap("SFXOn");
+			Build.Tap("Tutorialon");
+			Assert.Equal(new[] { 1, 1, 1 }, new[] { PlayerPrefs.GetInt("Sound"), PlayerPrefs.GetInt("SFX"), PlayerPrefs.GetInt("Tutorialset") });
+			Assert.Equal(new[] { false, true, false, true }, new[] { "SoundOn", "SoundOFF", "Tutorialon", "Tutorialoff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
+			Assert.False(GameManagerHomeRunDerby.instance.Tutorialpage);
+			Build.Tap("OptOutOff");
+			Assert.False(ExternalInterfaceHandler.Instance.IsMicOn);
+			Assert.True(Build.Child(page, "OptOutOn").activeSelf);
+			Assert.False(Build.Child(page, "OptOutOff").activeSelf);
+			Back();
+			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+
+			Tap("MainPageHomeRunDerbySecondary", "Gloves");
+			Host.Run(1f);
+			Build.Tap("Setting");
+			Host.Run(1f);
+			Build.Tap("Back");
+			Host.Run(1f);
+			Assert.Equal("Glove", Shown(DerbyScenes.SecondManager));
+		}
+
+		[Fact]
+		public void HowToPlayPagesTurnAndItsPlayMarksTheTutorialPassedAndStartsTheWalkIn()
+		{
+			Boot();
+			StadiumStandIn();
+			Tap("MainPageHomeRunDerbySecondary", "HowToPlay");
+			Host.Run(1f);
+			Assert.False(Build.Child(GameObject.Find("HowToPlay1HomeRunDerby"), "Play").activeSelf);
+			Build.Tap("Next1");
+			Host.Run(1f);
+			Assert.Equal("HowToPlay2HomeRunDerby", Shown(DerbyScenes.SecondManager));
+			Build.Tap("Prev2");
+			Host.Run(1f);
+			Build.Tap("previous1");
+			Host.Run(1f);
+			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+
+			Tap("MainPageHomeRunDerbySecondary", "ClassicMode");
+			Host.Run(1f);
+			Assert.False(Build.Child(GameObject.Find("HowToPlay1HomeRunDerby"), "infoback").activeSelf);
+			Tap("HowToPlay1HomeRunDerby", "Play");
+			Assert.Equal(1, PlayerPrefs.GetInt("Tutorialset"));
+			Assert.Null(Shown(DerbyScenes.MainManager));
+			Assert.Equal(PlayerWalkHomeRunDerby.Walk.WalkEnable, PlayerWalkHomeRunDerby.instance._walk);
+			Assert.Equal("Walk", GameObject.Find("batsman animation-4").GetComponent<Animation>().playingClip);
+		}
+
+		[Fact]
+		public void CreditsDriftAndExitAndTheExitPopupsNoClearsItAndYesReloadsTheScene()
+		{
+			Boot();
+			Tap("MainPageHomeRunDerbySecondary", "CreditPage");
+			Host.Run(3f);
+			Transform text = GameObject.Find("CreditsText").transform;
+			Assert.True(text.position.y > 0);
+			Assert.True(GameObject.Find("Bar").transform.position.y < 0);
+			Build.Tap("Exit");
+			Host.Run(1f);
+			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+
+			// As the bracket's Exit does: the secondary manager's input off, the popup on the main one.
+			DerbyScenes.SecondManager.DisableInput();
+			DerbyScenes.MainManager.LoadScreen("Wanttoexitpopup");
+			Host.Run(1f);
+			Build.Tap("NoButton");
+			Host.Run(1f);
+			Assert.Equal("EmptyScreen", Shown(DerbyScenes.MainManager));
+			Assert.False(DerbyScenes.SecondManager.InputDisabled);
+			DerbyScenes.MainManager.LoadScreen("Wanttoexitpopup");
+			Host.Run(1f);
+			ScreenManager before = DerbyScenes.MainManager;
+			Build.Tap("YesButton");
+			Host.Run(1f);
+			Assert.NotSame(before, DerbyScenes.MainManager);
+			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
+		}
+
+		[Fact]
+		public void LevelSelectChargesTicketsForTheBracketOrOpensTheNoTicketsPopup()
+		{
+			Stock(50, 20);
+			Boot();
+			Tap("MainPageHomeRunDerbySecondary", "Derby");
+			Host.Run(1f);
+			Assert.Equal("LevelSelect", Shown(DerbyScenes.SecondManager));
+			Build.Tap("PlayMedium");
+			Host.Run(1f);
+			Assert.Equal("NoMoreTicketspopup", Shown(DerbyScenes.SecondManager));
+			Platform.MakeNextVideoWatched();
+			Build.Tap("watchvideos");
+			Assert.Equal(30, Progress._TotalTickets);
+			Build.Tap("NoButton");
+			Host.Run(1f);
+
+			Build.Tap("Bat");
+			Host.Run(1f);
+			Build.Tap("Exit");
+			Host.Run(1f);
+			Assert.Equal("LevelSelect", Shown(DerbyScenes.SecondManager));
+			GUIText tickets = Find<MainMenuPageManagerHomeRunDerby>("MainPageHomeRunDerby")._TotalTickets;
+			Build.Tap("PlayMedium");
+			Host.Run(1f);
+			Assert.Equal(5, Progress._TotalTickets);
+			Assert.Equal("5", tickets.text);
+			Assert.Equal(GameStatesmanager.GameLevel.Medium, GameStatesmanager.instance._GameLevel);
+			Assert.Equal(GameManagerHomeRunDerby.GameMode.Derby, GameManagerHomeRunDerby.instance._GameMode);
+			Assert.Equal("EmptyScreen", Shown(DerbyScenes.MainManager));
+			Assert.Equal(Built(DerbyScenes.SecondManager, "AIAndPlayerData1"), Shown(DerbyScenes.SecondManager));
+		}
+
+		/// <summary>The name, when the manager has a prefab of it in this branch; else null (loading it does nothing).</summary>
+		static string Built(ScreenManager manager, string screen)
+		{
+			return manager._Screens.Any(s => s.name == screen) ? screen : null;
+		}
+
+		[Fact]
+		public void RoundStartCountsDownWhileTheBatterWalksInThenLoadsTheLevelScreen()
+		{
+			Boot();
+			StadiumStandIn();
+			Build.Tap("Play");
+			Host.Run(1f);
+			Assert.Equal("EnventryHomeRunDerby", Shown(DerbyScenes.MainManager));
+			Tap("EnventryHomeRunDerby", "Play");
+			Assert.True(GameObject.Find("RotateCameraClone") != null);
+			string[] seen = new string[3];
+			for (int i = 0; i < 3; i++)
+			{
+				seen[i] = Shown(DerbyScenes.MainManager);
+				Host.Step(1f / 30f);
+			}
+			Assert.Equal(new[] { "CountDown3", "CountDown2", "CountDown1" }, seen);
+			Host.Run(3f);
+			Assert.Equal(Built(DerbyScenes.MainManager, "GameLevelManagerHomeRunDerby"), Shown(DerbyScenes.MainManager));
+			Assert.Equal(PlayerWalkHomeRunDerby.Walk.WalkDisable, PlayerWalkHomeRunDerby.instance._walk);
+			Assert.Equal(1f, GameObject.Find("batsman animation-4").transform.position.x, 3);
+			Assert.Equal("idle", GameObject.Find("batsman animation-4").GetComponent<Animation>().playingClip);
+			Assert.Null(GameObject.Find("RotateCameraClone"));
+			Assert.NotNull(GameObject.Find("AllCameras"));
+		}
+
+		[Fact]
+		public void LevelAreaListScrollsOnADragAndATapLoadsThatArea()
+		{
+			Boot();
+			// No script loads the list; it is loaded here as a screen of the secondary manager.
+			DerbyScenes.SecondManager.LoadScreen("LevelAreaList");
+			Host.Run(1f);
+			Transform area = GameObject.Find("LevelArea1").transform;
+			float x = area.position.x;
+			Host.SetMouse(new Vector3(800, 300, 0), true);
+			Host.Step(1f / 30f);
+			Host.SetMouse(new Vector3(200, 300, 0), true);
+			Host.Step(1f / 30f);
+			Assert.Equal(x - 600f / Screen.width, area.position.x, 3);
+			Host.SetMouse(new Vector3(200, 300, 0), false);
+			Host.Run(1f);
+			Assert.Equal(x - 1f, area.position.x, 3);
+			Build.Tap("LevelArea4");
+			Host.Run(1f);
+			Assert.Null(Shown(DerbyScenes.SecondManager));
+			Assert.Equal("LevelArea4", Shown(DerbyScenes.MainManager));
+		}
 	}
 }

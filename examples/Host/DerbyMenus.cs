@@ -272,8 +272,8 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The pre-round screens of each mode and the countdown 3, 2, 1 whose last step loads the
-		/// mode's level screen, on both managers (the overlay's Play loads the arcade one on the main one).
+		/// The pre-round screens of each mode and the countdown 3, 2, 1 whose last step (named on to
+		/// "CountDown") loads the mode's level screen, on both managers (the overlay's Play loads the arcade one on the main one).
 		/// </summary>
 		static void AddRoundStart()
 		{
@@ -282,7 +282,7 @@ namespace Example
 			GloveCannon derby = Build.Screen<GloveCannon>(SecondManager, "EnventryHomeRunDerbyForDerbyMode", "Play");
 			derby._Mode = GloveCannon.Mode.Derby;
 			Also(MainManager, derby);
-			string[] chain = { "CountDown3", "CountDown2", "CountDown1", "CountDown" };
+			string[] chain = { "CountDown3", "CountDown2", "CountDown1" };
 			GameObject pauseSound = SoundPrefab("PauseSound");
 			for (int i = 0; i < chain.Length; i++)
 			{
