@@ -63,6 +63,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CustomBuildShowsTheInfoLabelsAndHidesTheShopAdsAndSignIn()
+		{
+			DerbyScenes.BuildType = eEXTERNAL_Build_Type.Custom;
+			Stock(50, 0);
+			Boot();
+			GameObject overlay = GameObject.Find("MainPageHomeRunDerby"), menu = GameObject.Find("MainPageHomeRunDerbySecondary");
+			Assert.Equal(new[] { true, true, false, false, false, false }, new[] { Build.Child(overlay, "TicketInfo"), Build.Child(overlay, "CoinInfo"),
+				Build.Child(overlay, "TicketsImage"), Build.Child(overlay, "CoinImage"), Build.Child(menu, "removeadsbutton"), Build.Child(menu, "GoogleSign") }.Select(g => g.activeSelf).ToArray());
+			Tap("MainPageHomeRunDerbySecondary", "Derby");
+			Host.Run(1f);
+			Build.Tap("PlayEasy");
+			Host.Run(1f);
+			GameObject popup = GameObject.Find("NoMoreTicketspopup");
+			Assert.False(Build.Child(popup, "Gotoshop").activeSelf);
+			Assert.False(Build.Child(popup, "watchvideos").activeSelf);
+		}
+
+		[Fact]
 		public void OverlayGrantsTicketsOnlyForAWatchedVideoAndOpensTheShop()
 		{
 			PlayerPrefs.SetInt("TotalScoreForLevelProgression", 7000);

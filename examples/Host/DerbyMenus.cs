@@ -13,6 +13,7 @@ namespace Example
 		static partial void AddMenus()
 		{
 			AddMenuSceneObjects();
+			AddOverlayInfo();
 			AddShop();
 			AddBatAndGlove();
 			AddSettings();
@@ -105,6 +106,17 @@ namespace Example
 			GameObject camera = Build.Obj<Camera>(name).gameObject;
 			camera.SetActive(false);
 			return camera;
+		}
+
+		/// <summary>The main overlay's info labels, which custom builds show in place of the coin and ticket icons.</summary>
+		static void AddOverlayInfo()
+		{
+			GameObject prefab = System.Array.Find(MainManager._Screens, s => s.name == "MainPageHomeRunDerby");
+			MainMenuPageManagerHomeRunDerby overlay = prefab.GetComponent<MainMenuPageManagerHomeRunDerby>();
+			overlay._Goticketinfo = Build.Text("TicketInfo", prefab.transform).gameObject;
+			overlay._Gocoininfo = Build.Text("CoinInfo", prefab.transform).gameObject;
+			overlay._Goticket = Build.Child(prefab, "TicketsImage");
+			overlay._Gocoin = Build.Child(prefab, "CoinImage");
 		}
 
 		/// <summary>The shop on the secondary manager and the totals it refreshes on the main one.</summary>
