@@ -41,7 +41,7 @@ namespace Tests
 		static LevelProgressionManager Progress { get { return Find<LevelProgressionManager>("LevelProgression"); } }
 
 		[Fact]
-		public void MainMenuRemovesAdsOnlyWhenPaidAndSendsPlayToTheTutorialFirst()
+		public void MainMenuRemovesAdsOnlyWhenPaidQuitsOnBackAndSendsPlayToTheTutorialFirst()
 		{
 			Boot();
 			GameObject removeAds = Build.Child(GameObject.Find("MainPageHomeRunDerbySecondary"), "removeadsbutton");
@@ -54,6 +54,8 @@ namespace Tests
 			Tap("MainPageHomeRunDerbySecondary", "removeadsbutton");
 			Assert.False(removeAds.activeSelf);
 			Assert.Equal(1, PlayerPrefs.GetInt("Removeads"));
+			Back();
+			Assert.True(Host.QuitRequested);
 
 			Tap("MainPageHomeRunDerbySecondary", "Play");
 			Host.Run(1f);
@@ -224,7 +226,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CreditsDriftAndExitAndTheExitPopupsNoClearsItAndYesReloadsTheScene()
+		public void CreditsDriftAndFollowADragAndTheExitPopupsNoClearsItAndYesReloadsTheScene()
 		{
 			Boot();
 			Tap("MainPageHomeRunDerbySecondary", "CreditPage");
@@ -232,6 +234,14 @@ namespace Tests
 			Transform text = GameObject.Find("CreditsText").transform;
 			Assert.True(text.position.y > 0);
 			Assert.True(GameObject.Find("Bar").transform.position.y < 0);
+			Host.SetMouse(new Vector3(500, 100, 0), true);
+			Host.Step(1f / 30f);
+			Host.SetMouse(new Vector3(500, 300, 0), true);
+			Host.Step(1f / 30f);
+			Assert.True(text.position.y > 2);
+			Host.SetMouse(new Vector3(500, 300, 0), false);
+			Host.Run(3f);
+			Assert.Equal(1f, text.position.y, 1);
 			Build.Tap("Exit");
 			Host.Run(1f);
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
