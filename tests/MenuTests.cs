@@ -125,15 +125,6 @@ namespace Tests
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
 		}
 
-		/// <summary>
-		/// The countdown finds the stadium's "TabControls"; until the stadium's part of the scene is
-		/// built in this branch, an empty object of that name stands in.
-		/// </summary>
-		static void StadiumStandIn()
-		{
-			if (GameObject.Find("TabControls") == null) new GameObject("TabControls");
-		}
-
 		/// <summary>Starts with coins and tickets other than the first start's 50 and 100, and the tutorial passed.</summary>
 		static void Stock(int coins, int tickets)
 		{
@@ -161,7 +152,7 @@ namespace Tests
 			Build.Tap("Equip2");
 			Assert.Equal(2, PlayerPrefs.GetInt("HandCannon1"));
 			Assert.Equal(1, PlayerPrefs.GetInt("HandCannon0"));
-			Assert.Equal("Bat2", Build.Child(GameObject.Find("batsman animation-4"), "Bat").GetComponent<Renderer>().material.name);
+			Assert.Same(PlayerWalkHomeRunDerby.instance._BarMaterials[1], Build.Child(GameObject.Find("batsman animation-4"), "Bat").GetComponent<Renderer>().material);
 			Assert.True(Build.Child(GameObject.Find("HandCannon"), "Equiped2").activeSelf);
 			Build.Tap("Exit");
 			Host.Run(1f);
@@ -202,7 +193,6 @@ namespace Tests
 		public void HowToPlayPagesTurnAndItsPlayMarksTheTutorialPassedAndStartsTheWalkIn()
 		{
 			Boot();
-			StadiumStandIn();
 			Tap("MainPageHomeRunDerbySecondary", "HowToPlay");
 			Host.Run(1f);
 			Assert.False(Build.Child(GameObject.Find("HowToPlay1HomeRunDerby"), "Play").activeSelf);
@@ -222,7 +212,7 @@ namespace Tests
 			Assert.Equal(1, PlayerPrefs.GetInt("Tutorialset"));
 			Assert.Null(Shown(DerbyScenes.MainManager));
 			Assert.Equal(PlayerWalkHomeRunDerby.Walk.WalkEnable, PlayerWalkHomeRunDerby.instance._walk);
-			Assert.Equal("Walk", GameObject.Find("batsman animation-4").GetComponent<Animation>().playingClip);
+			Assert.Equal("Walk", AnimationHandlerHomeRunDerby.instance._BatterPlayer.GetComponent<Animation>().playingClip);
 		}
 
 		[Fact]
@@ -306,26 +296,29 @@ namespace Tests
 		public void RoundStartCountsDownWhileTheBatterWalksInThenLoadsTheLevelScreen()
 		{
 			Boot();
-			StadiumStandIn();
-			Build.Tap("Play");
+			Tap("MainPageHomeRunDerbySecondary", "Play");
 			Host.Run(1f);
-			Assert.Equal("EnventryHomeRunDerby", Shown(DerbyScenes.MainManager));
+			Build.Tap("previous1");
+			Host.Run(1f);
+			Assert.Equal("EnventryHomeRunDerby", Shown(DerbyScenes.SecondManager));
+			CameraEnableDisableHomeRunDerby cameras = CameraEnableDisableHomeRunDerby.instance;
+			PlayerWalkHomeRunDerby walk = PlayerWalkHomeRunDerby.instance;
 			Tap("EnventryHomeRunDerby", "Play");
-			Assert.True(GameObject.Find("RotateCameraClone") != null);
+			Assert.True(cameras._RotateCameraClone.activeSelf);
 			string[] seen = new string[3];
 			for (int i = 0; i < 3; i++)
 			{
-				seen[i] = Shown(DerbyScenes.MainManager);
+				seen[i] = Shown(DerbyScenes.SecondManager);
 				Host.Step(1f / 30f);
 			}
 			Assert.Equal(new[] { "CountDown3", "CountDown2", "CountDown1" }, seen);
+			Assert.Equal(Built(DerbyScenes.SecondManager, "GameLevelManagerHomeRunDerby"), Shown(DerbyScenes.SecondManager));
 			Host.Run(3f);
-			Assert.Equal(Built(DerbyScenes.MainManager, "GameLevelManagerHomeRunDerby"), Shown(DerbyScenes.MainManager));
-			Assert.Equal(PlayerWalkHomeRunDerby.Walk.WalkDisable, PlayerWalkHomeRunDerby.instance._walk);
-			Assert.Equal(1f, GameObject.Find("batsman animation-4").transform.position.x, 3);
-			Assert.Equal("idle", GameObject.Find("batsman animation-4").GetComponent<Animation>().playingClip);
-			Assert.Null(GameObject.Find("RotateCameraClone"));
-			Assert.NotNull(GameObject.Find("AllCameras"));
+			Assert.Equal(PlayerWalkHomeRunDerby.Walk.WalkDisable, walk._walk);
+			Assert.Equal(walk._PlayerPositionObject.position.x, walk.transform.position.x, 3);
+			Assert.Equal("idle", AnimationHandlerHomeRunDerby.instance._BatterPlayer.GetComponent<Animation>().playingClip);
+			Assert.False(cameras._RotateCameraClone.activeSelf);
+			Assert.True(cameras._AllCameraParent.activeSelf);
 		}
 
 		[Fact]

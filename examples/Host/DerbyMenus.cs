@@ -50,9 +50,17 @@ namespace Example
 			SoundManagerHomeRunDerby sound = GameObject.Find("SoundManagerHomeRunDerby").GetComponent<SoundManagerHomeRunDerby>();
 			sound._GamePlayBgSfX = Build.Obj<AudioSource>("GamePlayBgSfX").gameObject;
 			sound.pickup = Build.Sound("pickup");
-			Build.Obj<EventManagerHomeRunDerby>("EventManagerHomeRunDerby");
 			Build.Obj<InputHandlerHomeRunDerby>("InputHandlerHomeRunDerby");
+			// The stadium's part of the scene (AddStadium) makes the batter's walk and animations, the
+			// walk-in cameras and the pitch's "TabControls"; while it has no body, stand-ins do.
+			if (typeof(DerbyScenes).GetMethod("AddStadium", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic) == null) AddStadiumStandIns();
+		}
 
+		/// <summary>The least of the stadium the menus' round start calls on: the batter's walk-in, its animations and cameras.</summary>
+		static void AddStadiumStandIns()
+		{
+			Build.Obj<EventManagerHomeRunDerby>("EventManagerHomeRunDerby");
+			Build.Obj("TabControls");
 			// The batter faces +x, so its walk along local z heads for the marker.
 			GameObject batter = GameObject.Find("batsman animation-4");
 			batter.transform.rotation = Quaternion.Euler(0, 90, 0);
@@ -83,20 +91,20 @@ namespace Example
 			cameras._RotateCameraClone.transform.position = new Vector3(0, 5, -10);
 			cameras._RotateCameraClone.SetActive(false);
 			cameras._AllCameraParent = Build.Obj("AllCameras");
-			SetPrivate(cameras, "_MainCamera", Build.Obj("MainCameraPosition").transform);
+			SetSerialized(cameras, "_MainCamera", Build.Obj("MainCameraPosition").transform);
 		}
 
 		/// <summary>The batter's and its effect copy's body and bat, whose materials are the skins.</summary>
 		static void SetSkinParts(PlayerWalkHomeRunDerby walk, GameObject batter, GameObject effect)
 		{
-			SetPrivate(walk, "_PlayerObject", Build.Obj<Renderer>("Player", batter.transform).gameObject);
-			SetPrivate(walk, "_BatTexture", Build.Obj<Renderer>("Bat", batter.transform).gameObject);
-			SetPrivate(walk, "_EffectPlayerObject", Build.Obj<Renderer>("Player", effect.transform).gameObject);
-			SetPrivate(walk, "_EffectBatTexture", Build.Obj<Renderer>("Bat", effect.transform).gameObject);
+			SetSerialized(walk, "_PlayerObject", Build.Obj<Renderer>("Player", batter.transform).gameObject);
+			SetSerialized(walk, "_BatTexture", Build.Obj<Renderer>("Bat", batter.transform).gameObject);
+			SetSerialized(walk, "_EffectPlayerObject", Build.Obj<Renderer>("Player", effect.transform).gameObject);
+			SetSerialized(walk, "_EffectBatTexture", Build.Obj<Renderer>("Bat", effect.transform).gameObject);
 		}
 
 		/// <summary>Sets an inspector field the script keeps private ([SerializeField]).</summary>
-		static void SetPrivate(object script, string field, object value)
+		static void SetSerialized(object script, string field, object value)
 		{
 			script.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(script, value);
 		}
@@ -158,9 +166,9 @@ namespace Example
 				equip[i] = Build.Child(shop.gameObject, "Equip" + (i + 1));
 				equiped[i] = Build.Image("Equiped" + (i + 1), shop.transform).gameObject;
 			}
-			SetPrivate(shop, "_Buy", buy);
-			SetPrivate(shop, "_Equip", equip);
-			SetPrivate(shop, "_Equiped", equiped);
+			SetSerialized(shop, "_Buy", buy);
+			SetSerialized(shop, "_Equip", equip);
+			SetSerialized(shop, "_Equiped", equiped);
 		}
 
 		/// <summary>The settings pages of the menus and the pause page of play, all PauseScreen.</summary>
@@ -178,16 +186,16 @@ namespace Example
 				"SoundOn", "SoundOFF", "SFXOn", "SFXOff", "Tutorialon", "Tutorialoff", "OptOutOn", "OptOutOff",
 				"LeaderBoard", "Achievement", "PrivacyPolicy");
 			GameObject root = page.gameObject;
-			SetPrivate(page, "_SettingPage", kind);
-			SetPrivate(page, "_SoundOn", Build.Child(root, "SoundOn"));
-			SetPrivate(page, "_SoundOff", Build.Child(root, "SoundOFF"));
-			SetPrivate(page, "_SFXOn", Build.Child(root, "SFXOn"));
-			SetPrivate(page, "_SFXOff", Build.Child(root, "SFXOff"));
-			SetPrivate(page, "_TutorialOn", Build.Child(root, "Tutorialon"));
-			SetPrivate(page, "_Tutorialoff", Build.Child(root, "Tutorialoff"));
-			SetPrivate(page, "_OptOutOn", Build.Child(root, "OptOutOn"));
-			SetPrivate(page, "_OptOutOff", Build.Child(root, "OptOutOff"));
-			SetPrivate(page, "_GoButtonSound", buttonSound);
+			SetSerialized(page, "_SettingPage", kind);
+			SetSerialized(page, "_SoundOn", Build.Child(root, "SoundOn"));
+			SetSerialized(page, "_SoundOff", Build.Child(root, "SoundOFF"));
+			SetSerialized(page, "_SFXOn", Build.Child(root, "SFXOn"));
+			SetSerialized(page, "_SFXOff", Build.Child(root, "SFXOff"));
+			SetSerialized(page, "_TutorialOn", Build.Child(root, "Tutorialon"));
+			SetSerialized(page, "_Tutorialoff", Build.Child(root, "Tutorialoff"));
+			SetSerialized(page, "_OptOutOn", Build.Child(root, "OptOutOn"));
+			SetSerialized(page, "_OptOutOff", Build.Child(root, "OptOutOff"));
+			SetSerialized(page, "_GoButtonSound", buttonSound);
 			Platformtextureswitch platform = root.AddComponent<Platformtextureswitch>();
 			platform._Leaderboard = Build.Child(root, "LeaderBoard");
 			platform._Achievement = Build.Child(root, "Achievement");
