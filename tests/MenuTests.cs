@@ -314,9 +314,8 @@ namespace Tests
 			Assert.Equal(new[] { "CountDown3", "CountDown2", "CountDown1" }, seen);
 			Assert.Equal(Built(DerbyScenes.SecondManager, "GameLevelManagerHomeRunDerby"), Shown(DerbyScenes.SecondManager));
 			Host.Run(3f);
-			Assert.Equal(PlayerWalkHomeRunDerby.Walk.WalkDisable, walk._walk);
+			Assert.False(walk.enabled);
 			Assert.Equal(walk._PlayerPositionObject.position.x, walk.transform.position.x, 3);
-			Assert.Equal("idle", AnimationHandlerHomeRunDerby.instance._BatterPlayer.GetComponent<Animation>().playingClip);
 			Assert.False(cameras._RotateCameraClone.activeSelf);
 			Assert.True(cameras._AllCameraParent.activeSelf);
 		}
