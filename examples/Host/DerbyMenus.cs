@@ -5,8 +5,9 @@ namespace Example
 {
 	/// <summary>
 	/// The menu screens of scene 1 beyond the main menu, on the two screen managers that load them,
-	/// and the scene objects their scripts reach: the batter who walks in, the cameras of the walk,
-	/// the render cameras of the bat and glove shop, the touch input of the scrolling pages.
+	/// and the scene objects their scripts reach: the render cameras of the bat and glove shop, the
+	/// game-play background sound, the touch input of the scrolling pages, and, while the stadium's
+	/// part is unwritten, stand-ins for the batter's walk-in, its animations and cameras.
 	/// </summary>
 	public static partial class DerbyScenes
 	{
