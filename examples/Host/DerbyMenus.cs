@@ -52,56 +52,6 @@ namespace Example
 			sound._GamePlayBgSfX = Build.Obj<AudioSource>("GamePlayBgSfX").gameObject;
 			sound.pickup = Build.Sound("pickup");
 			Build.Obj<InputHandlerHomeRunDerby>("InputHandlerHomeRunDerby");
-			// The stadium's part of the scene (AddStadium) makes the batter's walk and animations, the
-			// walk-in cameras and the pitch's "TabControls"; while it has no body, stand-ins do.
-			if (typeof(DerbyScenes).GetMethod("AddStadium", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic) == null) AddStadiumStandIns();
-		}
-
-		/// <summary>The least of the stadium the menus' round start calls on: the batter's walk-in, its animations and cameras.</summary>
-		static void AddStadiumStandIns()
-		{
-			Build.Obj<EventManagerHomeRunDerby>("EventManagerHomeRunDerby");
-			Build.Obj("TabControls");
-			// The batter faces +x, so its walk along local z heads for the marker.
-			GameObject batter = GameObject.Find("batsman animation-4");
-			batter.transform.rotation = Quaternion.Euler(0, 90, 0);
-			batter.AddComponent<Animation>();
-			GameObject effect = Build.Obj("batsman effect");
-			effect.SetActive(false);
-			PlayerWalkHomeRunDerby walk = batter.AddComponent<PlayerWalkHomeRunDerby>();
-			walk._walk = PlayerWalkHomeRunDerby.Walk.WalkDisable;
-			walk._PlayerPositionObject = Build.Obj("PlayerPosition").transform;
-			walk._PlayerPositionObject.position = new Vector3(1, 0, 0);
-			SetSkinParts(walk, batter, effect);
-			walk._PlayerMaterials = new Material[6];
-			walk._BarMaterials = new Material[6];
-			for (int i = 0; i < 6; i++)
-			{
-				walk._PlayerMaterials[i] = new Material { name = "Player" + (i + 1) };
-				walk._BarMaterials[i] = new Material { name = "Bat" + (i + 1) };
-			}
-
-			AnimationHandlerHomeRunDerby animations = Build.Obj<AnimationHandlerHomeRunDerby>("AnimationHandlerHomeRunDerby");
-			animations._BatterPlayer = batter;
-			animations._BatterForEffect = effect;
-			animations._PitcherPlayer = Build.Obj<Animation>("pitcher").gameObject;
-
-			CameraEnableDisableHomeRunDerby cameras = Build.Obj<CameraEnableDisableHomeRunDerby>("CameraEnableDisableHomeRunDerby");
-			cameras._RotateCamera = Build.Obj<Camera>("RotateCamera").gameObject;
-			cameras._RotateCameraClone = Build.Obj<Camera>("RotateCameraClone").gameObject;
-			cameras._RotateCameraClone.transform.position = new Vector3(0, 5, -10);
-			cameras._RotateCameraClone.SetActive(false);
-			cameras._AllCameraParent = Build.Obj("AllCameras");
-			SetSerialized(cameras, "_MainCamera", Build.Obj("MainCameraPosition").transform);
-		}
-
-		/// <summary>The batter's and its effect copy's body and bat, whose materials are the skins.</summary>
-		static void SetSkinParts(PlayerWalkHomeRunDerby walk, GameObject batter, GameObject effect)
-		{
-			SetSerialized(walk, "_PlayerObject", Build.Obj<Renderer>("Player", batter.transform).gameObject);
-			SetSerialized(walk, "_BatTexture", Build.Obj<Renderer>("Bat", batter.transform).gameObject);
-			SetSerialized(walk, "_EffectPlayerObject", Build.Obj<Renderer>("Player", effect.transform).gameObject);
-			SetSerialized(walk, "_EffectBatTexture", Build.Obj<Renderer>("Bat", effect.transform).gameObject);
 		}
 
 		/// <summary>Sets an inspector field the script keeps private ([SerializeField]).</summary>
