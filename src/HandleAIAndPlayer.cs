@@ -106,9 +106,6 @@ public class HandleAIAndPlayer : GUIItemsManager
 				
 		//Itantiate Bg
 		Instantiate (_DerbyModeGuiBg);
-				
-		//for correct player position two and three round, after won a round
-		Invoke("CorrectPlayerPosition",0.5f);
 
 		// The loop bounds 10, 6, 4 and 2 are fixed sizes. _PlayerDetails and the three round
 		// arrays, and the matching DerbyLevelMode arrays, must each have at least that many
@@ -295,6 +292,9 @@ public class HandleAIAndPlayer : GUIItemsManager
 		StartCoroutine(StartButtonEventCor());
 
 		ModeTextvalueSet();
+
+		//for correct player position two and three round, after won a round
+		Invoke("CorrectPlayerPosition",0.5f);
 	}
 	
 	/// <summary>

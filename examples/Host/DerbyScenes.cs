@@ -75,16 +75,13 @@ namespace Example
 		{
 			derby._DerbyModeLevel = new DerbyModeLevel[] { new DerbyModeLevel(), new DerbyModeLevel(), new DerbyModeLevel() };
 			derby._InternalLevelChangeValue = new int[] { 2, 4, 6, 8 };
-			derby._player = new Player[10];
+			derby._player = new Player[11];
 			derby._playerFirstSaveData = new Player[10];
-			for (int i = 0; i < 10; i++)
-			{
-				derby._player[i] = new Player { _PlayerName = "AI" + i };
-				derby._playerFirstSaveData[i] = new Player();
-			}
+			for (int i = 0; i < 11; i++) derby._player[i] = new Player { _PlayerName = "AI" + i };
+			for (int i = 0; i < 10; i++) derby._playerFirstSaveData[i] = new Player();
 			derby._playerSecondRound = Round(7);
 			derby._playerThirdRound = Round(5);
-			derby._playerFourthRound = Round(3);
+			derby._playerFourthRound = Round(2);
 		}
 
 		static PlayerForSecondRound[] Round(int count)
