@@ -92,6 +92,10 @@ namespace Tests
 			names = h._PlayerDetailsSecondRound.Select(p => p._PlayerNameText).ToArray();
 			scores = h._PlayerDetailsSecondRound.Select(p => p._GUITextObject).ToArray();
 			Assert.Equal(Best(names, scores, 0, 3, 2).Concat(Best(names, scores, 3, 3, 2)), h._PlayerDetailsThirdRound.Select(p => p._PlayerNameText.text));
+			// Round two's page is a fresh screen: SecondModeInit (PlayerGameState.InGameState, the
+			// "new game" state) fills its boards, so the player's name is on them.
+			Assert.Equal("Player", h._PlayerDetails[0]._PlayerNameText.text);
+			Assert.Contains("Player", h._PlayerDetailsThirdRound.Select(p => p._PlayerNameText.text));
 			Assert.Equal("Semi Final", h._RoundText.text);
 
 			h = Play("ThirdRound", 9);
