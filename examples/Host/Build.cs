@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 namespace Example
@@ -69,6 +70,12 @@ namespace Example
 			screens.Add(root);
 			manager._Screens = screens.ToArray();
 			return script;
+		}
+
+		/// <summary>Sets an inspector field of a script, the private ([SerializeField]) ones too.</summary>
+		public static void Set(object script, string field, object value)
+		{
+			script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(script, value);
 		}
 
 		/// <summary>A child of an object by name, at any depth.</summary>

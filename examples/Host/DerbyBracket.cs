@@ -35,8 +35,8 @@ namespace Example
 			Build.Screen<BackImage>(bg, "DerbyTurnamentBg");
 			Host.Prefab(bg.gameObject);
 
-			Transform complited = Popup("LevelComplitedPopUp", PopUpManagerHomeRunDerby.PopUpType.LevelComplited);
-			Transform failed = Popup("LevelFailedPopUp", PopUpManagerHomeRunDerby.PopUpType.LevelFailed);
+			Transform complited = ResultPopup("LevelComplitedPopUp", PopUpManagerHomeRunDerby.PopUpType.LevelComplited);
+			Transform failed = ResultPopup("LevelFailedPopUp", PopUpManagerHomeRunDerby.PopUpType.LevelFailed);
 			Texture2D highLighted = Build.Art("HighLighted");
 			foreach (string name in BracketScreens)
 			{
@@ -47,61 +47,6 @@ namespace Example
 				bracket._HighLighted = highLighted;
 				bracket._DerbyModeTextureDataManager = derby._DerbyModeTextureDataManager;
 			}
-			StadiumStandIns();
-		}
-
-		/// <summary>
-		/// The least of the stadium (the batting branch's part) that the bracket calls on, and the
-		/// derby game-over screen it leads to; each is built only when AddStadium has not built it.
-		/// </summary>
-		static void StadiumStandIns()
-		{
-			if (GameObject.Find("Scoring") == null) Build.Obj<ScoringHomeRunDerby>("Scoring");
-			if (Object.FindObjectOfType<EventManagerHomeRunDerby>() == null) Build.Obj<EventManagerHomeRunDerby>("EventManagerHomeRunDerby");
-			if (Object.FindObjectOfType<CameraEnableDisableHomeRunDerby>() == null)
-			{
-				CameraEnableDisableHomeRunDerby cameras = Build.Obj<CameraEnableDisableHomeRunDerby>("CameraEnableDisable");
-				cameras._RotateCamera = Build.Obj("RotateCamera");
-				cameras._RotateCameraClone = Build.Obj("RotateCameraClone");
-				cameras._RotateCameraClone.SetActive(false);
-				cameras._AllCameraParent = Build.Obj("AllCameraParent");
-				SetPrivate(cameras, "_MainCamera", Build.Obj("Main Camera").transform);
-			}
-			if (Object.FindObjectOfType<AnimationHandlerHomeRunDerby>() == null)
-			{
-				AnimationHandlerHomeRunDerby animations = Build.Obj<AnimationHandlerHomeRunDerby>("AnimationHandler");
-				animations._BatterPlayer = Build.Obj<Animation>("Batter").gameObject;
-				animations._PitcherPlayer = Build.Obj<Animation>("Pitcher").gameObject;
-			}
-			GameObject batsman = GameObject.Find("batsman animation-4");
-			if (batsman.GetComponent<PlayerWalkHomeRunDerby>() == null)
-			{
-				PlayerWalkHomeRunDerby walk = batsman.AddComponent<PlayerWalkHomeRunDerby>();
-				walk._PlayerPositionObject = Build.Obj("PlayerPosition").transform;
-				walk._PlayerMaterials = new Material[] { new Material() };
-				walk._BarMaterials = new Material[] { new Material() };
-				foreach (string field in new[] { "_PlayerObject", "_BatTexture", "_EffectPlayerObject", "_EffectBatTexture" })
-					SetPrivate(walk, field, Build.Obj<Renderer>(field, batsman.transform).gameObject);
-			}
-			GameStatesmanager states = GameObject.Find("GameStatesmanager").GetComponent<GameStatesmanager>();
-			if (states._Arrowrender == null)
-			{
-				states._Gloverender = Build.Obj("Gloverender");
-				states._Batrender = Build.Obj("Batrender");
-				states._Arrowrender = Build.Obj("Arrowrender");
-			}
-			foreach (GameObject screen in SecondManager._Screens)
-				if (screen.name == "GameOverHomeRunDerbySecondMode") return;
-			GameOverManagerHomeRunDerby over = Build.Screen<GameOverManagerHomeRunDerby>(SecondManager, "GameOverHomeRunDerbySecondMode", "TryAgain", "Exit");
-			foreach (System.Reflection.FieldInfo f in typeof(GameOverManagerHomeRunDerby).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-				if (f.FieldType == typeof(GUIText)) f.SetValue(over, Build.Text(f.Name, over.transform));
-			over._TotalCoinsAtLevel = new int[5];
-			over._DerbyPrefab = DerbyLevelModePrefab;
-		}
-
-		static void SetPrivate(object target, string field, object value)
-		{
-			target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(target, value);
 		}
 
 		/// <summary>The derby's data beyond DerbyMode: level bands, names, first load and textures.</summary>
@@ -121,14 +66,10 @@ namespace Example
 		}
 
 		/// <summary>A level-complete or level-failed popup prefab.</summary>
-		static Transform Popup(string name, PopUpManagerHomeRunDerby.PopUpType type)
+		static Transform ResultPopup(string name, PopUpManagerHomeRunDerby.PopUpType type)
 		{
-			PopUpManagerHomeRunDerby popup = Build.Obj<PopUpManagerHomeRunDerby>(name);
-			popup._PopUpType = type;
+			PopUpManagerHomeRunDerby popup = Popup(name, type);
 			popup._resultpopup = true;
-			popup._PopUp = new GUITexture[] { Build.Image("PopUp", popup.transform) };
-			popup._PopUpText = new GUIText[] { Build.Text("LevelCount", popup.transform) };
-			Host.Prefab(popup.gameObject);
 			return popup.transform;
 		}
 

@@ -54,12 +54,6 @@ namespace Example
 			Build.Obj<InputHandlerHomeRunDerby>("InputHandlerHomeRunDerby");
 		}
 
-		/// <summary>Sets an inspector field the script keeps private ([SerializeField]).</summary>
-		static void SetSerialized(object script, string field, object value)
-		{
-			script.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(script, value);
-		}
-
 		static GameObject RenderCamera(string name)
 		{
 			GameObject camera = Build.Obj<Camera>(name).gameObject;
@@ -117,9 +111,9 @@ namespace Example
 				equip[i] = Build.Child(shop.gameObject, "Equip" + (i + 1));
 				equiped[i] = Build.Image("Equiped" + (i + 1), shop.transform).gameObject;
 			}
-			SetSerialized(shop, "_Buy", buy);
-			SetSerialized(shop, "_Equip", equip);
-			SetSerialized(shop, "_Equiped", equiped);
+			Build.Set(shop, "_Buy", buy);
+			Build.Set(shop, "_Equip", equip);
+			Build.Set(shop, "_Equiped", equiped);
 		}
 
 		/// <summary>The settings pages of the menus and the pause page of play, all PauseScreen.</summary>
@@ -137,16 +131,16 @@ namespace Example
 				"SoundOn", "SoundOFF", "SFXOn", "SFXOff", "Tutorialon", "Tutorialoff", "OptOutOn", "OptOutOff",
 				"LeaderBoard", "Achievement", "PrivacyPolicy");
 			GameObject root = page.gameObject;
-			SetSerialized(page, "_SettingPage", kind);
-			SetSerialized(page, "_SoundOn", Build.Child(root, "SoundOn"));
-			SetSerialized(page, "_SoundOff", Build.Child(root, "SoundOFF"));
-			SetSerialized(page, "_SFXOn", Build.Child(root, "SFXOn"));
-			SetSerialized(page, "_SFXOff", Build.Child(root, "SFXOff"));
-			SetSerialized(page, "_TutorialOn", Build.Child(root, "Tutorialon"));
-			SetSerialized(page, "_Tutorialoff", Build.Child(root, "Tutorialoff"));
-			SetSerialized(page, "_OptOutOn", Build.Child(root, "OptOutOn"));
-			SetSerialized(page, "_OptOutOff", Build.Child(root, "OptOutOff"));
-			SetSerialized(page, "_GoButtonSound", buttonSound);
+			Build.Set(page, "_SettingPage", kind);
+			Build.Set(page, "_SoundOn", Build.Child(root, "SoundOn"));
+			Build.Set(page, "_SoundOff", Build.Child(root, "SoundOFF"));
+			Build.Set(page, "_SFXOn", Build.Child(root, "SFXOn"));
+			Build.Set(page, "_SFXOff", Build.Child(root, "SFXOff"));
+			Build.Set(page, "_TutorialOn", Build.Child(root, "Tutorialon"));
+			Build.Set(page, "_Tutorialoff", Build.Child(root, "Tutorialoff"));
+			Build.Set(page, "_OptOutOn", Build.Child(root, "OptOutOn"));
+			Build.Set(page, "_OptOutOff", Build.Child(root, "OptOutOff"));
+			Build.Set(page, "_GoButtonSound", buttonSound);
 			Platformtextureswitch platform = root.AddComponent<Platformtextureswitch>();
 			platform._Leaderboard = Build.Child(root, "LeaderBoard");
 			platform._Achievement = Build.Child(root, "Achievement");

@@ -66,8 +66,8 @@ namespace Example
 			game._CameraTimeIenterval = new float[9];
 			AddMainMenu();
 			AddMenus();
-			AddStadium();
 			AddBracket();
+			AddStadium();
 		}
 
 		/// <summary>The derby's inspector data: the score bands of each level and the players of each round.</summary>
@@ -109,10 +109,10 @@ namespace Example
 		/// <summary>The menu screens beyond the main menu.</summary>
 		static partial void AddMenus();
 
-		/// <summary>The stadium and the batting screens.</summary>
-		static partial void AddStadium();
-
 		/// <summary>The derby bracket's screens and popups.</summary>
 		static partial void AddBracket();
+
+		/// <summary>The stadium and the batting screens.</summary>
+		static partial void AddStadium();
 	}
 }

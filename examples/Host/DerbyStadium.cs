@@ -97,7 +97,7 @@ namespace Example
 			cameraSwitch._RotateCameraClone.AddComponent<Camera>();
 			cameraSwitch._RotateCameraClone.transform.position = new Vector3(0, 10, -20);
 			cameraSwitch._RotateCameraClone.SetActive(false);
-			SetField(cameraSwitch, "_MainCamera", mainCamera.transform);
+			Build.Set(cameraSwitch, "_MainCamera", mainCamera.transform);
 
 			// The batter (the core's "batsman animation-4", walking in to the plate) and the pitcher.
 			GameObject batsman = GameStatesmanager.instance._Player.gameObject;
@@ -109,10 +109,10 @@ namespace Example
 			PlayerWalkHomeRunDerby walk = batsman.AddComponent<PlayerWalkHomeRunDerby>();
 			walk._PlayerPositionObject = Build.Obj("PlayerPosition").transform;
 			walk._PlayerPositionObject.position = new Vector3(-1, 0, -0.5f);
-			SetField(walk, "_PlayerObject", batter);
-			SetField(walk, "_BatTexture", Renderered("Bat", batter.transform));
-			SetField(walk, "_EffectPlayerObject", batterForEffect);
-			SetField(walk, "_EffectBatTexture", Renderered("EffectBat", batterForEffect.transform));
+			Build.Set(walk, "_PlayerObject", batter);
+			Build.Set(walk, "_BatTexture", Renderered("Bat", batter.transform));
+			Build.Set(walk, "_EffectPlayerObject", batterForEffect);
+			Build.Set(walk, "_EffectBatTexture", Renderered("EffectBat", batterForEffect.transform));
 			walk._PlayerMaterials = Materials("Player");
 			walk._BarMaterials = Materials("Bat");
 			GameObject pitcher = Animated("Pitcher", null);
@@ -212,9 +212,7 @@ namespace Example
 			results._TotalCoinsAtLevel = new int[5];
 			results._Multiplier = Build.Obj("Multipler");
 			Host.Prefab(results._Multiplier);
-			GameObject derby = Build.Obj("DerbyLevelMode");
-			DerbyMode(derby.AddComponent<DerbyLevelMode>());
-			results._DerbyPrefab = Host.Prefab(derby).transform;
+			results._DerbyPrefab = DerbyLevelModePrefab;
 		}
 
 		static Transform NoCoins()
@@ -296,7 +294,7 @@ namespace Example
 			rotate._PowerHitSound = Build.Sound("PowerHit");
 			GameObject dummyBall = Build.Obj(name + "Ball");
 			dummyBall.AddComponent<AutoDestroyHomeRunDerby>();
-			SetField(rotate, "_BallGameObject", Host.Prefab(dummyBall).transform);
+			Build.Set(rotate, "_BallGameObject", Host.Prefab(dummyBall).transform);
 			camera.SetActive(false);
 			return camera;
 		}
@@ -384,12 +382,6 @@ namespace Example
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (f.FieldType == typeof(GUIText) && f.GetValue(script) == null && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null))
 						f.SetValue(script, Build.Text(f.Name.TrimStart('_'), script.transform));
-		}
-
-		/// <summary>Sets a serialized private field, as the inspector does.</summary>
-		static void SetField(Component script, string field, object value)
-		{
-			script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(script, value);
 		}
 	}
 }
