@@ -21,7 +21,6 @@ namespace UnityEngine
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
@@ -50,7 +49,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 one { get { return new Vector2(1, 1); } }
 		public float magnitude { get { return Mathf.Sqrt(x * x + y * y); } }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
@@ -61,8 +59,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public override bool Equals(object o) { return o is Vector2 v && this == v; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode(); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ")"; }
@@ -81,7 +77,6 @@ namespace UnityEngine
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
 		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 
@@ -94,8 +89,6 @@ namespace UnityEngine
 			get { return i == 0 ? x : i == 1 ? y : z; }
 			set { if (i == 0) x = value; else if (i == 1) y = value; else z = value; }
 		}
-
-		public void Normalize() { this = normalized; }
 
 		public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
 
@@ -113,13 +106,6 @@ namespace UnityEngine
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
-		public static Vector3 Slerp(Vector3 a, Vector3 b, float t) { return Lerp(a, b, t); }
-
-		public static float Angle(Vector3 from, Vector3 to)
-		{
-			float d = Mathf.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-			return d < 1e-10f ? 0f : (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
-		}
 
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
@@ -191,8 +177,6 @@ namespace UnityEngine
 
 		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
 
-		public static Quaternion AngleAxis(float angle, Vector3 axis) { return Axis(angle, axis.normalized); }
-
 		public Vector3 eulerAngles
 		{
 			get
@@ -258,8 +242,6 @@ namespace UnityEngine
 			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
 
-		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
-
 		public override bool Equals(object o) { return o is Quaternion q && this == q; }
 		public override int GetHashCode() { return x.GetHashCode() ^ w.GetHashCode(); }
 	}
@@ -275,15 +257,8 @@ namespace UnityEngine
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
-		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
 		public static implicit operator Vector4(Color c) { return new Vector4(c.r, c.g, c.b, c.a); }
-		public static Color Lerp(Color a, Color b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
-		}
 		public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
 	}
 
@@ -304,7 +279,6 @@ namespace UnityEngine
 
 		public static float Range(float min, float max) { return min + (float)mRandom.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : mRandom.Next(min, max); }
-		public static float value { get { return (float)mRandom.NextDouble(); } }
 	}
 
 	/// <summary>A mask of layers.</summary>
@@ -322,7 +296,5 @@ namespace UnityEngine
 		public Vector3 origin, direction;
 
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-
-		public Vector3 GetPoint(float distance) { return origin + direction * distance; }
 	}
 }

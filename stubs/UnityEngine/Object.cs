@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -127,19 +126,10 @@ namespace UnityEngine
 			if (wasActive != activeInHierarchy) Host.ActivationChanged(this, !wasActive);
 		}
 
-		public bool CompareTag(string value) { return tag == value; }
-
 		public T GetComponent<T>() where T : class
 		{
 			foreach (Component c in mComponents)
 				if (c is T t && !c.mDestroyed) return t;
-			return null;
-		}
-
-		public Component GetComponent(Type type)
-		{
-			foreach (Component c in mComponents)
-				if (type.IsInstanceOfType(c) && !c.mDestroyed) return c;
 			return null;
 		}
 
@@ -176,8 +166,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public void SendMessage(string methodName) { foreach (Component c in mComponents.ToArray()) if (c is MonoBehaviour m) Host.Call(m, methodName); }
-
 		/// <summary>Finds an active object by name, or by a path of names from a root.</summary>
 		public static GameObject Find(string name)
 		{
@@ -201,12 +189,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			return Host.mObjects.FindAll(go => go.activeInHierarchy && go.tag == tag).ToArray();
-		}
 	}
 
 	/// <summary>A part of a GameObject.</summary>
@@ -224,17 +206,12 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class { return mGameObject.GetComponent<T>(); }
 
-		public Component GetComponent(Type type) { return mGameObject.GetComponent(type); }
-
 		public T GetComponentInChildren<T>() where T : class { return mGameObject.GetComponentInChildren<T>(); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : class { return mGameObject.GetComponentsInChildren<T>(includeInactive); }
 
 		public T[] GetComponentsInChildren<T>() where T : class { return mGameObject.GetComponentsInChildren<T>(false); }
 
-		public bool CompareTag(string value) { return mGameObject.tag == value; }
-
-		public void SendMessage(string methodName) { mGameObject.SendMessage(methodName); }
 	}
 
 	/// <summary>A component that can be enabled and disabled.</summary>
@@ -293,8 +270,6 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { mInvokes.RemoveAll(i => i.mMethod == methodName); }
 
-		public bool IsInvoking(string methodName) { return mInvokes.Exists(i => i.mMethod == methodName); }
-
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
 			Coroutine c = new Coroutine { mRoutine = routine };
@@ -302,19 +277,6 @@ namespace UnityEngine
 			Host.Advance(c);
 			return c;
 		}
-
-		public Coroutine StartCoroutine(string methodName)
-		{
-			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return StartCoroutine((IEnumerator)m.Invoke(this, null));
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			mCoroutines.RemoveAll(c => c.mRoutine.GetType().Name.Contains("<" + methodName + ">"));
-		}
-
-		public void StopAllCoroutines() { mCoroutines.Clear(); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -14,11 +14,9 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public Vector3 angularVelocity;
 		public bool useGravity = true;
 		public bool isKinematic;
 		public float mass = 1f;
-		public float drag;
 
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
@@ -120,7 +118,6 @@ namespace UnityEngine
 				Rigidbody body = c.Live ? c.attachedRigidbody : null;
 				if (body == null || body.isKinematic) continue;
 				if (body.useGravity) body.velocity += gravity * dt;
-				if (body.drag > 0) body.velocity *= Mathf.Clamp01(1f - body.drag * dt);
 				body.transform.position += body.velocity * dt;
 			}
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: what is drawn, played and heard, kept as data (GUITexture with
 // its hit test, GUIText, TextMesh, Renderer, Material, Animation, AudioSource, Camera and its
-// projection, Light, trails). Nothing is rendered. Written from the callers in src/.
+// projection, trails). Nothing is rendered. Written from the callers in src/.
 using System;
 using System.Collections.Generic;
 
@@ -36,8 +36,6 @@ namespace UnityEngine
 		public float GetFloat(string name) { return mFloats.TryGetValue(name, out float v) ? v : 0f; }
 
 		public void SetTextureOffset(string name, Vector2 offset) { mOffsets[name] = offset; }
-
-		public Vector2 GetTextureOffset(string name) { return mOffsets.TryGetValue(name, out Vector2 v) ? v : Vector2.zero; }
 
 		internal Material Copy() { return new Material { name = name, mainTexture = mainTexture, color = color }; }
 	}
@@ -75,8 +73,6 @@ namespace UnityEngine
 	public class GUIText : Behaviour
 	{
 		public string text = "";
-		public Font font;
-		public int fontSize;
 		public Color color = Color.white;
 		public Material material = new Material();
 	}
@@ -113,10 +109,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying { get { return playingClip != null; } }
-
-		public bool IsPlaying(string name) { return playingClip == name; }
-
 		public bool Play() { return playingClip != null; }
 
 		public bool Play(string name)
@@ -140,25 +132,14 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop;
-		public bool mute;
 
-		public bool isPlaying { get; private set; }
+		public void Play() { }
 
-		public void Play() { isPlaying = true; }
-
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-	}
-
-	/// <summary>A light, as data.</summary>
-	public class Light : Behaviour
-	{
-		public Color color = Color.white;
-		public float intensity = 1f;
 	}
 
 	/// <summary>A trail behind a moving object, as data.</summary>
@@ -175,8 +156,6 @@ namespace UnityEngine
 
 		public float fieldOfView = 60f;
 		public float nearClipPlane = 0.3f;
-		public float farClipPlane = 1000f;
-		public float depth;
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } set { } }
 

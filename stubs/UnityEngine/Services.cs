@@ -161,8 +161,6 @@ namespace UnityEngine
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return mValues.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { mValues[key] = value; }
-		public static bool HasKey(string key) { return mValues.ContainsKey(key); }
 		public static void DeleteAll() { mValues.Clear(); }
-		public static void Save() { }
 	}
 }

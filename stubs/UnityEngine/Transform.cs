@@ -6,9 +6,6 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	/// <summary>Space of a Translate or Rotate.</summary>
-	public enum Space { World, Self }
-
 	/// <summary>Position, rotation and scale of a GameObject in the hierarchy.</summary>
 	public class Transform : Component, IEnumerable
 	{
@@ -44,10 +41,6 @@ namespace UnityEngine
 			if (wasActive != gameObject.activeInHierarchy) Host.ActivationChanged(gameObject, !wasActive);
 		}
 
-		public Transform root { get { return mParent == null ? this : mParent.root; } }
-
-		public int childCount { get { return mChildren.Count; } }
-
 		public Transform GetChild(int index) { return mChildren[index]; }
 
 		/// <summary>Finds a child by name, or by a path of names.</summary>
@@ -65,8 +58,6 @@ namespace UnityEngine
 		public IEnumerator GetEnumerator() { return mChildren.ToArray().GetEnumerator(); }
 
 		public Vector3 localPosition { get { return mLocalPosition; } set { mLocalPosition = value; } }
-
-		public Quaternion localRotation { get { return mLocalRotation; } set { mLocalRotation = value; } }
 
 		public Vector3 localScale { get { return mLocalScale; } set { mLocalScale = value; } }
 
@@ -86,8 +77,6 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
-		public Vector3 localEulerAngles { get { return mLocalRotation.eulerAngles; } set { mLocalRotation = Quaternion.Euler(value); } }
-
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 
 		public Vector3 right { get { return rotation * Vector3.right; } }
@@ -103,30 +92,11 @@ namespace UnityEngine
 			return new Vector3(s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
 
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+		/// <summary>Moves along the object's own axes.</summary>
+		public void Translate(float x, float y, float z) { position += rotation * new Vector3(x, y, z); }
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? rotation * translation : translation;
-		}
-
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-
-		public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-		public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-
-		public void Rotate(Vector3 eulers, Space relativeTo)
-		{
-			Quaternion q = Quaternion.Euler(eulers);
-			rotation = relativeTo == Space.Self ? rotation * q : q * rotation;
-		}
-
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-
-		public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
+		/// <summary>Turns about the object's own axes.</summary>
+		public void Rotate(float x, float y, float z) { rotation = rotation * Quaternion.Euler(x, y, z); }
 
 		public void LookAt(Transform target) { LookAt(target.position); }
 
