@@ -65,7 +65,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CustomBuildShowsTheInfoLabelsAndHidesTheShopAdsAndSignIn()
+		public void BuildTypesShowTheirWidgetsCustomQuitsAndPremiumSignsInAndOut()
 		{
 			DerbyScenes.BuildType = eEXTERNAL_Build_Type.Custom;
 			Stock(50, 0);
@@ -80,6 +80,33 @@ namespace Tests
 			GameObject popup = GameObject.Find("NoMoreTicketspopup");
 			Assert.False(Build.Child(popup, "Gotoshop").activeSelf);
 			Assert.False(Build.Child(popup, "watchvideos").activeSelf);
+
+			Reboot(eEXTERNAL_Build_Type.CustomWithQuit);
+			Tap("MainPageHomeRunDerbySecondary", "BackToMenuBtnPlay");
+			Assert.True(Host.QuitRequested);
+
+			// Premium: the loading scene has signed the user in, so the sign-out label shows.
+			Reboot(eEXTERNAL_Build_Type.Premium);
+			menu = GameObject.Find("MainPageHomeRunDerbySecondary");
+			Assert.False(Build.Child(menu, "BackToMenuBtnPlay").activeSelf);
+			Assert.Equal(new[] { false, true }, new[] { "Signintext", "Signouttext" }.Select(n => Build.Child(menu, n).activeSelf).ToArray());
+			Tap("MainPageHomeRunDerbySecondary", "GoogleSign");
+			Assert.False(ExternalInterfaceHandler.Instance.IsUserSignedIn);
+			Assert.Equal(new[] { true, false }, new[] { "Signintext", "Signouttext" }.Select(n => Build.Child(menu, n).activeSelf).ToArray());
+			Tap("MainPageHomeRunDerbySecondary", "GoogleSign");
+			Assert.True(ExternalInterfaceHandler.Instance.IsUserSignedIn);
+			Assert.True(Build.Child(menu, "Signouttext").activeSelf);
+			Tap("MainPageHomeRunDerbySecondary", "LeaderBoard");
+			Tap("MainPageHomeRunDerbySecondary", "Achievement");
+			Assert.Equal(new[] { "SignOut", "SignIn", "Show_Score", "Show_Achievement" }, Platform.Requests.Skip(Platform.Requests.Count - 4).ToArray());
+		}
+
+		/// <summary>Loads the first scene again as a build of another type, and steps to its settled main menu.</summary>
+		static void Reboot(eEXTERNAL_Build_Type type)
+		{
+			DerbyScenes.BuildType = type;
+			Host.LoadScene(0);
+			Host.Run(5f);
 		}
 
 		[Fact]

@@ -104,6 +104,7 @@ namespace Example
 			menu._Googlesign = Build.Child(menu.gameObject, "GoogleSign");
 			menu._Signintext = Build.Text("Signintext", menu.transform).gameObject;
 			menu._Signouttext = Build.Text("Signouttext", menu.transform).gameObject;
+			Build.Set(menu, "BackToMenuBtn", Build.Child(menu.gameObject, "BackToMenuBtnPlay"));
 		}
 
 		/// <summary>The menu screens beyond the main menu.</summary>
