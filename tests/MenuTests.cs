@@ -129,7 +129,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ShopAddsCoinsOnlyAfterTheTestMakesThePurchasePaid()
+		public void ShopAddsCoinsOnlyAfterTheTestMakesThePurchasePaidAndReturnsToThePageItCameFrom()
 		{
 			Boot();
 			Build.Tap("TicketsImage");
@@ -150,6 +150,25 @@ namespace Tests
 			Host.Run(1f);
 			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+
+			// From the bat and glove pages the shop returns to the page it was opened on.
+			Tap("MainPageHomeRunDerbySecondary", "Bat");
+			Host.Run(1f);
+			Build.Tap("TicketsImage");
+			Host.Run(1f);
+			Assert.Equal(GameStatesmanager.ShopPageType.FromHandCannon, GameStatesmanager.instance._ShopPageType);
+			Build.Tap("Exit");
+			Host.Run(1f);
+			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
+			Assert.Equal("HandCannon", Shown(DerbyScenes.SecondManager));
+			Build.Tap("Gloves");
+			Host.Run(1f);
+			Build.Tap("CoinImage");
+			Host.Run(1f);
+			Assert.Equal("ShopPage", Shown(DerbyScenes.SecondManager));
+			Back();
+			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
+			Assert.Equal("Glove", Shown(DerbyScenes.SecondManager));
 		}
 
 		/// <summary>Starts with coins and tickets other than the first start's 50 and 100, and the tutorial passed.</summary>
@@ -200,10 +219,6 @@ namespace Tests
 			Assert.Equal(new[] { 1, 1, 1 }, new[] { PlayerPrefs.GetInt("Sound"), PlayerPrefs.GetInt("SFX"), PlayerPrefs.GetInt("Tutorialset") });
 			Assert.Equal(new[] { false, true, false, true }, new[] { "SoundOn", "SoundOFF", "Tutorialon", "Tutorialoff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
 			Assert.False(GameManagerHomeRunDerby.instance.Tutorialpage);
-			Build.Tap("OptOutOff");
-			Assert.False(ExternalInterfaceHandler.Instance.IsMicOn);
-			Assert.True(Build.Child(page, "OptOutOn").activeSelf);
-			Assert.False(Build.Child(page, "OptOutOff").activeSelf);
 			Back();
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
 
@@ -214,6 +229,17 @@ namespace Tests
 			Build.Tap("Back");
 			Host.Run(1f);
 			Assert.Equal("Glove", Shown(DerbyScenes.SecondManager));
+
+			// The Alphonso build's page keeps its mic buttons to the mic's state.
+			Reboot(eEXTERNAL_Build_Type.FreeWithAlphonso);
+			Tap("MainPageHomeRunDerbySecondary", "Setting");
+			Host.Run(1f);
+			Assert.Equal("SettingPageWithAlphonso", Shown(DerbyScenes.SecondManager));
+			page = GameObject.Find("SettingPageWithAlphonso");
+			Assert.Equal(new[] { true, false }, new[] { "OptOutOn", "OptOutOff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
+			Build.Tap("OptOutOn");
+			Assert.True(ExternalInterfaceHandler.Instance.IsMicOn);
+			Assert.Equal(new[] { false, true }, new[] { "OptOutOn", "OptOutOff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
 		}
 
 		[Fact]
