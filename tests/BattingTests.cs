@@ -8,9 +8,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The batting jobs of Arcade and Classic (issue 8). A round starts the way the countdown's end
-	/// starts it (CountDownHomeRunDerby loads the mode's level screen on its manager, the secondary
-	/// one), since the countdown screens are built by the menus' part of the scene.
+	/// The batting jobs of Arcade and Classic (issue 8). A round starts as the user starts it: the
+	/// main menu's Play or ClassicMode with the tutorial passed, the countdown 3, 2, 1 and the
+	/// batter's walk-in, then the mode's level screen on the secondary manager.
 	/// </summary>
 	public class BattingTests : Game
 	{
@@ -20,17 +20,18 @@ namespace Tests
 
 		static StickControlsHomeRunDerby Stick { get { return Find<StickControlsHomeRunDerby>("StickImage1"); } }
 
-		/// <summary>Boots to the menu, then starts a round of the mode as the countdown's end does, and waits until the HUD has settled.</summary>
+		/// <summary>Boots to the menu, taps the mode's button, and waits until the HUD has settled.</summary>
 		static GamePlayGUIItemsManagerHomeRunDerby StartRound(GameManagerHomeRunDerby.GameMode mode)
 		{
+			PlayerPrefs.SetInt("Tutorialset", 1);
 			Boot();
-			GameManager._GameMode = mode;
-			DerbyScenes.MainManager.closeScreenManager();
-			string level = mode == GameManagerHomeRunDerby.GameMode.Classic ? DerbyScenes.ClassicLevel : DerbyScenes.ArcadeLevel;
-			DerbyScenes.SecondManager.LoadScreen(level);
+			bool classic = mode == GameManagerHomeRunDerby.GameMode.Classic;
+			Tap("MainPageHomeRunDerbySecondary", classic ? "ClassicMode" : "Play");
+			string level = classic ? DerbyScenes.ClassicLevel : DerbyScenes.ArcadeLevel;
 			Host.Run(1f);
 			GamePlayGUIItemsManagerHomeRunDerby hud = Find<GamePlayGUIItemsManagerHomeRunDerby>(level);
 			Assert.Equal(eGUI_ITEMS_MANAGER_STATE.Settled, hud.meState);
+			Assert.Equal(DerbyScenes.SecondManager.transform, hud.transform.parent);
 			return hud;
 		}
 
@@ -125,10 +126,15 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PitchFromReadyForPitchMakesALevelBallAtTheCreationPointThatComesAtTheBatterWithTheSpeedPopup()
+		public void PitchFromReadyForPitchMakesALevelBallAtTheCreationPointThatComesAtTheBatterWithTheSpeedPopupAndRestartLeaves()
 		{
 			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
 			BallGenerationHomeRunDerby generation = BallGenerationHomeRunDerby.instance;
+			// The HUD's Pitch during the pitcher's wind-up readies the pitch again; one ball still comes.
+			Build.Tap("Pitch");
+			Assert.Equal(BallGenerationHomeRunDerby.Pitch.ReadyForPitch, generation._Pitch);
+			Host.Step(1f / 30f);
+			Assert.Equal(BallGenerationHomeRunDerby.Pitch.PitchBall, generation._Pitch);
 			BallControlsHomeRunDerby ball = NextBall();
 			Assert.Contains(ball.name.Replace("(Clone)", ""), Scoring._LevelManager[0]._Ball.Take(10).Select(b => b.name));
 			Assert.True(Vector3.Distance(ball.transform.position, generation._BallCreationPoint.position) < 1.5f);
@@ -139,6 +145,9 @@ namespace Tests
 			Assert.True(ball.transform.position.z < z - 5f);
 			PopUpManagerHomeRunDerby popup = Find<PopUpManagerHomeRunDerby>("SpeedPopUp(Clone)");
 			Assert.Matches("^(Fast|Curve|Fast Curve|Sinker) Ball \\d\\d MPH$", popup._PopUpText[0].text);
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<BallControlsHomeRunDerby>());
+			Build.Tap("Restart");
+			Assert.Equal(0, Application.loadedLevel);
 		}
 	
 		[Fact]
@@ -272,7 +281,7 @@ namespace Tests
 		}
 	
 		[Fact]
-		public void TheArcadeClockRunsWithTheTimeHomeRunsAddAndAtZeroAScoreNearTheBestIsOfferedExtraTime()
+		public void TheArcadeClockRunsWithTheTimeHomeRunsAddAndAtZeroAScoreNearTheBestIsOfferedExtraTimeUntilItsCountdownEnds()
 		{
 			GameLevelManagerHomeRunDerby level = StartRound(GameManagerHomeRunDerby.GameMode.Arcade).GetComponent<GameLevelManagerHomeRunDerby>();
 			PlayerPrefs.SetInt("TotalScoreMax", 800);
@@ -292,8 +301,14 @@ namespace Tests
 			Assert.Equal(Scoring._Score, GameManager._TotalScore);
 			Assert.Equal(Scoring._Score.ToString(), revive._CurrentScore.text);
 			Assert.Equal("800", revive._BestScore.text);
-			Build.Tap("NoButton");
-			Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby", 1f);
+			// Ten seconds without a revive end on the results, whose Exit loads the scene again.
+			Host.Run(9.5f);
+			Assert.NotNull(Find<AddExtratime>("AddExtratime"));
+			Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby", 2f);
+			Build.Tap("Exit");
+			Host.Run(1f);
+			Assert.Equal(1, Application.loadedLevel);
+			Assert.Equal(eGUI_ITEMS_MANAGER_STATE.Settled, Find<GUIItemsManager>("MainPageHomeRunDerbySecondary").meState);
 		}
 
 		[Fact]
@@ -314,7 +329,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PauseHoldsTheBallAndTheClockAndTheLevelScreenLoadedAgainPlaysOn()
+		public void PauseHoldsTheBallAndTheClockResumeCountsDownAndPlaysOnAndQuitGoesToTheMenu()
 		{
 			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
 			BallControlsHomeRunDerby ball = NextBall();
@@ -332,8 +347,10 @@ namespace Tests
 			Assert.Equal(at, ball.transform.position);
 			Assert.Equal(clock, TimeManagement.instance._TotalTime);
 
-			// Resume counts down on the menus' countdown screens, whose end loads the level screen again.
-			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ArcadeLevel);
+			// Resume counts down 3, 2, 1, whose end loads the level screen again.
+			Build.Tap("Resume");
+			Assert.NotNull(Find<CountDownHomeRunDerby>("CountDown3"));
+			Assert.Equal(at, ball.transform.position);
 			Host.Run(1f);
 			Assert.Equal(GameManagerHomeRunDerby.GameState.Play, GameManager._gameState);
 			Assert.Equal(1f, Time.timeScale);
@@ -343,11 +360,13 @@ namespace Tests
 			Host.ApplicationPause(true);
 			Assert.Equal(GameManagerHomeRunDerby.GameState.Pause, GameManager._gameState);
 			Assert.Equal(0f, Time.timeScale);
-			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ArcadeLevel);
+			Host.Step(1f / 30f);
+			Build.Tap("Quit");
 			Host.Run(1f);
+			Assert.Equal(1, Application.loadedLevel);
 			Assert.Equal(1f, Time.timeScale);
-			Build.Tap("Restart");
-			Assert.Equal(0, Application.loadedLevel);
+			Assert.Equal(GameManagerHomeRunDerby.GameState.None, GameManager._gameState);
+			Assert.Equal(eGUI_ITEMS_MANAGER_STATE.Settled, Find<GUIItemsManager>("MainPageHomeRunDerbySecondary").meState);
 		}
 
 		[Fact]
@@ -374,7 +393,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AClassicChanceForAWatchedVideoSetsTheOutsBackAndShowsTheLastChance()
+		public void AClassicChanceForAWatchedVideoSetsTheOutsBackAndShowsTheLastChanceAndTryAgainStartsAFreshRound()
 		{
 			StartRound(GameManagerHomeRunDerby.GameMode.Classic);
 			PlayerPrefs.SetInt("TotalScoreMaxClassic", 800);
@@ -394,6 +413,14 @@ namespace Tests
 			Assert.False(level._TotalOut.activeSelf);
 			MissNextPitch();
 			Loaded<GameOverManagerHomeRunDerby>("GameoverClassicmode", 5f);
+
+			// Try again counts down to a fresh round.
+			Build.Tap("Tryagainclassicmode");
+			level = Loaded<GamePlayGUIItemsManagerHomeRunDerby>(DerbyScenes.ClassicLevel, 5f).GetComponent<GameLevelManagerHomeRunDerby>();
+			Assert.Equal(new[] { 0, 0 }, new[] { Scoring._Outs, Scoring._Score });
+			Assert.Equal("0", level._OutText.text);
+			Assert.False(level._LastChanceText.activeSelf);
+			NextBall();
 		}
 
 		[Fact]

@@ -23,6 +23,15 @@ namespace Tests
 			Host.Run(5f);
 		}
 
+		/// <summary>Taps an item of a named screen (item names repeat across the two managers' screens).</summary>
+		protected static void Tap(string screen, string item)
+		{
+			GUITexture t = Build.Child(GameObject.Find(screen), item).GetComponent<GUITexture>();
+			Xunit.Assert.True(t.isActiveAndEnabled, item + " is hidden");
+			Rect r = t.GetScreenRect();
+			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
+		}
+
 		/// <summary>The script of an active object found by name.</summary>
 		protected static T Find<T>(string name) where T : Component
 		{

@@ -9,15 +9,6 @@ namespace Tests
 	/// <summary>The menu jobs, each run from its buttons after the boot to the main menu.</summary>
 	public class MenuTests : Game
 	{
-		/// <summary>Taps an item of a named screen (item names repeat across the two managers' screens).</summary>
-		static void Tap(string screen, string item)
-		{
-			GUITexture t = Build.Child(GameObject.Find(screen), item).GetComponent<GUITexture>();
-			Assert.True(t.isActiveAndEnabled, item + " is hidden");
-			Rect r = t.GetScreenRect();
-			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
-		}
-
 		/// <summary>The screen a manager shows: its child whose exit has not begun.</summary>
 		static string Shown(ScreenManager manager)
 		{
