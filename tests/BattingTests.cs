@@ -384,8 +384,7 @@ namespace Tests
 			Assert.Equal(59f, TimeManagement.instance._TotalTime);
 			Assert.True(GameStatesmanager.instance._isRevive);
 
-			// The countdown ("CountDown3", the menus' screens) ends by loading the level screen.
-			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ArcadeLevel);
+			// The countdown 3, 2, 1 ends by loading the level screen again.
 			Host.Run(1f);
 			Assert.InRange(Clock(Find<GameLevelManagerHomeRunDerby>(DerbyScenes.ArcadeLevel)), 29, 31);
 			NextBall();
@@ -406,7 +405,6 @@ namespace Tests
 			Assert.Equal(6, Scoring._Outs);
 			Assert.Null(Find<AddExtrachance>("Addanotherchance"));
 
-			DerbyScenes.SecondManager.LoadScreen(DerbyScenes.ClassicLevel);
 			Host.Run(1f);
 			GameLevelManagerHomeRunDerby level = Find<GameLevelManagerHomeRunDerby>(DerbyScenes.ClassicLevel);
 			Assert.True(level._LastChanceText.activeSelf);

@@ -327,13 +327,7 @@ namespace Tests
 			Assert.Equal(GameStatesmanager.GameLevel.Medium, GameStatesmanager.instance._GameLevel);
 			Assert.Equal(GameManagerHomeRunDerby.GameMode.Derby, GameManagerHomeRunDerby.instance._GameMode);
 			Assert.Equal("EmptyScreen", Shown(DerbyScenes.MainManager));
-			Assert.Equal(Built(DerbyScenes.SecondManager, "AIAndPlayerData1"), Shown(DerbyScenes.SecondManager));
-		}
-
-		/// <summary>The name, when the manager has a prefab of it in this branch; else null (loading it does nothing).</summary>
-		static string Built(ScreenManager manager, string screen)
-		{
-			return manager._Screens.Any(s => s.name == screen) ? screen : null;
+			Assert.Equal("AIAndPlayerData1", Shown(DerbyScenes.SecondManager));
 		}
 
 		[Fact]
@@ -356,7 +350,7 @@ namespace Tests
 				Host.Step(1f / 30f);
 			}
 			Assert.Equal(new[] { "CountDown3", "CountDown2", "CountDown1" }, seen);
-			Assert.Equal(Built(DerbyScenes.SecondManager, "GameLevelManagerHomeRunDerby"), Shown(DerbyScenes.SecondManager));
+			Assert.Equal(DerbyScenes.ArcadeLevel, Shown(DerbyScenes.SecondManager));
 			Host.Run(3f);
 			Assert.False(walk.enabled);
 			Assert.Equal(walk._PlayerPositionObject.position.x, walk.transform.position.x, 3);
