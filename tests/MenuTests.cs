@@ -9,15 +9,6 @@ namespace Tests
 	/// <summary>The menu jobs, each run from its buttons after the boot to the main menu.</summary>
 	public class MenuTests : Game
 	{
-		/// <summary>Taps an item of a named screen (item names repeat across the two managers' screens).</summary>
-		static void Tap(string screen, string item)
-		{
-			GUITexture t = Build.Child(GameObject.Find(screen), item).GetComponent<GUITexture>();
-			Assert.True(t.isActiveAndEnabled, item + " is hidden");
-			Rect r = t.GetScreenRect();
-			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
-		}
-
 		/// <summary>The screen a manager shows: its child whose exit has not begun.</summary>
 		static string Shown(ScreenManager manager)
 		{
@@ -65,7 +56,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void CustomBuildShowsTheInfoLabelsAndHidesTheShopAdsAndSignIn()
+		public void BuildTypesShowTheirWidgetsCustomQuitsAndPremiumSignsInAndOut()
 		{
 			DerbyScenes.BuildType = eEXTERNAL_Build_Type.Custom;
 			Stock(50, 0);
@@ -80,6 +71,33 @@ namespace Tests
 			GameObject popup = GameObject.Find("NoMoreTicketspopup");
 			Assert.False(Build.Child(popup, "Gotoshop").activeSelf);
 			Assert.False(Build.Child(popup, "watchvideos").activeSelf);
+
+			Reboot(eEXTERNAL_Build_Type.CustomWithQuit);
+			Tap("MainPageHomeRunDerbySecondary", "BackToMenuBtnPlay");
+			Assert.True(Host.QuitRequested);
+
+			// Premium: the loading scene has signed the user in, so the sign-out label shows.
+			Reboot(eEXTERNAL_Build_Type.Premium);
+			menu = GameObject.Find("MainPageHomeRunDerbySecondary");
+			Assert.False(Build.Child(menu, "BackToMenuBtnPlay").activeSelf);
+			Assert.Equal(new[] { false, true }, new[] { "Signintext", "Signouttext" }.Select(n => Build.Child(menu, n).activeSelf).ToArray());
+			Tap("MainPageHomeRunDerbySecondary", "GoogleSign");
+			Assert.False(ExternalInterfaceHandler.Instance.IsUserSignedIn);
+			Assert.Equal(new[] { true, false }, new[] { "Signintext", "Signouttext" }.Select(n => Build.Child(menu, n).activeSelf).ToArray());
+			Tap("MainPageHomeRunDerbySecondary", "GoogleSign");
+			Assert.True(ExternalInterfaceHandler.Instance.IsUserSignedIn);
+			Assert.True(Build.Child(menu, "Signouttext").activeSelf);
+			Tap("MainPageHomeRunDerbySecondary", "LeaderBoard");
+			Tap("MainPageHomeRunDerbySecondary", "Achievement");
+			Assert.Equal(new[] { "SignOut", "SignIn", "Show_Score", "Show_Achievement" }, Platform.Requests.Skip(Platform.Requests.Count - 4).ToArray());
+		}
+
+		/// <summary>Loads the first scene again as a build of another type, and steps to its settled main menu.</summary>
+		static void Reboot(eEXTERNAL_Build_Type type)
+		{
+			DerbyScenes.BuildType = type;
+			Host.LoadScene(0);
+			Host.Run(5f);
 		}
 
 		[Fact]
@@ -102,7 +120,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ShopAddsCoinsOnlyAfterTheTestMakesThePurchasePaid()
+		public void ShopAddsCoinsOnlyAfterTheTestMakesThePurchasePaidAndReturnsToThePageItCameFrom()
 		{
 			Boot();
 			Build.Tap("TicketsImage");
@@ -123,6 +141,25 @@ namespace Tests
 			Host.Run(1f);
 			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+
+			// From the bat and glove pages the shop returns to the page it was opened on.
+			Tap("MainPageHomeRunDerbySecondary", "Bat");
+			Host.Run(1f);
+			Build.Tap("TicketsImage");
+			Host.Run(1f);
+			Assert.Equal(GameStatesmanager.ShopPageType.FromHandCannon, GameStatesmanager.instance._ShopPageType);
+			Build.Tap("Exit");
+			Host.Run(1f);
+			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
+			Assert.Equal("HandCannon", Shown(DerbyScenes.SecondManager));
+			Build.Tap("Gloves");
+			Host.Run(1f);
+			Build.Tap("CoinImage");
+			Host.Run(1f);
+			Assert.Equal("ShopPage", Shown(DerbyScenes.SecondManager));
+			Back();
+			Assert.Equal("MainPageHomeRunDerby", Shown(DerbyScenes.MainManager));
+			Assert.Equal("Glove", Shown(DerbyScenes.SecondManager));
 		}
 
 		/// <summary>Starts with coins and tickets other than the first start's 50 and 100, and the tutorial passed.</summary>
@@ -173,10 +210,6 @@ namespace Tests
 			Assert.Equal(new[] { 1, 1, 1 }, new[] { PlayerPrefs.GetInt("Sound"), PlayerPrefs.GetInt("SFX"), PlayerPrefs.GetInt("Tutorialset") });
 			Assert.Equal(new[] { false, true, false, true }, new[] { "SoundOn", "SoundOFF", "Tutorialon", "Tutorialoff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
 			Assert.False(GameManagerHomeRunDerby.instance.Tutorialpage);
-			Build.Tap("OptOutOff");
-			Assert.False(ExternalInterfaceHandler.Instance.IsMicOn);
-			Assert.True(Build.Child(page, "OptOutOn").activeSelf);
-			Assert.False(Build.Child(page, "OptOutOff").activeSelf);
 			Back();
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
 
@@ -187,6 +220,17 @@ namespace Tests
 			Build.Tap("Back");
 			Host.Run(1f);
 			Assert.Equal("Glove", Shown(DerbyScenes.SecondManager));
+
+			// The Alphonso build's page keeps its mic buttons to the mic's state.
+			Reboot(eEXTERNAL_Build_Type.FreeWithAlphonso);
+			Tap("MainPageHomeRunDerbySecondary", "Setting");
+			Host.Run(1f);
+			Assert.Equal("SettingPageWithAlphonso", Shown(DerbyScenes.SecondManager));
+			page = GameObject.Find("SettingPageWithAlphonso");
+			Assert.Equal(new[] { true, false }, new[] { "OptOutOn", "OptOutOff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
+			Build.Tap("OptOutOn");
+			Assert.True(ExternalInterfaceHandler.Instance.IsMicOn);
+			Assert.Equal(new[] { false, true }, new[] { "OptOutOn", "OptOutOff" }.Select(n => Build.Child(page, n).activeSelf).ToArray());
 		}
 
 		[Fact]
@@ -283,13 +327,7 @@ namespace Tests
 			Assert.Equal(GameStatesmanager.GameLevel.Medium, GameStatesmanager.instance._GameLevel);
 			Assert.Equal(GameManagerHomeRunDerby.GameMode.Derby, GameManagerHomeRunDerby.instance._GameMode);
 			Assert.Equal("EmptyScreen", Shown(DerbyScenes.MainManager));
-			Assert.Equal(Built(DerbyScenes.SecondManager, "AIAndPlayerData1"), Shown(DerbyScenes.SecondManager));
-		}
-
-		/// <summary>The name, when the manager has a prefab of it in this branch; else null (loading it does nothing).</summary>
-		static string Built(ScreenManager manager, string screen)
-		{
-			return manager._Screens.Any(s => s.name == screen) ? screen : null;
+			Assert.Equal("AIAndPlayerData1", Shown(DerbyScenes.SecondManager));
 		}
 
 		[Fact]
@@ -312,7 +350,7 @@ namespace Tests
 				Host.Step(1f / 30f);
 			}
 			Assert.Equal(new[] { "CountDown3", "CountDown2", "CountDown1" }, seen);
-			Assert.Equal(Built(DerbyScenes.SecondManager, "GameLevelManagerHomeRunDerby"), Shown(DerbyScenes.SecondManager));
+			Assert.Equal(DerbyScenes.ArcadeLevel, Shown(DerbyScenes.SecondManager));
 			Host.Run(3f);
 			Assert.False(walk.enabled);
 			Assert.Equal(walk._PlayerPositionObject.position.x, walk.transform.position.x, 3);
