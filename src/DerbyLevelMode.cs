@@ -176,11 +176,12 @@ public class DerbyLevelMode : MonoBehaviour {
             {
                 case Round.First:
                     // Round one animates only while the window is open, before or after play, and
-                    // when _ModeValue is above 2. Once any of these fails, a board still in
-                    // FirstBeforePlay moves on to FirstPlay.
+                    // when _ModeValue is above 3, that is once back from the first play: leaving the
+                    // first board (3) inside its window must not sort it on the starting scores.
+                    // Once any of these fails, a board still in FirstBeforePlay moves on to FirstPlay.
                     if (Time.time - mf_Time < _TimeInterval
                         && (_DerbyModeQualiferStates == DerbyModeQualiferStates.FirstBeforePlay || _DerbyModeQualiferStates == DerbyModeQualiferStates.FirstAfterPlay)
-                        && _ModeValue > 2)
+                        && _ModeValue > 3)
                     {
                         ChangeTexturePositionFirstTest();
                     }

@@ -184,10 +184,11 @@ public class HandleAIAndPlayer : GUIItemsManager
 		switch(_DerbyLevelMode._Round)
 		{
 		case DerbyLevelMode.Round.First:
+			// Round one's board shows the derby's names, the player's own among them.
+			_DerbyLevelMode.FirstModeinit(this);
 			break;
 		case DerbyLevelMode.Round.Second:
-			// Second, third and fourth rounds get their own init here. The first round needs none
-			// at this point.
+			// Second, third and fourth rounds get their own init here.
 			_DerbyLevelMode.SecondModeInit(this);
 			break;
 		case DerbyLevelMode.Round.Third:
@@ -1686,15 +1687,15 @@ public class HandleAIAndPlayer : GUIItemsManager
 	void PlayerHighLight()
 	{
 		// These round labels must match the strings set in ModeTextvalueSet exactly. Only a name
-		// shown as exactly "Player" is highlighted, and highlights are never cleared here. The
-		// final gets no highlight.
+		// shown as exactly the player's name is highlighted, and highlights are never cleared here.
+		// The final gets no highlight.
 		if(_RoundText.text == "First Round")
 		{
 			for(int i =0; i < _PlayerDetails.Length; i++)
 			{
 				if(_PlayerDetails[i]._PlayerNameText != null)
 				{
-					if(_PlayerDetails[i]._PlayerNameText.text == "Player")
+					if(_PlayerDetails[i]._PlayerNameText.text == _DerbyLevelMode._PlayerName)
 					{
 						_PlayerDetails[i]._HighLighted.texture = _HighLighted;
 					}
@@ -1709,7 +1710,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 			{
 				if(_PlayerDetailsSecondRound[i]._PlayerNameText != null)
 				{
-					if(_PlayerDetailsSecondRound[i]._PlayerNameText.text == "Player")
+					if(_PlayerDetailsSecondRound[i]._PlayerNameText.text == _DerbyLevelMode._PlayerName)
 					{
 						_PlayerDetailsSecondRound[i]._HighLighted.texture = _HighLighted;
 					}
@@ -1723,7 +1724,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 			{
 				if(_PlayerDetailsThirdRound[i]._PlayerNameText != null)
 				{
-					if(_PlayerDetailsThirdRound[i]._PlayerNameText.text == "Player")
+					if(_PlayerDetailsThirdRound[i]._PlayerNameText.text == _DerbyLevelMode._PlayerName)
 					{
 						_PlayerDetailsThirdRound[i]._HighLighted.texture = _HighLighted;
 					}

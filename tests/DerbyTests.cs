@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Example;
 using PlatformServices;
@@ -8,24 +9,44 @@ namespace Tests
 {
 	public class DerbyTests : Game
 	{
-		static readonly string[] Pages = { "AIAndPlayerData", "AIAndPlayerData2", "AIAndPlayerData3", "AIAndPlayerData3" };
-
 		/// <summary>
-		/// Enters the bracket the way LevelSelect's PlayEasy/PlayMedium/PlayHard do (LevelSelect is
-		/// the menus job's screen): charges the tickets, sets the level, draws the derby's scores and
-		/// loads "AIAndPlayerData1" on the secondary manager, the one LevelSelect is on.
+		/// Boots a returning player (the tutorial seen) with rounds that end at the first out, taps
+		/// the main menu's Derby and the level's Play on LevelSelect, and waits for the settled bracket.
 		/// </summary>
-		static HandleAIAndPlayer Enter(GameStatesmanager.GameLevel level, int price)
+		static HandleAIAndPlayer Enter(string play)
 		{
-			LevelProgressionManager.instance.UpgrateTickets(-price, true);
-			GameStatesmanager.instance._GameLevel = level;
-			DerbyLevelMode.instance.Init();
-			DerbyScenes.MainManager.LoadScreen("EmptyScreen");
-			DerbyScenes.SecondManager.LoadScreen("AIAndPlayerData1");
-			GameManagerHomeRunDerby.instance._GameMode = GameManagerHomeRunDerby.GameMode.Derby;
-			// The board slides in for a second, then sorts for two more; the player taps after.
-			Host.Run(3.5f);
+			PlayerPrefs.SetInt("Tutorialset", 1);
+			Boot();
+			GameStatesmanager.instance._GameoverCount = 1;
+			TapOn("MainPageHomeRunDerbySecondary", "Derby");
+			Host.Run(1f);
+			return Pick(play);
+		}
+
+		/// <summary>Taps a level's Play on the shown LevelSelect and waits for the settled bracket.</summary>
+		static HandleAIAndPlayer Pick(string play)
+		{
+			Build.Tap(play);
+			Until(() => Bracket() != null);
+			Host.Step(1f / 30f);
 			return Bracket();
+		}
+
+		/// <summary>Taps an item of a named screen (the overlay and the menu both have a Derby).</summary>
+		static void TapOn(string screen, string item)
+		{
+			Rect r = Build.Child(GameObject.Find(screen), item).GetComponent<GUITexture>().GetScreenRect();
+			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
+		}
+
+		/// <summary>Steps until a condition holds, failing after a time.</summary>
+		static void Until(Func<bool> condition, float seconds = 10f)
+		{
+			for (float t = 0; !condition(); t += 1f / 30f)
+			{
+				Assert.True(t < seconds, "timed out");
+				Host.Step(1f / 30f);
+			}
 		}
 
 		/// <summary>The settled bracket screen, if one shows.</summary>
@@ -35,26 +56,20 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Ends the player's round the way the level screen's end does (the batting job's
-		/// GameLevelManagerHomeRunDerby.GameOver, through GamePlayGUIItemsManagerHomeRunDerby.GameOver
-		/// in Derby mode): the home runs stand in _HomeRunCount, the qualifier state turns
-		/// FirstAfterPlay and LoadTournamentPage loads the round's bracket page.
+		/// Starts a round by its button as soon as it shows; the countdown leads to the Derby level
+		/// screen, where the round's home runs stand in _HomeRunCount and a swing and miss makes the
+		/// round's last out. Returns the bracket page that comes back, once settled and sorted.
 		/// </summary>
-		static HandleAIAndPlayer EndRound(int homeRuns)
-		{
-			GameStatesmanager.instance._HomeRunCount = homeRuns;
-			DerbyLevelMode.instance._DerbyModeQualiferStates = DerbyLevelMode.DerbyModeQualiferStates.FirstAfterPlay;
-			DerbyScenes.SecondManager.LoadScreen(Pages[(int)DerbyLevelMode.instance._Round]);
-			Host.Run(2.5f);
-			return Bracket();
-		}
-
-		/// <summary>Starts a round by its button (countdown and level screen are the other jobs') and ends it.</summary>
 		static HandleAIAndPlayer Play(string button, int homeRuns)
 		{
 			Build.Tap(button);
-			Host.Run(1f);
-			return EndRound(homeRuns);
+			Until(() => Find<GUIItemsManager>(DerbyScenes.DerbyLevel) != null && Find<GUIItemsManager>(DerbyScenes.DerbyLevel).meState == eGUI_ITEMS_MANAGER_STATE.Settled);
+			GameStatesmanager.instance._HomeRunCount = homeRuns;
+			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != null && GameManagerHomeRunDerby.instance._HitBall == GameManagerHomeRunDerby.HitBall.CanHit);
+			Host.Tap(new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
+			Until(() => Bracket() != null);
+			Host.Run(0.1f);
+			return Bracket();
 		}
 
 		/// <summary>The names the board's rows show in a pool's best places, ties keeping their order.</summary>
@@ -66,8 +81,8 @@ namespace Tests
 		[Fact]
 		public void BracketRunsTheRoundsFromTheFirstToTheFinalWithThreeThenTwoThenOneOfEachPool()
 		{
-			Boot();
-			HandleAIAndPlayer h = Enter(GameStatesmanager.GameLevel.Easy, 10);
+			HandleAIAndPlayer h = Enter("PlayEasy");
+			Assert.Equal(90, LevelProgressionManager.instance._TotalTickets);
 			Assert.Equal("First Round", h._RoundText.text);
 			Assert.Equal(DerbyScenes.BracketNames, h._PlayerDetails.Select(p => p._PlayerNameText.text).ToArray());
 			Assert.All(DerbyLevelMode.instance._player.Take(10), p => Assert.InRange(p._PlayerScore, 1, 3));
@@ -75,14 +90,7 @@ namespace Tests
 			Build.Tap("LeaderBoard");
 			Assert.Equal(new[] { "Show_Achievement", "Show_Score" }, Platform.Requests.Skip(Platform.Requests.Count - 2));
 
-			GameStatesmanager.instance._HomeRunCount = 4;
-			Build.Tap("FirstRound");
-			Host.Run(1f);
-			Assert.Null(Bracket());
-			Assert.Equal(0, GameStatesmanager.instance._HomeRunCount);
-			Assert.Equal(GameManagerHomeRunDerby.GameMode.Derby, GameManagerHomeRunDerby.instance._GameMode);
-
-			h = EndRound(9);
+			h = Play("FirstRound", 9);
 			GUIText[] names = h._PlayerDetails.Select(p => p._PlayerNameText).ToArray(), scores = h._PlayerDetails.Select(p => p._GUITextObject).ToArray();
 			Assert.Equal("9", scores[2].text);
 			Assert.Equal(Best(names, scores, 0, 5, 3).Concat(Best(names, scores, 5, 5, 3)), h._PlayerDetailsSecondRound.Select(p => p._PlayerNameText.text));
@@ -113,14 +121,12 @@ namespace Tests
 		[Fact]
 		public void KnockedOutPlayerGetsTheFailedPopupAndTheFinalsWinnerTheLevelsPrizeOnce()
 		{
-			Boot();
-			Enter(GameStatesmanager.GameLevel.Medium, 25);
+			Enter("PlayMedium");
 			HandleAIAndPlayer h = Play("FirstRound", 0);
 			PopUpManagerHomeRunDerby failed = Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)");
 			Assert.Equal("1", failed._PopUpText[0].text);
 			Assert.False(h._SecondRound.activeSelf);
-			Host.Run(1f);
-			Assert.Equal(eGUI_ITEMS_MANAGER_STATE.Settled, Find<GUIItemsManager>("GameOverHomeRunDerbySecondMode").meState);
+			Until(() => Find<GUIItemsManager>("GameOverHomeRunDerbySecondMode") != null && Find<GUIItemsManager>("GameOverHomeRunDerbySecondMode").meState == eGUI_ITEMS_MANAGER_STATE.Settled);
 			Assert.Equal(75, LevelProgressionManager.instance._TotalTickets);
 			Assert.Equal(0, PlayerPrefs.GetInt("MediumLevelCount"));
 
@@ -131,7 +137,7 @@ namespace Tests
 			Assert.Equal(DerbyLevelMode.Round.First, DerbyLevelMode.instance._Round);
 
 			PlayerPrefs.SetInt("HardLevelCount", 4);
-			Enter(GameStatesmanager.GameLevel.Hard, 50);
+			Pick("PlayHard");
 			foreach (string round in new[] { "FirstRound", "2ndRound", "ThirdRound" }) Play(round, 99);
 			h = Play("FourthRound", 99);
 			Assert.NotNull(Find<PopUpManagerHomeRunDerby>("LevelComplitedPopUp(Clone)"));
@@ -147,8 +153,7 @@ namespace Tests
 		[Fact]
 		public void LosingTheFinalPaysTheRunnerUpPrizeOfTheLevel()
 		{
-			Boot();
-			Enter(GameStatesmanager.GameLevel.Easy, 10);
+			Enter("PlayEasy");
 			foreach (string round in new[] { "FirstRound", "2ndRound", "ThirdRound" }) Play(round, 99);
 			HandleAIAndPlayer h = Play("FourthRound", 0);
 			Assert.NotNull(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
@@ -156,6 +161,23 @@ namespace Tests
 			Assert.Equal(10, DerbyModeTicketsManager.m_Instance._WonTicketsAtPresentRound);
 			Host.Run(2f);
 			Assert.Equal(90 + 10, LevelProgressionManager.instance._TotalTickets);
+		}
+
+		[Fact]
+		public void TheBoardFollowsThePlayersNameAndItsRowsTheirOwnNamesWhenLeftAtOnce()
+		{
+			PlayerPrefs.SetInt("FirstLoad", 1);
+			PlayerPrefs.SetString("PlayerName", "Ann");
+			HandleAIAndPlayer h = Enter("PlayEasy");
+			Assert.Equal("Ann", h._PlayerDetails[2]._PlayerNameText.text);
+			// A draw that puts the player's starting score last in its pool; FirstRound is tapped at once.
+			DerbyLevelMode.instance._player[2]._PlayerScore = 0;
+			h = Play("FirstRound", 9);
+			Assert.All(DerbyLevelMode.instance._player.Take(10), p => Assert.Equal(p._PlayerName, p._PlayerNameText.text));
+			Assert.Equal("9", DerbyLevelMode.instance._player.First(p => p._PlayerName == "Ann")._GUITextObject.text);
+			Assert.Null(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
+			Assert.Contains("Ann", h._PlayerDetailsSecondRound.Select(p => p._PlayerNameText.text));
+			Assert.Same(h._HighLighted, h._PlayerDetailsSecondRound.First(p => p._PlayerNameText.text == "Ann")._HighLighted.texture);
 		}
 	}
 }
