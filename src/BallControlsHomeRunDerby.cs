@@ -748,9 +748,8 @@ public class BallControlsHomeRunDerby : MonoBehaviour
         this._transform.gameObject.GetComponent<TrailRenderer>().enabled = false;
         this._transform.gameObject.GetComponent<Renderer>().enabled = false;
         AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);
-        // The Derby mode returns the camera after 2 s and other listed modes after 3 s. A mode not
-        // listed, such as TieBreak, starts no CameraBack, so the ball is not destroyed on this
-        // path.
+        // The Derby and TieBreak modes return the camera after 2 s and other listed modes after
+        // 3 s, which readies the next pitch.
         switch (GameManagerHomeRunDerby.instance._GameMode)
         {
             case GameManagerHomeRunDerby.GameMode.Arcade:
@@ -759,6 +758,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             case GameManagerHomeRunDerby.GameMode.Classic:
                 StartCoroutine(CameraBack(3f));
                 break;
+            case GameManagerHomeRunDerby.GameMode.TieBreak:
             case GameManagerHomeRunDerby.GameMode.Derby:
                 StartCoroutine(CameraBack(2f));
                 break;
@@ -849,6 +849,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             case GameManagerHomeRunDerby.GameMode.Classic:
                 StartCoroutine(CameraBack(3f));
                 break;
+            case GameManagerHomeRunDerby.GameMode.TieBreak:
             case GameManagerHomeRunDerby.GameMode.Derby:
                 StartCoroutine(CameraBack(2f));
                 break;
@@ -943,6 +944,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             case GameManagerHomeRunDerby.GameMode.Classic:
                 StartCoroutine(CameraBack(3f));
                 break;
+            case GameManagerHomeRunDerby.GameMode.TieBreak:
             case GameManagerHomeRunDerby.GameMode.Derby:
                 StartCoroutine(CameraBack(2f));
                 break;

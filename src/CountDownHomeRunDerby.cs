@@ -58,6 +58,8 @@ public class CountDownHomeRunDerby : GUIItemsManager {
 			case GameManagerHomeRunDerby.GameMode.Arcade:  _screenManager.LoadScreen ("GameLevelManagerHomeRunDerby");
 				break;
 				
+			// The tie-break is played on the Derby level screen.
+			case GameManagerHomeRunDerby.GameMode.TieBreak:
 			case GameManagerHomeRunDerby.GameMode.Derby: _screenManager.LoadScreen ("GameLevelManagerHomeRunDerbyModeDerby");
 				break;
 				

@@ -394,6 +394,9 @@ public class HandleAIAndPlayer : GUIItemsManager
 				_Scoring._Outs = 0;
 				GameStatesmanager.instance._TotalTieCount = 0;
 				GameManagerHomeRunDerby.instance._GameMode = GameManagerHomeRunDerby.GameMode.TieBreak;
+				// The tie-break replays the round just played, so the counter steps back over the
+				// leave, entry and start-check steps its round trip adds, and the labels stay.
+				_DerbyLevelMode._ModeValue -= 3;
 			}
 			else if(item.name == "FinalResult")
 			{
@@ -987,6 +990,18 @@ public class HandleAIAndPlayer : GUIItemsManager
 			
 		case 2:
 			break;
+		}
+		// The tied rows show "Tie". When the round just played leaves the player tied on round
+		// one's board, the tie-break is offered.
+		int[] lTied = { pStartText, pSecondText, pThirdText, pFourthText, pFiveText };
+		for(int index = 0; index < pSize; index++)
+		{
+			_PlayerDetails[lTied[index]]._TieBreakerText.text = "Tie";
+			if(_PlayerDetails[lTied[index]]._PlayerNameText.text == _DerbyLevelMode._PlayerName && _DerbyLevelMode._Round == DerbyLevelMode.Round.First
+			   && _DerbyLevelMode._DerbyModeQualiferStates == DerbyLevelMode.DerbyModeQualiferStates.FirstAfterPlay)
+			{
+				_TieBreak.SetActive(true);
+			}
 		}
 	}
 

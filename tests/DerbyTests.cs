@@ -65,7 +65,14 @@ namespace Tests
 			Build.Tap(button);
 			Until(() => Find<GUIItemsManager>(DerbyScenes.DerbyLevel) != null && Find<GUIItemsManager>(DerbyScenes.DerbyLevel).meState == eGUI_ITEMS_MANAGER_STATE.Settled);
 			GameStatesmanager.instance._HomeRunCount = homeRuns;
-			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != null && GameManagerHomeRunDerby.instance._HitBall == GameManagerHomeRunDerby.HitBall.CanHit);
+			return Out();
+		}
+
+		/// <summary>Swings and misses at the next pitch (the round's last out) and returns the settled bracket that follows.</summary>
+		static HandleAIAndPlayer Out()
+		{
+			Transform old = BallGenerationHomeRunDerby.instance.CreatedBall;
+			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != old && GameManagerHomeRunDerby.instance._HitBall == GameManagerHomeRunDerby.HitBall.CanHit);
 			Host.Tap(new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
 			Until(() => Bracket() != null);
 			Host.Run(0.1f);
@@ -161,6 +168,33 @@ namespace Tests
 			Assert.Equal(10, DerbyModeTicketsManager.m_Instance._WonTicketsAtPresentRound);
 			Host.Run(2f);
 			Assert.Equal(90 + 10, LevelProgressionManager.instance._TotalTickets);
+		}
+
+		[Fact]
+		public void APlayerTiedAfterTheRoundPlaysTheTieBreakOnTheDerbyLevelScreenAndComesBackToTheBracket()
+		{
+			Enter("PlayEasy");
+			int tied = DerbyLevelMode.instance._player[0]._PlayerScore;
+			HandleAIAndPlayer h = Play("FirstRound", tied);
+			Assert.Equal("Tie", h._PlayerDetails[2]._TieBreakerText.text);
+			Assert.Equal("Tie", h._PlayerDetails[0]._TieBreakerText.text);
+			// A home run on the tie-break's first pitch counts toward the tie, and the next pitch follows.
+			Build.Tap("TieBreak");
+			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != null && BallGenerationHomeRunDerby.instance.CreatedBall.position.z < 4f);
+			BallControlsHomeRunDerby ball = BallGenerationHomeRunDerby.instance.CreatedBall.GetComponent<BallControlsHomeRunDerby>();
+			Transform stick = GameObject.Find("StickImage1").transform;
+			Vector3 next = ball.transform.position + ball.GetComponent<Rigidbody>().velocity / 30f;
+			stick.position = new Vector3(next.x - 0.06f, next.y + 0.15f, stick.position.z);
+			Host.Step(1f / 30f);
+			stick.position = new Vector3(ball.hit1.point.x - 0.06f, ball.hit1.point.y + 0.15f, stick.position.z);
+			Host.Tap(new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
+			Until(() => GameStatesmanager.instance._TotalTieCount == 1);
+			h = Out();
+			Assert.Equal(GameManagerHomeRunDerby.GameMode.TieBreak, GameManagerHomeRunDerby.instance._GameMode);
+			Assert.Equal("AIAndPlayerData1", h.name);
+			Assert.Equal(tied.ToString(), h._PlayerDetails[2]._GUITextObject.text);
+			Assert.True(h._SecondRound.activeSelf);
+			Assert.Equal("QUARTER FINAL", h._RoundText.text);
 		}
 
 		[Fact]
