@@ -7,6 +7,11 @@ using Xunit;
 
 namespace Tests
 {
+	/// <summary>
+	/// The derby tournament jobs (issue 9), as a user plays them: the main menu's Derby, LevelSelect,
+	/// the bracket's round buttons, the countdown and the Derby level screen, whose round ends at
+	/// its outs limit (shortened to one) and brings the bracket back.
+	/// </summary>
 	public class DerbyTests : Game
 	{
 		/// <summary>
