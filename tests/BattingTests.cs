@@ -35,16 +35,6 @@ namespace Tests
 			return hud;
 		}
 
-		/// <summary>Steps until a condition holds, failing after a time.</summary>
-		static void Until(Func<bool> condition, float seconds = 10f)
-		{
-			for (float t = 0; !condition(); t += 1f / 30f)
-			{
-				Assert.True(t < seconds, "timed out");
-				Host.Step(1f / 30f);
-			}
-		}
-
 		/// <summary>Waits for the next pitched ball.</summary>
 		static BallControlsHomeRunDerby NextBall()
 		{

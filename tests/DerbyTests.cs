@@ -23,7 +23,7 @@ namespace Tests
 			PlayerPrefs.SetInt("Tutorialset", 1);
 			Boot();
 			GameStatesmanager.instance._GameoverCount = 1;
-			TapOn("MainPageHomeRunDerbySecondary", "Derby");
+			Tap("MainPageHomeRunDerbySecondary", "Derby");
 			Host.Run(1f);
 			return Pick(play);
 		}
@@ -35,23 +35,6 @@ namespace Tests
 			Until(() => Bracket() != null);
 			Host.Step(1f / 30f);
 			return Bracket();
-		}
-
-		/// <summary>Taps an item of a named screen (the overlay and the menu both have a Derby).</summary>
-		static void TapOn(string screen, string item)
-		{
-			Rect r = Build.Child(GameObject.Find(screen), item).GetComponent<GUITexture>().GetScreenRect();
-			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
-		}
-
-		/// <summary>Steps until a condition holds, failing after a time.</summary>
-		static void Until(Func<bool> condition, float seconds = 10f)
-		{
-			for (float t = 0; !condition(); t += 1f / 30f)
-			{
-				Assert.True(t < seconds, "timed out");
-				Host.Step(1f / 30f);
-			}
 		}
 
 		/// <summary>The settled bracket screen, if one shows.</summary>

@@ -32,6 +32,16 @@ namespace Tests
 			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
 		}
 
+		/// <summary>Steps until a condition holds, failing after a time.</summary>
+		protected static void Until(System.Func<bool> condition, float seconds = 10f)
+		{
+			for (float t = 0; !condition(); t += 1f / 30f)
+			{
+				Xunit.Assert.True(t < seconds, "timed out");
+				Host.Step(1f / 30f);
+			}
+		}
+
 		/// <summary>The script of an active object found by name.</summary>
 		protected static T Find<T>(string name) where T : Component
 		{

@@ -18,18 +18,7 @@ namespace Tests
 		{
 			SlugFestScenes.Register();
 			Host.LoadScene(0);
-			Assert.True(RunUntil(() => Find<GamePlayGUIItemsManagerSlugFest>("GameLevelManager")?.meState == eGUI_ITEMS_MANAGER_STATE.Settled, 5f));
-		}
-
-		/// <summary>Steps frames until the condition holds or the span has passed; tells whether it held.</summary>
-		static bool RunUntil(Func<bool> done, float seconds)
-		{
-			for (float t = 0; t < seconds; t += 1f / 30f)
-			{
-				if (done()) return true;
-				Host.Step(1f / 30f);
-			}
-			return done();
+			Until(() => Find<GamePlayGUIItemsManagerSlugFest>("GameLevelManager")?.meState == eGUI_ITEMS_MANAGER_STATE.Settled, 5f);
 		}
 
 		static BallControlsSlugFest Ball { get { return UnityEngine.Object.FindObjectOfType<BallControlsSlugFest>(); } }
@@ -41,7 +30,7 @@ namespace Tests
 		/// <summary>Waits for the next ball to reach the bat, then taps: the swing.</summary>
 		static BallControlsSlugFest SwingAtNextBall()
 		{
-			Assert.True(RunUntil(() => Ball != null && Stick._CollisionStay == StickControlsSlugFest.CollisionStay.Contacts && GameManager._HitBall == GameManagerSlugFest.HitBall.CanHit, 10f));
+			Until(() => Ball != null && Stick._CollisionStay == StickControlsSlugFest.CollisionStay.Contacts && GameManager._HitBall == GameManagerSlugFest.HitBall.CanHit, 10f);
 			BallControlsSlugFest ball = Ball;
 			Host.Tap(Field);
 			return ball;
@@ -60,13 +49,13 @@ namespace Tests
 			Host.LoadScene(0);
 			Host.Step(1f / 30f);
 			Assert.NotNull(GameObject.Find("CountDown3"));
-			Assert.True(RunUntil(() => GameObject.Find("CountDown1") != null, 3f));
+			Until(() => GameObject.Find("CountDown1") != null, 3f);
 			Assert.Null(GameObject.Find("CountDown3"));
-			Assert.True(RunUntil(() => Find<GamePlayGUIItemsManagerSlugFest>("GameLevelManager")?.meState == eGUI_ITEMS_MANAGER_STATE.Settled, 2f));
+			Until(() => Find<GamePlayGUIItemsManagerSlugFest>("GameLevelManager")?.meState == eGUI_ITEMS_MANAGER_STATE.Settled, 2f);
 			Assert.Null(GameObject.Find("CountDown1"));
 			Assert.NotNull(Build.Child(GameObject.Find("GameLevelManager"), "Pitch"));
 			Assert.Equal("1 : 29", Find<GameLevelManagerSlugFest>("GameLevelManager")._TotalTimeRest.text);
-			Assert.True(RunUntil(() => Ball != null, 3f));
+			Until(() => Ball != null, 3f);
 
 			Build.Tap("Restart");
 			Host.Step(1f / 30f);
@@ -79,19 +68,19 @@ namespace Tests
 		public void PitchMakesALevelBallThatFliesAtTheBatWithItsTypeForcesAndShowsItsSpeed()
 		{
 			Play();
-			Assert.True(RunUntil(() => Ball != null, 3f));
+			Until(() => Ball != null, 3f);
 			BallControlsSlugFest ball = Ball;
 			Assert.Contains(ScoringSlugFest.instance._LevelManager[0]._Ball, b => b.name + "(Clone)" == ball.name);
 			Assert.Equal(BallControlsSlugFest.BallType.TopDown, ball._BallType);
 			Assert.True(ball.GetComponent<Rigidbody>().velocity.z < -10f);
 			// The sinker is held up early and drops late.
-			Assert.True(RunUntil(() => ball.GetComponent<Rigidbody>().velocity.y > 0f, 0.3f));
-			Assert.True(RunUntil(() => ball.GetComponent<Rigidbody>().velocity.y < -2f, 1f));
+			Until(() => ball.GetComponent<Rigidbody>().velocity.y > 0f, 0.3f);
+			Until(() => ball.GetComponent<Rigidbody>().velocity.y < -2f, 1f);
 			string speed = PopUpText("SpeedPopUp");
 			Assert.Matches("^Sinker Ball (8[0-9]|9[0-4]) MPH$", speed);
 			PopUpManagerSlugFest popUp = UnityEngine.Object.FindObjectOfType<PopUpManagerSlugFest>();
-			Assert.True(RunUntil(() => popUp._PopUpText[0].color.a < 0.5f, 3f));
-			Assert.True(RunUntil(() => popUp == null, 3f));
+			Until(() => popUp._PopUpText[0].color.a < 0.5f, 3f);
+			Until(() => popUp == null, 3f);
 		}
 
 		[Fact]
@@ -117,7 +106,7 @@ namespace Tests
 			Assert.NotEqual(turn, effect.transform.rotation);
 			Assert.NotNull(UnityEngine.Object.FindObjectOfType<Slugfest.CameraParticlesParent>());
 
-			Assert.True(RunUntil(() => ball._BallState == BallControlsSlugFest.BallState.Hit, 2f));
+			Until(() => ball._BallState == BallControlsSlugFest.BallState.Hit, 2f);
 			Host.Step(1f / 30f);
 			Assert.False(effect.activeSelf);
 			Assert.Equal(GameManagerSlugFest.TimeRunning.Running, GameManager._TimeRunning);
@@ -136,7 +125,7 @@ namespace Tests
 			Play();
 			ScoringSlugFest scoring = ScoringSlugFest.instance;
 			BallControlsSlugFest ball = SwingAtNextBall();
-			Assert.True(RunUntil(() => PopUpText("HomeRunPopUp") != null, 10f));
+			Until(() => PopUpText("HomeRunPopUp") != null, 10f);
 			int distance = int.Parse(PopUpText("HomeRunPopUp").TrimStart('+'));
 			Assert.InRange(distance, 300, 500);
 			Assert.Equal(distance + 250, scoring._Score);
@@ -152,10 +141,10 @@ namespace Tests
 			Assert.True(ball == null);
 			Assert.True(GameManager._MainCamera.gameObject.activeSelf);
 			Assert.DoesNotContain(GameManager._Camera, c => c.activeSelf);
-			Assert.True(RunUntil(() => Ball != null, 3f));
+			Until(() => Ball != null, 3f);
 
 			SwingAtNextBall();
-			Assert.True(RunUntil(() => PopUpText("HitPopUp") != null, 10f));
+			Until(() => PopUpText("HitPopUp") != null, 10f);
 			int ground = int.Parse(PopUpText("HitPopUp").TrimStart('+'));
 			Assert.InRange(ground, 50, 300);
 			Assert.Equal(distance + 250 + ground, scoring._Score);
@@ -168,18 +157,18 @@ namespace Tests
 		{
 			Play();
 			GameLevelManagerSlugFest level = Find<GameLevelManagerSlugFest>("GameLevelManager");
-			Assert.True(RunUntil(() => level._TotalTimeRest.text == "0 : 45", 50f));
+			Until(() => level._TotalTimeRest.text == "0 : 45", 50f);
 			Assert.Equal(0.5f, level._FrontTexture.material.GetFloat("_Cutoff"), 1);
 			Assert.Equal(0f, level._TimeAboutToOverSound[0]._Time);
-			Assert.True(RunUntil(() => level._TotalTimeRest.text == "0 : 25", 25f));
-			Assert.True(RunUntil(() => level._TimeAboutToOverSound[0]._Time > 0f, 1.1f));
-			Assert.True(RunUntil(() => level._TimeAboutToOverSound[2]._Time > 0f, 20f));
+			Until(() => level._TotalTimeRest.text == "0 : 25", 25f);
+			Until(() => level._TimeAboutToOverSound[0]._Time > 0f, 1.1f);
+			Until(() => level._TimeAboutToOverSound[2]._Time > 0f, 20f);
 
-			Assert.True(RunUntil(() => GameObject.Find("GameOver") != null, 15f));
+			Until(() => GameObject.Find("GameOver") != null, 15f);
 			Assert.Equal("0 : 00", level._TotalTimeRest.text);
 			Assert.Equal(GameManagerSlugFest.GameState.GameOver, GameManager._gameState);
 			Assert.False(GameManager._BgSound.activeSelf);
-			Assert.True(RunUntil(() => GameObject.Find("DummyScreenSlugFest") != null, 3f));
+			Until(() => GameObject.Find("DummyScreenSlugFest") != null, 3f);
 			Assert.Null(GameObject.Find("GameLevelManager"));
 			Assert.True(Find<CameraEnableDisableSlugFest>("CameraEnableDisable")._RotateCamera.activeSelf);
 			Host.Run(5f);
@@ -191,27 +180,27 @@ namespace Tests
 		{
 			Play();
 			ScoringSlugFest scoring = ScoringSlugFest.instance;
-			Assert.True(RunUntil(() => Ball != null, 3f));
-			Assert.True(RunUntil(() => scoring._Outs == 1, 3f));
+			Until(() => Ball != null, 3f);
+			Until(() => scoring._Outs == 1, 3f);
 			Assert.NotNull(GameObject.Find("OutPopUp(Clone)"));
 			Assert.Null(UnityEngine.Object.FindObjectsOfType<AutoDestroySlugFest>().FirstOrDefault(p => p.name.StartsWith("Whiff")));
 			Assert.Null(Ball);
 
 			// The next pitch comes a second later; a swing before the ball reaches the bat is a whiff.
-			Assert.True(RunUntil(() => Ball != null && GameManager._HitBall == GameManagerSlugFest.HitBall.CanHit, 4f));
+			Until(() => Ball != null && GameManager._HitBall == GameManagerSlugFest.HitBall.CanHit, 4f);
 			Host.Tap(Field);
-			Assert.True(RunUntil(() => scoring._Outs == 2, 3f));
+			Until(() => scoring._Outs == 2, 3f);
 			Assert.NotNull(UnityEngine.Object.FindObjectsOfType<AutoDestroySlugFest>().FirstOrDefault(p => p.name.StartsWith("Whiff")));
 
 			// Aimed left, the bat meets the ball with its right end and sends it foul.
 			Host.SetTilt(new Vector3(-0.06f, -1f, 0f));
 			Host.Step(1f / 30f);
 			BallControlsSlugFest ball = SwingAtNextBall();
-			Assert.True(RunUntil(() => scoring._Outs == 3, 10f));
+			Until(() => scoring._Outs == 3, 10f);
 			Assert.True(ball == null);
 			Assert.NotNull(GameObject.Find("FoulPopUp(Clone)"));
 			Assert.Equal(0, scoring._Score);
-			Assert.True(RunUntil(() => Ball != null, 4f));
+			Until(() => Ball != null, 4f);
 		}
 	}
 }
