@@ -28,8 +28,7 @@ namespace Tests
 		{
 			GUITexture t = Build.Child(GameObject.Find(screen), item).GetComponent<GUITexture>();
 			Xunit.Assert.True(t.isActiveAndEnabled, item + " is hidden");
-			Rect r = t.GetScreenRect();
-			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
+			Build.Tap(t);
 		}
 
 		/// <summary>Steps until a condition holds, failing after a time.</summary>

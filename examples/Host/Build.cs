@@ -93,11 +93,17 @@ namespace Example
 			{
 				GUITexture t = item.GetComponent<GUITexture>();
 				if (item.name != itemName || !t.isActiveAndEnabled) continue;
-				Rect r = t.GetScreenRect();
-				Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
+				Tap(t);
 				return;
 			}
 			throw new InvalidOperationException("no active item " + itemName);
+		}
+
+		/// <summary>Taps the centre of a GUI image.</summary>
+		public static void Tap(GUITexture image)
+		{
+			Rect r = image.GetScreenRect();
+			Host.Tap(new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0));
 		}
 	}
 }

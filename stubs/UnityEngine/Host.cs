@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static bool QuitRequested { get; internal set; }
 
 		/// <summary>The number of frames stepped since the last reset.</summary>
-		public static int FrameCount { get; private set; }
+		internal static int FrameCount { get; private set; }
 
 		/// <summary>Clears every object, scene, pref, input and clock.</summary>
 		public static void Reset()
