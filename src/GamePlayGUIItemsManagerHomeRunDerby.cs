@@ -38,6 +38,7 @@ public class GamePlayGUIItemsManagerHomeRunDerby : GUIItemsManager
 			}
 			if (item.name == "Restart")
 			{
+				Time.timeScale = 1;
 				Application.LoadLevel (0);
 			}
 			

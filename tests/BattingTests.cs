@@ -172,6 +172,11 @@ namespace Tests
 			Assert.True(GameManager._Camera[5].activeSelf);
 			Assert.Equal(ball.transform, GameManager._Camera[5].GetComponent<SmoothLookAtHomeRunDerby>().target);
 			Assert.False(GameManager._MainCamera.gameObject.activeSelf);
+
+			// Restart during the shot starts the next round at the normal time scale.
+			Until(() => Time.timeScale == 2f, 1f);
+			Build.Tap("Restart");
+			Assert.Equal(1f, Time.timeScale);
 		}
 
 		[Fact]
@@ -198,6 +203,14 @@ namespace Tests
 			Assert.False(GameManager._SlowEffectCamera.activeSelf || GameManager._CameraParticleEffect.activeSelf);
 			Assert.True(GameManager._Camera[4].activeSelf);
 			Assert.Equal(1, Scoring._Outs);
+
+			// The whiff hid the HUD's Pause; the scored ball's multiplier popup shows it again.
+			GamePlayGUIItemsManagerHomeRunDerby hud = Find<GamePlayGUIItemsManagerHomeRunDerby>(DerbyScenes.ArcadeLevel);
+			Assert.False(hud._pausebutton.activeSelf);
+			Land(ball);
+			Until(() => hud._pausebutton.activeSelf, 3f);
+			Build.Tap("Pause");
+			Assert.Equal(GameManagerHomeRunDerby.GameState.Pause, GameManager._gameState);
 		}
 
 		[Fact]

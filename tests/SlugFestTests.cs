@@ -117,6 +117,11 @@ namespace Tests
 			Host.Step(1f / 30f);
 			Assert.NotEqual(turn, shot.transform.rotation);
 			Assert.EndsWith(" FT", ball._GuiTextObject.text);
+
+			// Restart during the shot starts the next round at the normal time scale.
+			Until(() => Time.timeScale == 2f, 2f);
+			Build.Tap("Restart");
+			Assert.Equal(1f, Time.timeScale);
 		}
 
 		[Fact]

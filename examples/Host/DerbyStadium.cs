@@ -268,12 +268,14 @@ namespace Example
 			return popup;
 		}
 
-		/// <summary>A score popup prefab with its "ScoreCount" and "Mul" texts.</summary>
+		/// <summary>A score popup prefab, of the multiplier type, with its "ScoreCount" and "Mul" texts; its entry ends with the text's.</summary>
 		static GameObject ScorePopup(string name)
 		{
 			PopUpManagerHomeRunDerby popup = Build.Obj<PopUpManagerHomeRunDerby>(name);
+			popup._PopUpType = PopUpManagerHomeRunDerby.PopUpType.Multiplier;
 			popup._PopUp = new GUITexture[0];
 			popup._PopUpText = new[] { Build.Text("ScoreCount", popup.transform), Build.Text("Mul", popup.transform) };
+			popup._PopUpText[1].gameObject.AddComponent<MenuItemEntryAnim>();
 			return Host.Prefab(popup.gameObject);
 		}
 

@@ -33,7 +33,9 @@ namespace Slugfest
                 }
                 if (item.name == "Restart")
                 {
-                    // Reloads the scene at build index 0, discarding all current play state.
+                    // Reloads the scene at build index 0, discarding all current play state; the
+                    // time scale, which a shot may have raised, carries over, so it is set back.
+                    Time.timeScale = 1;
                     Application.LoadLevel(0);
                 }
             }
