@@ -618,6 +618,18 @@ public class DerbyLevelMode : MonoBehaviour {
                     _TieUpdated = true;
 
                 }
+                else
+                {
+                    // Back from the tie-break: its home runs are added to the player's round-one
+                    // score, and the board sorts again.
+                    for (int i = 0; i < 10; i++)
+                    {
+                        if (_player[i]._PlayerName == _PlayerName)
+                        {
+                            _player[i]._PlayerScore += GameStatesmanager.instance._TotalTieCount;
+                        }
+                    }
+                }
                 break;
 
             case Round.Second:

@@ -438,6 +438,12 @@ public class HandleAIAndPlayer : GUIItemsManager
 		{
 		case DerbyLevelMode.Round.First:
 		
+			// While the tie-break is offered for the player's tie, the knock-out waits for its
+			// result.
+			if(_TieBreak.activeSelf)
+			{
+				return;
+			}
 			// In the first round, only _player slots 0 to 2 count as still in. A name outside
 			// those three slots is treated as eliminated.
 			for(int index = 0; index < 3; index++)
@@ -451,7 +457,6 @@ public class HandleAIAndPlayer : GUIItemsManager
 				
 			}
 			_PlayerGameState = PlayerGameState.OutGameState;
-			_DerbyLevelMode._Movement = true;
 			// The ticket award is cleared only when the player is knocked out in the first round.
 			// Later eliminations leave it as it was.
 			DerbyModeTicketsManager.m_Instance._WonTicketsAtPresentRound = 0;
@@ -991,14 +996,19 @@ public class HandleAIAndPlayer : GUIItemsManager
 		case 2:
 			break;
 		}
-		// The tied rows show "Tie". When the round just played leaves the player tied on round
-		// one's board, the tie-break is offered.
+		// Once the round has been played, the tied rows show "Tie". When the round just played
+		// leaves the player tied on round one's board, the tie-break is offered, once: not on the
+		// way back from it.
+		if(_DerbyLevelMode._DerbyModeQualiferStates != DerbyLevelMode.DerbyModeQualiferStates.FirstAfterPlay)
+		{
+			return;
+		}
 		int[] lTied = { pStartText, pSecondText, pThirdText, pFourthText, pFiveText };
 		for(int index = 0; index < pSize; index++)
 		{
 			_PlayerDetails[lTied[index]]._TieBreakerText.text = "Tie";
 			if(_PlayerDetails[lTied[index]]._PlayerNameText.text == _DerbyLevelMode._PlayerName && _DerbyLevelMode._Round == DerbyLevelMode.Round.First
-			   && _DerbyLevelMode._DerbyModeQualiferStates == DerbyLevelMode.DerbyModeQualiferStates.FirstAfterPlay)
+			   && GameManagerHomeRunDerby.instance._GameMode != GameManagerHomeRunDerby.GameMode.TieBreak)
 			{
 				_TieBreak.SetActive(true);
 			}

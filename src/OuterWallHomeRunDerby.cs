@@ -38,12 +38,10 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Every entry counts toward the tie total first, even with the Dummy condition, before any
-	/// condition is checked.
+	/// A ball at a wall counts nothing toward the tie total: only the tie-break's home runs do.
 	/// </summary>
 	void OnTriggerEnter (Collider other)
 	{
-	    GameStatesmanager.instance._TotalTieCount++;
 		if(_eOutCondition == eOutCondition.OutStraight)
 		{
 		    GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(false);

@@ -17,12 +17,16 @@ namespace Tests
 		/// <summary>
 		/// Boots a returning player (the tutorial seen) with rounds that end at the first out, taps
 		/// the main menu's Derby and the level's Play on LevelSelect, and waits for the settled bracket.
+		/// A draw above 0 is the one score the levels' computers draw.
 		/// </summary>
-		static HandleAIAndPlayer Enter(string play)
+		static HandleAIAndPlayer Enter(string play, int draw = 0)
 		{
 			PlayerPrefs.SetInt("Tutorialset", 1);
 			Boot();
 			GameStatesmanager.instance._GameoverCount = 1;
+			if (draw > 0)
+				foreach (DerbyModeLevel level in DerbyLevelMode.instance._DerbyModeLevel)
+					level._MinHomerunvalueAtStartLevel = level._MaxHomerunValueAtStartLevel = draw;
 			Tap("MainPageHomeRunDerbySecondary", "Derby");
 			Host.Run(1f);
 			return Pick(play);
@@ -73,6 +77,37 @@ namespace Tests
 			return Enumerable.Range(from, size).OrderByDescending(i => int.Parse(scores[i].text)).Take(take).Select(i => names[i].text).ToArray();
 		}
 
+		/// <summary>Round one's names, top down, as its rows rest once sorted; the scores fall within each pool.</summary>
+		static string[] Board(HandleAIAndPlayer h)
+		{
+			Host.Run(1f);
+			PlayerDetails[] rows = h._PlayerDetails.OrderByDescending(p => p._PlayerObject.transform.position.y).ToArray();
+			int[] scores = rows.Select(p => int.Parse(p._GUITextObject.text)).ToArray();
+			Assert.Equal(scores.Take(5).OrderByDescending(x => x), scores.Take(5));
+			Assert.Equal(scores.Skip(5).OrderByDescending(x => x), scores.Skip(5));
+			return rows.Select(p => p._PlayerNameText.text).ToArray();
+		}
+
+		/// <summary>
+		/// Plays round one to a tie on the cut: the computers draw 10 but Player1 7 and Player2 1, and
+		/// the player hits 7, so the row order puts Player1 third and him fourth. He is offered the
+		/// tie-break and not knocked out; TieBreak then counts down to the tie-break's first pitch.
+		/// </summary>
+		static void TieBreakOnTheCut()
+		{
+			Enter("PlayEasy", 10);
+			DerbyLevelMode.instance._player[0]._PlayerScore = 7;
+			DerbyLevelMode.instance._player[1]._PlayerScore = 1;
+			HandleAIAndPlayer h = Play("FirstRound", 7);
+			Assert.Equal(new[] { "Player4", "Player5", "Player1", "Player", "Player2" }, Board(h).Take(5));
+			Assert.Equal("Tie", h._PlayerDetails[2]._TieBreakerText.text);
+			Assert.Equal("Tie", h._PlayerDetails[0]._TieBreakerText.text);
+			Assert.Null(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
+			Assert.False(GameStatesmanager.instance._isDerbyGameover);
+			Build.Tap("TieBreak");
+			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != null && BallGenerationHomeRunDerby.instance.CreatedBall.position.z < 4f);
+		}
+
 		[Fact]
 		public void BracketRunsTheRoundsFromTheFirstToTheFinalWithThreeThenTwoThenOneOfEachPool()
 		{
@@ -81,6 +116,8 @@ namespace Tests
 			Assert.Equal("First Round", h._RoundText.text);
 			Assert.Equal(DerbyScenes.BracketNames, h._PlayerDetails.Select(p => p._PlayerNameText.text).ToArray());
 			Assert.All(DerbyLevelMode.instance._player.Take(10), p => Assert.InRange(p._PlayerScore, 1, 3));
+			// Five drawn from three scores tie, but no row shows "Tie" before the round is played.
+			Assert.DoesNotContain(h._PlayerDetails, p => p._TieBreakerText.text == "Tie");
 			Build.Tap("Achievement");
 			Build.Tap("LeaderBoard");
 			Assert.Equal(new[] { "Show_Achievement", "Show_Score" }, Platform.Requests.Skip(Platform.Requests.Count - 2));
@@ -119,6 +156,7 @@ namespace Tests
 			Enter("PlayMedium");
 			HandleAIAndPlayer h = Play("FirstRound", 0);
 			PopUpManagerHomeRunDerby failed = Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)");
+			Assert.Equal("Player", Board(h)[4]);
 			Assert.Equal("1", failed._PopUpText[0].text);
 			Assert.False(h._SecondRound.activeSelf);
 			Until(() => Find<GUIItemsManager>("GameOverHomeRunDerbySecondMode") != null && Find<GUIItemsManager>("GameOverHomeRunDerbySecondMode").meState == eGUI_ITEMS_MANAGER_STATE.Settled);
@@ -159,16 +197,10 @@ namespace Tests
 		}
 
 		[Fact]
-		public void APlayerTiedAfterTheRoundPlaysTheTieBreakOnTheDerbyLevelScreenAndComesBackToTheBracket()
+		public void APlayerTiedOnTheCutPlaysTheTieBreakAndAHomeRunInItPutsHimThroughAboveTheTiedComputer()
 		{
-			Enter("PlayEasy");
-			int tied = DerbyLevelMode.instance._player[0]._PlayerScore;
-			HandleAIAndPlayer h = Play("FirstRound", tied);
-			Assert.Equal("Tie", h._PlayerDetails[2]._TieBreakerText.text);
-			Assert.Equal("Tie", h._PlayerDetails[0]._TieBreakerText.text);
+			TieBreakOnTheCut();
 			// A home run on the tie-break's first pitch counts toward the tie, and the next pitch follows.
-			Build.Tap("TieBreak");
-			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != null && BallGenerationHomeRunDerby.instance.CreatedBall.position.z < 4f);
 			BallControlsHomeRunDerby ball = BallGenerationHomeRunDerby.instance.CreatedBall.GetComponent<BallControlsHomeRunDerby>();
 			Transform stick = GameObject.Find("StickImage1").transform;
 			Vector3 next = ball.transform.position + ball.GetComponent<Rigidbody>().velocity / 30f;
@@ -177,12 +209,26 @@ namespace Tests
 			stick.position = new Vector3(ball.hit1.point.x - 0.06f, ball.hit1.point.y + 0.15f, stick.position.z);
 			Host.Tap(new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0));
 			Until(() => GameStatesmanager.instance._TotalTieCount == 1);
-			h = Out();
+			HandleAIAndPlayer h = Out();
 			Assert.Equal(GameManagerHomeRunDerby.GameMode.TieBreak, GameManagerHomeRunDerby.instance._GameMode);
 			Assert.Equal("AIAndPlayerData1", h.name);
-			Assert.Equal(tied.ToString(), h._PlayerDetails[2]._GUITextObject.text);
+			Assert.Equal("8", h._PlayerDetails[3]._GUITextObject.text);
+			Assert.Equal(new[] { "Player4", "Player5", "Player", "Player1", "Player2" }, Board(h).Take(5));
+			Assert.Equal(new[] { "Player4", "Player5", "Player" }, h._PlayerDetailsSecondRound.Take(3).Select(p => p._PlayerNameText.text));
 			Assert.True(h._SecondRound.activeSelf);
+			Assert.Null(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
 			Assert.Equal("QUARTER FINAL", h._RoundText.text);
+		}
+
+		[Fact]
+		public void WithoutAHomeRunInTheTieBreakTheRowOrderSettlesTheTieAndKnocksThePlayerOutWithNoSecondOffer()
+		{
+			TieBreakOnTheCut();
+			HandleAIAndPlayer h = Out();
+			Assert.Equal(new[] { "Player4", "Player5", "Player1", "Player", "Player2" }, Board(h).Take(5));
+			Assert.NotNull(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
+			Assert.False(h._TieBreak.activeSelf);
+			Assert.False(h._SecondRound.activeSelf);
 		}
 
 		[Fact]
