@@ -112,6 +112,7 @@ public class HowToPlayManagerHomeRunDerby : GUIItemsManager
 			else if (item.name == "infoback")
 			{
 				_screenManager.LoadScreen ("MainPageHomeRunDerbySecondary");
+				GameManagerHomeRunDerby.instance.Tutorialfrommain = false;
 			}
 			
 		}
@@ -119,6 +120,13 @@ public class HowToPlayManagerHomeRunDerby : GUIItemsManager
 	
 	public override void OnBackButton ()
 	{
+		// Opened from the main menu, Back returns there and clears the flag as previous1 does.
+		if(GameManagerHomeRunDerby.instance.Tutorialfrommain)
+		{
+			_screenManager.LoadScreen("MainPageHomeRunDerbySecondary");
+			GameManagerHomeRunDerby.instance.Tutorialfrommain = false;
+			return;
+		}
 		// Back skips the rest of the tutorial and starts play exactly as Play does, also marking
 		// the tutorial as passed.
 		PlayerPrefs.SetInt("Tutorialset",1);

@@ -29,6 +29,8 @@ namespace Tests
 			Tap("MainPageHomeRunDerbySecondary", classic ? "ClassicMode" : "Play");
 			string level = classic ? DerbyScenes.ClassicLevel : DerbyScenes.ArcadeLevel;
 			Host.Run(1f);
+			// The batter is still walking in from his place to the plate.
+			Assert.True(PlayerWalkHomeRunDerby.instance.transform.position.x < PlayerWalkHomeRunDerby.instance._PlayerPositionObject.position.x);
 			GamePlayGUIItemsManagerHomeRunDerby hud = Find<GamePlayGUIItemsManagerHomeRunDerby>(level);
 			Assert.Equal(eGUI_ITEMS_MANAGER_STATE.Settled, hud.meState);
 			Assert.Equal(DerbyScenes.SecondManager.transform, hud.transform.parent);

@@ -45,6 +45,7 @@ namespace Tests
 			Tap("MainPageHomeRunDerbySecondary", "removeadsbutton");
 			Assert.False(removeAds.activeSelf);
 			Assert.Equal(1, PlayerPrefs.GetInt("Removeads"));
+			Assert.Null(Build.Child(GameObject.Find("MainPageHomeRunDerbySecondary"), "Back"));
 			Back();
 			Assert.True(Host.QuitRequested);
 
@@ -105,6 +106,7 @@ namespace Tests
 		{
 			PlayerPrefs.SetInt("TotalScoreForLevelProgression", 7000);
 			Boot();
+			Assert.Equal(new[] { "watchvideos", "TicketsImage", "CoinImage", "Submit" }, GameObject.Find("MainPageHomeRunDerby").GetComponentsInChildren<GUIItem>(true).Select(i => i.name));
 			Assert.Equal(7000, PlayerPrefs.GetInt("TotalScoreForLevelProgression"));
 			Build.Tap("watchvideos");
 			Assert.Equal(100, Progress._TotalTickets);
@@ -248,6 +250,14 @@ namespace Tests
 			Build.Tap("previous1");
 			Host.Run(1f);
 			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+			Tap("MainPageHomeRunDerbySecondary", "HowToPlay");
+			Host.Run(1f);
+			Back();
+			Assert.Equal("MainPageHomeRunDerbySecondary", Shown(DerbyScenes.SecondManager));
+			Tap("MainPageHomeRunDerbySecondary", "HowToPlay");
+			Host.Run(1f);
+			Build.Tap("infoback");
+			Host.Run(1f);
 
 			Tap("MainPageHomeRunDerbySecondary", "ClassicMode");
 			Host.Run(1f);
@@ -343,6 +353,7 @@ namespace Tests
 			PlayerWalkHomeRunDerby walk = PlayerWalkHomeRunDerby.instance;
 			Tap("EnventryHomeRunDerby", "Play");
 			Assert.True(cameras._RotateCameraClone.activeSelf);
+			Assert.Equal(walk._PlayerPositionObject.position.x - 1, walk.transform.position.x, 3);
 			string[] seen = new string[3];
 			for (int i = 0; i < 3; i++)
 			{

@@ -25,14 +25,6 @@ namespace Example
 			AddLevelAreas();
 		}
 
-		/// <summary>Adds a screen prefab built for one manager to the screens of another.</summary>
-		static void Also(ScreenManager manager, Component screen)
-		{
-			List<GameObject> screens = new List<GameObject>(manager._Screens ?? new GameObject[0]);
-			screens.Add(screen.gameObject);
-			manager._Screens = screens.ToArray();
-		}
-
 		/// <summary>A prefab of a sound that plays once and goes.</summary>
 		static GameObject SoundPrefab(string name)
 		{
@@ -160,7 +152,7 @@ namespace Example
 			}
 		}
 
-		/// <summary>The three tutorial pages, on both managers (the overlay's HowToPlay loads page 1 on the main one).</summary>
+		/// <summary>The three tutorial pages.</summary>
 		static void AddHowToPlay()
 		{
 			HowToPlayManagerHomeRunDerby page1 = HowToPlayPage("HowToPlay1HomeRunDerby", "Next1", "previous1");
@@ -171,9 +163,6 @@ namespace Example
 			Tutorial(page2)._Nextpressed = true;
 			HowToPlayManagerHomeRunDerby page3 = HowToPlayPage("HowToPlay3HomeRunDerby", "Prev3");
 			Tutorial(page3)._Rulepage = true;
-			Also(MainManager, page1);
-			Also(MainManager, page2);
-			Also(MainManager, page3);
 		}
 
 		/// <summary>A page's tutorial animation: the tilted device and hit marker, or the tapping hand.</summary>
@@ -221,7 +210,7 @@ namespace Example
 			Build.Screen<Emptyscreen>(MainManager, "EmptyScreen");
 		}
 
-		/// <summary>The derby's level select and its no-tickets popup, on both managers (the overlay's Derby loads it on the main one).</summary>
+		/// <summary>The derby's level select and its no-tickets popup.</summary>
 		static void AddDerbyEntry()
 		{
 			LevelSelect select = Build.Screen<LevelSelect>(SecondManager, "LevelSelect", "PlayEasy", "PlayMedium", "PlayHard",
@@ -229,24 +218,21 @@ namespace Example
 			select._LevelEasyCount = Build.Text("LevelEasyCount", select.transform);
 			select._LevelMediumCount = Build.Text("LevelMediumCount", select.transform);
 			select._LevelHardCount = Build.Text("LevelHardCount", select.transform);
-			Also(MainManager, select);
 			NotEnoughTickets popup = Build.Screen<NotEnoughTickets>(SecondManager, "NoMoreTicketspopup", "Gotoshop", "watchvideos", "NoButton");
 			popup._GoShopButton = Build.Child(popup.gameObject, "Gotoshop");
 			popup._GoVideoAds = Build.Child(popup.gameObject, "watchvideos");
-			Also(MainManager, popup);
 		}
 
 		/// <summary>
 		/// The pre-round screens of each mode and the countdown 3, 2, 1 whose last step (named on to
-		/// "CountDown") loads the mode's level screen, on both managers (the overlay's Play loads the arcade one on the main one).
+		/// "CountDown") loads the mode's level screen.
 		/// </summary>
 		static void AddRoundStart()
 		{
-			Also(MainManager, Build.Screen<GloveCannon>(SecondManager, "EnventryHomeRunDerby", "Play"));
-			Also(MainManager, Build.Screen<GloveCannon>(SecondManager, "EnventryHomeRunDerbyClassic", "Play"));
+			Build.Screen<GloveCannon>(SecondManager, "EnventryHomeRunDerby", "Play");
+			Build.Screen<GloveCannon>(SecondManager, "EnventryHomeRunDerbyClassic", "Play");
 			GloveCannon derby = Build.Screen<GloveCannon>(SecondManager, "EnventryHomeRunDerbyForDerbyMode", "Play");
 			derby._Mode = GloveCannon.Mode.Derby;
-			Also(MainManager, derby);
 			string[] chain = { "CountDown3", "CountDown2", "CountDown1" };
 			GameObject pauseSound = SoundPrefab("PauseSound");
 			for (int i = 0; i < chain.Length; i++)
@@ -257,7 +243,6 @@ namespace Example
 				count._CountDownSound = Build.Sound(chain[i]);
 				count.PauseSoundPrefab = pauseSound;
 				if (i + 1 == chain.Length) count._GoClip = Build.Sound("Go");
-				Also(MainManager, count);
 			}
 		}
 

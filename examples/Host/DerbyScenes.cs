@@ -94,12 +94,12 @@ namespace Example
 		static void AddMainMenu()
 		{
 			MainMenuPageManagerHomeRunDerby overlay = Build.Screen<MainMenuPageManagerHomeRunDerby>(MainManager, "MainPageHomeRunDerby",
-				"watchvideos", "TicketsImage", "CoinImage", "Play", "Derby", "HowToPlay", "Submit");
+				"watchvideos", "TicketsImage", "CoinImage", "Submit");
 			overlay._TotalCoins = Build.Text("TotalCoins", overlay.transform);
 			overlay._TotalTickets = Build.Text("TotalTickets", overlay.transform);
 			MainMenuPageManagerHomeRunDerbySecondery menu = Build.Screen<MainMenuPageManagerHomeRunDerbySecondery>(SecondManager, "MainPageHomeRunDerbySecondary",
 				"Play", "ClassicMode", "Derby", "Gloves", "Bat", "CreditPage", "Setting", "HowToPlay", "removeadsbutton", "GoogleSign",
-				"LeaderBoard", "Achievement", "BackToMenuBtnPlay", "Back");
+				"LeaderBoard", "Achievement", "BackToMenuBtnPlay");
 			menu._removeads = Build.Child(menu.gameObject, "removeadsbutton");
 			menu._Googlesign = Build.Child(menu.gameObject, "GoogleSign");
 			menu._Signintext = Build.Text("Signintext", menu.transform).gameObject;

@@ -99,7 +99,7 @@ namespace Example
 			cameraSwitch._RotateCameraClone.SetActive(false);
 			Build.Set(cameraSwitch, "_MainCamera", mainCamera.transform);
 
-			// The batter (the core's "batsman animation-4", walking in to the plate) and the pitcher.
+			// The batter (the core's "batsman animation-4", waiting away from the plate until Play walks him in) and the pitcher.
 			GameObject batsman = GameStatesmanager.instance._Player.gameObject;
 			batsman.transform.position = new Vector3(-2, 0, -0.5f);
 			batsman.transform.rotation = Quaternion.Euler(0, 90, 0);
@@ -109,6 +109,7 @@ namespace Example
 			PlayerWalkHomeRunDerby walk = batsman.AddComponent<PlayerWalkHomeRunDerby>();
 			walk._PlayerPositionObject = Build.Obj("PlayerPosition").transform;
 			walk._PlayerPositionObject.position = new Vector3(-1, 0, -0.5f);
+			walk._walk = PlayerWalkHomeRunDerby.Walk.WalkDisable;
 			Build.Set(walk, "_PlayerObject", batter);
 			Build.Set(walk, "_BatTexture", Renderered("Bat", batter.transform));
 			Build.Set(walk, "_EffectPlayerObject", batterForEffect);
