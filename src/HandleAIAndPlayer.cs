@@ -438,12 +438,6 @@ public class HandleAIAndPlayer : GUIItemsManager
 		{
 		case DerbyLevelMode.Round.First:
 		
-			// While the tie-break is offered for the player's tie, the knock-out waits for its
-			// result.
-			if(_TieBreak.activeSelf)
-			{
-				return;
-			}
 			// In the first round, only _player slots 0 to 2 count as still in. A name outside
 			// those three slots is treated as eliminated.
 			for(int index = 0; index < 3; index++)
@@ -455,6 +449,13 @@ public class HandleAIAndPlayer : GUIItemsManager
 					return;
 				}
 				
+			}
+			// While the tie-break is offered for the player's tie on the cut, the knock-out waits
+			// for its result, and the tie-break is the only way on.
+			if(_TieBreak.activeSelf)
+			{
+				_SecondRound.SetActive(false);
+				return;
 			}
 			_PlayerGameState = PlayerGameState.OutGameState;
 			// The ticket award is cleared only when the player is knocked out in the first round.

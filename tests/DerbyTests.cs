@@ -91,7 +91,7 @@ namespace Tests
 		/// <summary>
 		/// Plays round one to a tie on the cut: the computers draw 10 but Player1 7 and Player2 1, and
 		/// the player hits 7, so the row order puts Player1 third and him fourth. He is offered the
-		/// tie-break and not knocked out; TieBreak then counts down to the tie-break's first pitch.
+		/// tie-break, not knocked out, and not shown 2ndRound; TieBreak then counts down to the tie-break's first pitch.
 		/// </summary>
 		static void TieBreakOnTheCut()
 		{
@@ -104,6 +104,7 @@ namespace Tests
 			Assert.Equal("Tie", h._PlayerDetails[0]._TieBreakerText.text);
 			Assert.Null(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
 			Assert.False(GameStatesmanager.instance._isDerbyGameover);
+			Assert.False(h._SecondRound.activeSelf);
 			Build.Tap("TieBreak");
 			Until(() => BallGenerationHomeRunDerby.instance.CreatedBall != null && BallGenerationHomeRunDerby.instance.CreatedBall.position.z < 4f);
 		}
@@ -218,6 +219,19 @@ namespace Tests
 			Assert.True(h._SecondRound.activeSelf);
 			Assert.Null(Find<PopUpManagerHomeRunDerby>("LevelFailedPopUp(Clone)"));
 			Assert.Equal("QUARTER FINAL", h._RoundText.text);
+		}
+
+		[Fact]
+		public void APlayerTiedInsideTheThreeThatGoThroughMaySkipTheTieBreakAndPlayRoundTwo()
+		{
+			Enter("PlayEasy", 10);
+			HandleAIAndPlayer h = Play("FirstRound", 10);
+			Assert.Equal("Player", Board(h)[2]);
+			Assert.True(h._TieBreak.activeSelf);
+			Assert.True(h._SecondRound.activeSelf);
+			Assert.Contains("Player", h._PlayerDetailsSecondRound.Select(p => p._PlayerNameText.text));
+			h = Play("2ndRound", 99);
+			Assert.Contains("Player", h._PlayerDetailsThirdRound.Select(p => p._PlayerNameText.text));
 		}
 
 		[Fact]
