@@ -91,7 +91,8 @@ namespace Tests
 		/// <summary>
 		/// Plays round one to a tie on the cut: the computers draw 10 but Player1 7 and Player2 1, and
 		/// the player hits 7, so the row order puts Player1 third and him fourth. He is offered the
-		/// tie-break, not knocked out, and not shown 2ndRound; TieBreak then counts down to the tie-break's first pitch.
+		/// tie-break, not knocked out, and not shown 2ndRound; TieBreak then counts down to the
+		/// tie-break's first pitch.
 		/// </summary>
 		static void TieBreakOnTheCut()
 		{
