@@ -36,6 +36,16 @@ namespace Tests
 			return ball;
 		}
 
+		/// <summary>A collider box on a layer, in world units.</summary>
+		static GameObject Box(string name, Vector3 position, Vector3 size, int layer = 0)
+		{
+			GameObject box = Build.Obj(name);
+			box.layer = layer;
+			box.transform.position = position;
+			box.AddComponent<BoxCollider>().size = size;
+			return box;
+		}
+
 		static string PopUpText(string name)
 		{
 			GameObject popUp = GameObject.Find(name + "(Clone)");
@@ -206,6 +216,95 @@ namespace Tests
 			Assert.NotNull(GameObject.Find("FoulPopUp(Clone)"));
 			Assert.Equal(0, scoring._Score);
 			Until(() => Ball != null, 4f);
+		}
+
+		[Fact]
+		public void AFlickFromTheBallLandsOnTheThrowLayerBehindOtherGeometryAndAReleaseEndsTheBirdGesture()
+		{
+			Camera main = Build.Obj<Camera>("Main Camera");
+			main.tag = "MainCamera";
+			Box("Ball(Clone)", new Vector3(0f, 0f, 10f), Vector3.one);
+			Box("Net", new Vector3(6f, 0f, 12f), new Vector3(8f, 20f, 0.2f));
+			Box("ThrowGround", new Vector3(10f, 0f, 30f), new Vector3(40f, 40f, 1f), 10);
+			FlickControlSlugFest flick = Build.Obj<FlickControlSlugFest>("FlickControl");
+			flick._layer = 1 << 10;
+			flick._PlayerCreated = Build.Obj<Rigidbody>("Thrown").transform;
+			Host.SetMouse(Field, false);
+			Host.Step(1f / 30f);
+			Host.SetMouse(main.WorldToScreenPoint(new Vector3(6f, 0f, 12f)), false);
+			Host.Step(1f / 30f);
+			Assert.Equal(29.5f, flick._PlayerCreated.position.z, 2);
+
+			// A press released off the bird, or on it short of the swipe, leaves the gesture idle.
+			Box("Bird", new Vector3(0f, 0f, 5f), Vector3.one).tag = "AI";
+			FlickControllerSlugFest birds = Build.Obj<FlickControllerSlugFest>("FlickController");
+			birds._swipeDistance = 100f;
+			foreach (Vector3 point in new[] { new Vector3(100f, 100f, 0f), Field })
+			{
+				Host.Tap(point);
+				Assert.Equal(FlickControllerSlugFest._flickStates.IDLE, birds._mCurrentState);
+			}
+		}
+
+		[Fact]
+		public void AVideoFollowerEnabledFirstTakesTheTargetAndStandsBesideTheSecondaryCamera()
+		{
+			SmoothFollowerSlugFest main = Build.Obj<SmoothFollowerSlugFest>("BallFollowCamera");
+			main._Target = Build.Obj("Target").transform;
+			GameObject video = Build.Obj("VideoCamera");
+			video.SetActive(false);
+			SmoothFollowerSlugFest follower = video.AddComponent<SmoothFollowerSlugFest>();
+			follower._VideoCamera = true;
+			follower._SmoothFollower = main;
+			follower._SecondryCamera = Build.Obj("SecondryCamera").transform;
+			follower._SecondryCamera.position = new Vector3(5f, 3f, -2f);
+			video.SetActive(true);
+			Assert.Same(main._Target, follower._Target);
+			Assert.Equal(new Vector3(-15f, 3f, -2f), video.transform.position);
+		}
+
+		[Fact]
+		public void ASwipeFromTheGroundOntoTheBallPutsItOnTheThrowLayerNotOnTheBall()
+		{
+			Play();
+			Until(() => Ball != null, 3f);
+			BallControlsSlugFest ball = Ball;
+			ball.tag = "Ball";
+			Camera main = Camera.main;
+			main.transform.position = new Vector3(0f, 2.4f, 10f);
+			Box("ThrowPlane", new Vector3(0f, 0f, 40f), new Vector3(100f, 100f, 1f), 10);
+			SwipeControlsSlugFest swipe = Build.Obj<SwipeControlsSlugFest>("SwipeControls");
+			swipe._Camera = main;
+			swipe._TrailObject = Build.Obj("Trail").transform;
+			swipe._PlayerCreated = ball.transform;
+			swipe._layer = 1 << 10;
+			swipe._BallMinPosition = 0f;
+			swipe._BallMaxPosition = 20f;
+			swipe.mbReadForThrow = true;
+			Host.SetMouse(main.WorldToScreenPoint(new Vector3(0f, 0f, 15f)), true);
+			Host.Step(1f / 30f);
+			Host.SetMouse(main.WorldToScreenPoint(ball.transform.position), true);
+			Host.Step(1f / 30f);
+			Assert.Equal(39.5f, ball.transform.position.z, 2);
+			Assert.Equal(BallControlsSlugFest.BallState.Hit, ball._BallState);
+		}
+
+		[Fact]
+		public void AReplayAtTheEndOfItsPositionsHandsTheBallBackToPhysicsOnce()
+		{
+			Play();
+			Until(() => Ball != null, 3f);
+			DummyCameraScriptSlugFest replay = Find<DummyCameraScriptSlugFest>("DummyCamera");
+			replay.gameObject.AddComponent<SmoothFollowSlugFest>();
+			Host.Step(1f / 30f);
+			replay._BallPositionRecord = DummyCameraScriptSlugFest.BallPositionRecord.PositionShow;
+			Host.Step(1f / 30f);
+			Rigidbody body = Ball.GetComponent<Rigidbody>();
+			Vector3 velocity = body.velocity;
+			Assert.False(body.isKinematic);
+			Host.Step(1f / 30f);
+			Assert.Equal(DummyCameraScriptSlugFest.BallPositionRecord.None, replay._BallPositionRecord);
+			Assert.NotEqual(velocity, body.velocity);
 		}
 	}
 }

@@ -198,8 +198,7 @@ namespace Slugfest
 			// Measured once at spawn so FixedUpdate can switch force phases at a fixed fraction of
 			// the starting gap.
 			mf_DistanceToStickAtStart = _transform.position.z - _Stick.transform.position.z;
-			// Handlers are added on every spawn and never removed in this class, so the event
-			// keeps a reference to each ball.
+			// Handlers are added on every spawn and removed again in OnDestroy.
 			EventManagerSlugFest.instance.GameStart +=  new EventManagerSlugFest.GameEvent(GameStart);
 			EventManagerSlugFest.instance.GamePause +=  new EventManagerSlugFest.GameEvent(GamePause);
 			EventManagerSlugFest.instance.GameResume +=  new EventManagerSlugFest.GameEvent(GameResume);
@@ -392,6 +391,16 @@ namespace Slugfest
 		/// </summary>
 		private void GameResume()
 		{
+		}
+
+		/// <summary>
+		/// Removes the handlers that Awake added, so the event keeps no destroyed ball.
+		/// </summary>
+		private void OnDestroy()
+		{
+			EventManagerSlugFest.instance.GameStart -=  new EventManagerSlugFest.GameEvent(GameStart);
+			EventManagerSlugFest.instance.GamePause -=  new EventManagerSlugFest.GameEvent(GamePause);
+			EventManagerSlugFest.instance.GameResume -=  new EventManagerSlugFest.GameEvent(GameResume);
 		}
 		
 	

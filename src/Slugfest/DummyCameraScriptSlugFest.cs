@@ -68,12 +68,12 @@ namespace Slugfest
 												j++;
 										}
 								} else {
-										// After the last position, physics resumes with the saved
-										// velocity. This repeats every frame while the state stays
-										// PositionShow.
+										// After the last position, physics resumes once with the
+										// saved velocity and the replay ends.
 										_Player.GetComponent<Rigidbody> ().isKinematic = false;
 										_Player.GetComponent<Rigidbody> ().velocity = mvSaveVelocityBall;
 										_Player.GetComponent<BallControlsSlugFest> ().enabled = true;
+										_BallPositionRecord = BallPositionRecord.None;
 								}
 						}
 				}

@@ -58,7 +58,7 @@ namespace Slugfest
 									Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 									RaycastHit hit_ball;
 						
-									if (Physics.Raycast (ray, out hit_ball,(int)_layer)) {
+									if (Physics.Raycast (ray, out hit_ball, Mathf.Infinity, (int)_layer)) {
 
 											_PlayerCreated.position = hit_ball.point;
 											// Velocity comes from the screen-space drag: x delta ×

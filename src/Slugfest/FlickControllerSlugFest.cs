@@ -8,7 +8,7 @@ namespace Slugfest
 		/// <summary>
 		/// Swipe detector. A press makes it ACTIVE. Once the pointer has passed over an "AI"
 		/// collider and moved _swipeDistance from the press point, it sounds when the pointer
-		/// leaves the bird, then resets.
+		/// leaves the bird, then resets; a release resets it as well.
 		/// </summary>
 		public class FlickControllerSlugFest : MonoBehaviour
 		{
@@ -79,6 +79,8 @@ namespace Slugfest
 										} else if (Input.GetMouseButtonUp (0)) {
 												ResetValues ();
 										}
+								} else if (Input.GetMouseButtonUp (0)) {
+										ResetValues ();
 								}
 						}
 				

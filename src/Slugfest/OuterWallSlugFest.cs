@@ -66,16 +66,16 @@ namespace Slugfest
                         // ball's world position.
                         Vector2 vPositionForCameraViewport = Camera.main.WorldToViewportPoint(vPosition);
 
-                        // A value below the min is replaced by the max and a value above the max
-                        // by the min, so it does not clamp to the nearest edge. For example, with
-                        // x range 0.2 to 0.8, an x of 0.1 becomes 0.8.
+                        // A value below the min is clamped to the min and a value above the max
+                        // to the max, the nearest edge. For example, with x range 0.2 to 0.8, an
+                        // x of 0.1 becomes 0.2.
                         if (vPositionForCameraViewport.x < _MinOutPrefabPosition.x)
                         {
-                            vPositionForCameraViewport = new Vector2(_MaxOutPrefabPosition.x, vPositionForCameraViewport.y);
+                            vPositionForCameraViewport = new Vector2(_MinOutPrefabPosition.x, vPositionForCameraViewport.y);
                         }
                         else if (vPositionForCameraViewport.x > _MaxOutPrefabPosition.x)
                         {
-                            vPositionForCameraViewport = new Vector2(_MinOutPrefabPosition.x, vPositionForCameraViewport.y);
+                            vPositionForCameraViewport = new Vector2(_MaxOutPrefabPosition.x, vPositionForCameraViewport.y);
                         }
                         else
                         {
@@ -85,11 +85,11 @@ namespace Slugfest
 
                         if (vPositionForCameraViewport.y < _MinOutPrefabPosition.y)
                         {
-                            vPositionForCameraViewport = new Vector2(vPositionForCameraViewport.x, _MaxOutPrefabPosition.y);
+                            vPositionForCameraViewport = new Vector2(vPositionForCameraViewport.x, _MinOutPrefabPosition.y);
                         }
                         else if (vPositionForCameraViewport.y > _MaxOutPrefabPosition.y)
                         {
-                            vPositionForCameraViewport = new Vector2(vPositionForCameraViewport.x, _MinOutPrefabPosition.y);
+                            vPositionForCameraViewport = new Vector2(vPositionForCameraViewport.x, _MaxOutPrefabPosition.y);
                         }
                         else
                         {
@@ -105,13 +105,6 @@ namespace Slugfest
                     }
 
 
-                    // This state, the player and timescale reset, and the miss sound are repeated
-                    // below for every ball, so an unhit ball plays the miss sound twice.
-                    GameManagerSlugFest.instance._GameOverTime = GameManagerSlugFest.GameOverTime.GameOverState;
-                    AnimationHandlerSlugFest.instance.PlayerEnable(true);
-                    Time.timeScale = 1;
-                    RandomSound = Random.Range(0, 3);
-                    AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);
                     // The out is counted only if the shot was not flagged as a hit, even though
                     // the ball state is not Hit.
                     if (GameManagerSlugFest.instance._ShotHit != GameManagerSlugFest.ShotHit.Hit)

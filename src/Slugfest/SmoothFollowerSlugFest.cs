@@ -38,7 +38,7 @@ namespace Slugfest
         private float i;
 
         public Transform _SecondryCamera;
-        void Start()
+        void Awake()
         {
             _transform = transform;
             mfTime = Time.time;
@@ -46,8 +46,9 @@ namespace Slugfest
 
         void Update()
         {
-            // Nothing is updated while following is off, including the helper object.
-            if (GameManagerSlugFest.instance._CameraFollow == false)
+            // Nothing is updated while following is off or no target is set, including the helper
+            // object.
+            if (GameManagerSlugFest.instance._CameraFollow == false || _Target == null)
                 return;
 
             // The helper object mirrors this camera's position and aims at the target.
@@ -70,7 +71,6 @@ namespace Slugfest
                 mvDirection = (_Target.position - _transform.position).normalized;
 
             }
-            // The null check comes after _Target was already used above.
             if (_Target != null)
                 _transform.LookAt(_Target.position);
 

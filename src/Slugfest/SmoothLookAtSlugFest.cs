@@ -98,11 +98,11 @@ namespace Slugfest
             }
         }
 
-        void Start()
+        void Awake()
         {
             mfTime = Time.time;
-            // Start stores the inspector damping so that OnEnable can restore it. Start runs after
-            // the first OnEnable, so that first restore reads 0.
+            // Awake stores the inspector damping so that OnEnable can restore it; Awake runs
+            // before the first OnEnable.
             mfDampingValue = damping;
             _transform = transform;
         }

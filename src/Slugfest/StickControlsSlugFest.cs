@@ -94,6 +94,10 @@ namespace Slugfest
             mvRestetStickValue = _transform.position;
             mfTime = Time.time;
             Input.gyro.enabled = true;
+            // The first sample compares with the tilt at start, so the bat does not jump.
+            postX = Input.gyro.gravity.x;
+            postY = Input.gyro.gravity.y;
+            postZ = Input.gyro.gravity.z;
         }
 
         void Update()

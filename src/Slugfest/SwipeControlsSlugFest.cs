@@ -144,9 +144,8 @@ namespace Slugfest
 					
 					Ray ray2 = Camera.main.ScreenPointToRay (Input.mousePosition);
 					RaycastHit hit2;
-					// The int cast is passed in the maxDistance position, so the layer mask value
-					// acts as a ray length, not as a filter.
-					if (Physics.Raycast (ray2, out hit2,(int)_layer))
+					// Only colliders on _layer are hit, at any distance.
+					if (Physics.Raycast (ray2, out hit2, Mathf.Infinity, (int)_layer))
 					{
 						if (mbBallTouch)
 						{
