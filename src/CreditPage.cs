@@ -36,6 +36,6 @@ public class CreditPage : GUIItemsManager {
 	public override void OnBackButton ()
 	{
 		_screenManager.LoadScreen ("MainPageHomeRunDerbySecondary");
-		
+		GameStatesmanager.instance._GamePage = GameStatesmanager.GamePage.Main;
 	}	
 }

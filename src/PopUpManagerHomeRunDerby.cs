@@ -64,17 +64,17 @@ public class PopUpManagerHomeRunDerby : GUIItemsManager {
                 switch (GameStatesmanager.instance._GameLevel)
                 {
                     case GameStatesmanager.GameLevel.Easy:
-                        _PopUpText[0].text = PlayerPrefs.GetInt("EasyLevelCount").ToString();
+                        _PopUpText[0].text = (PlayerPrefs.GetInt("EasyLevelCount") + 1).ToString();
                         PlayerPrefs.SetInt("EasyLevelCount", PlayerPrefs.GetInt("EasyLevelCount") + 1);
                         AchievementHandler.instance.CheckForAchivements("EasyLevelAchievement");
                         break;
                     case GameStatesmanager.GameLevel.Medium:
-                        _PopUpText[0].text = PlayerPrefs.GetInt("MediumLevelCount").ToString();
+                        _PopUpText[0].text = (PlayerPrefs.GetInt("MediumLevelCount") + 1).ToString();
                         PlayerPrefs.SetInt("MediumLevelCount", PlayerPrefs.GetInt("MediumLevelCount") + 1);
                         AchievementHandler.instance.CheckForAchivements("MediumLevelAchievement");
                         break;
                     case GameStatesmanager.GameLevel.Hard:
-                        _PopUpText[0].text = PlayerPrefs.GetInt("HardLevelCount").ToString();
+                        _PopUpText[0].text = (PlayerPrefs.GetInt("HardLevelCount") + 1).ToString();
                         PlayerPrefs.SetInt("HardLevelCount", PlayerPrefs.GetInt("HardLevelCount") + 1);
                         AchievementHandler.instance.CheckForAchivements("HardLevelAchievement");
                         break;

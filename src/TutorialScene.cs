@@ -167,10 +167,10 @@ public class TutorialScene : GUIItemsManager
 			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,x - 0.0f ,0.05f*Time.deltaTime),
 			                                      mtrHitposition.position.y,mtrHitposition.position.z);
 			// The lower bound of 0 keeps an exact reading of 0 from counting as back at the
-			// centre.
+			// centre; the window reaches a frame's step past 3, so the next reading still falls in it.
 			if(mtrDevice.eulerAngles.z > 0)
 			{
-				if(mtrDevice.eulerAngles.z <= 3)
+				if(mtrDevice.eulerAngles.z <= 3 + miAngularVelocity*Time.deltaTime)
 				{
 					meStatea = eRotationdirection.Dright;
 				}

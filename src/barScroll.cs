@@ -61,9 +61,9 @@ public class barScroll : MonoBehaviour
 		mtrparent = _parent.transform;
 		mytransform = gameObject.transform;
 		barinitialposition = mytransform.position;
-		// Uses the first frame's delta as a constant factor rather than a value updated each
-		// frame.
-		if (_iscredit == true) smoothnessmultiplier = Time.deltaTime;
+		mfparentshift = mtrparent.position.y;
+		// Uses the fixed time step as a constant factor, not a frame's own delta.
+		if (_iscredit == true) smoothnessmultiplier = Time.fixedDeltaTime;
 	}
 
 	/// <summary>
@@ -71,8 +71,8 @@ public class barScroll : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
-		// Works out the parent's movement since the last frame; on the first frame the stored
-		// shift is zero, so this is the negative of the parent's Y position.
+		// Works out the parent's movement since the last frame; Start stores the parent's Y, so
+		// the first frame moves nothing.
 		mfCurrentparentpos = mfparentshift - mtrparent.position.y;
 		mfparentshift = mtrparent.position.y;
 		// X and Z stay pinned to their initial values while only Y accumulates.

@@ -274,9 +274,18 @@ namespace Tests
 		{
 			Boot();
 			Tap("MainPageHomeRunDerbySecondary", "CreditPage");
-			Host.Run(3f);
+			Host.Run(1f);
+			Back();
+			Assert.Equal(GameStatesmanager.GamePage.Main, GameStatesmanager.instance._GamePage);
+
+			// With the text starting higher up, the bar stays put until the text moves.
+			Build.Child(DerbyScenes.SecondManager._Screens.First(s => s.name == "CreditPage"), "CreditsText").transform.localPosition = new Vector3(0, 0.5f, 0);
+			Tap("MainPageHomeRunDerbySecondary", "CreditPage");
+			Host.Run(1f);
+			Assert.Equal(0f, GameObject.Find("Bar").transform.position.y, 5);
+			Host.Run(2f);
 			Transform text = GameObject.Find("CreditsText").transform;
-			Assert.True(text.position.y > 0);
+			Assert.True(text.position.y > 0.5f);
 			Assert.True(GameObject.Find("Bar").transform.position.y < 0);
 			Host.SetMouse(new Vector3(500, 100, 0), true);
 			Host.Step(1f / 30f);
@@ -338,6 +347,15 @@ namespace Tests
 			Assert.Equal(GameManagerHomeRunDerby.GameMode.Derby, GameManagerHomeRunDerby.instance._GameMode);
 			Assert.Equal("EmptyScreen", Shown(DerbyScenes.MainManager));
 			Assert.Equal("AIAndPlayerData1", Shown(DerbyScenes.SecondManager));
+
+			// The bracket's failed and completed popups name the same level, the first.
+			HandleAIAndPlayer bracket = Find<HandleAIAndPlayer>("AIAndPlayerData1");
+			PopUpManagerHomeRunDerby failed = Object.Instantiate(bracket._LevelFailedPopUp[0]).GetComponent<PopUpManagerHomeRunDerby>();
+			Host.Step(1f / 30f);
+			PopUpManagerHomeRunDerby complited = Object.Instantiate(bracket._LevelComplitedPopUp[0]).GetComponent<PopUpManagerHomeRunDerby>();
+			Host.Step(1f / 30f);
+			Assert.Equal(new[] { "1", "1" }, new[] { failed._PopUpText[0].text, complited._PopUpText[0].text });
+			Assert.Equal(1, PlayerPrefs.GetInt("MediumLevelCount"));
 		}
 
 		[Fact]
