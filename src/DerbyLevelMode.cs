@@ -731,13 +731,13 @@ public class DerbyLevelMode : MonoBehaviour {
                 for (int i = 0; i < 3; i++)
                 {
                     _playerSecondRound[i]._PlayerNameText.text = _player[i]._PlayerNameText.text;
-                    _playerSecondRound[i]._PlayerObject.GetComponent<GUITexture>().texture = _HandleAIAndPlayer._PlayerDetails[i]._PlayerObject.GetComponent<GUITexture>().texture;
+                    _playerSecondRound[i]._PlayerObject.GetComponent<GUITexture>().texture = _player[i]._PlayerObject.GetComponent<GUITexture>().texture;
                     _playerSecondRound[i]._PlayerName = _player[i]._PlayerNameText.text.ToString();
                 }
                 for (int i = 3; i < 6; i++)
                 {
                     _playerSecondRound[i]._PlayerNameText.text = _player[i + 2]._PlayerNameText.text;
-                    _playerSecondRound[i]._PlayerObject.GetComponent<GUITexture>().texture = _HandleAIAndPlayer._PlayerDetails[i + 2]._PlayerObject.GetComponent<GUITexture>().texture;
+                    _playerSecondRound[i]._PlayerObject.GetComponent<GUITexture>().texture = _player[i + 2]._PlayerObject.GetComponent<GUITexture>().texture;
                     _playerSecondRound[i]._PlayerName = _player[i + 2]._PlayerNameText.text.ToString();
                 }
                 break;

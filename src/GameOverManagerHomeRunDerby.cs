@@ -246,6 +246,8 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 				_SpecialSilverHomeRunTotal.text = "" + GameStatesmanager.instance._SilverHomeRunCount;
 				
 				mTicketsForSilverBall = GameStatesmanager.instance._SilverHomeRunCount;
+				// A golden home run pays 25 coins, the coins of one ticket, as a silver one pays a ticket.
+				mCoinsForGoldenBall = GameStatesmanager.instance._SpecialHomeRunCount * 25;
 				
 				_CoisForSpecialHomeRunTotal.text = "" + mCoinsForGoldenBall;
 				_TicketsForSpecialSilverHomeRunTotal.text = "" + mTicketsForSilverBall;
@@ -375,6 +377,7 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 				GameStatesmanager.instance._TotalTieCount = 0;
 				GameStatesmanager.instance._BallTravelled = 0;
 				GameStatesmanager.instance._LongestStrek = 0;
+				GameStatesmanager.instance._LongestStrekTemp = 0;
 				TimeManagement.instance._TotalTime = 0;
 				GameManagerHomeRunDerby.instance._ExtraHomeRunTime = 0;
 				_screenManager.LoadScreen( "CountDown3" );

@@ -462,6 +462,7 @@ public class GameStatesmanager : MonoBehaviour
 		_HomeRunCount = 0;
 		_TotalHomeRunCountForDerbyMode = 0;
 		_LongestStrek = 0;
+		_LongestStrekTemp = 0;
 		_HighestDistanceHomeRun = 0;
 		_BallTravelled = 0;
 		// Depends on the derby scoring singleton being present in the scene.

@@ -105,9 +105,9 @@ public class ScoringHomeRunDerby : MonoBehaviour {
 	public void ForExtraballCount()
 	{
 		_ForExtraCount++;
-		// After the modulo the count is only 0 or 1, so the branch for 2 never runs and an extra
-		// ball is earned on every second bonus.
-		_ForExtraCount = _ForExtraCount % 2;
+		// The count goes 1, 2, 0: the first two bonuses light one indicator each and the third
+		// clears them and earns an extra ball.
+		_ForExtraCount = _ForExtraCount % 3;
 		if(_ForExtraCount == 1)
 		{
 			_ExtraEffectGameObject[0].GetComponent<Renderer>().material = _Green;

@@ -477,5 +477,27 @@ namespace Tests
 			Assert.Equal(1, LevelProgressionManager.instance._Levelvalue);
 			Assert.Equal(total - 5000, LevelProgressionManager.instance._LevelMinValue);
 		}
+
+		/// <summary>
+		/// Two home runs in a row light the two extra-ball indicators one by one, with no extra ball
+		/// yet; the results pay 25 coins for each golden home run, and PlayAgain starts without the
+		/// streak the round ended on.
+		/// </summary>
+		[Fact]
+		public void TwoHomeRunsLightBothExtraBallIndicatorsAndTheResultsPayForGoldenHomeRuns()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			Land(Swing(0.06f, -0.15f));
+			Land(Swing(0.06f, -0.15f));
+			Assert.Equal(new[] { "Green", "Green" }, Scoring._ExtraEffectGameObject.Select(g => g.GetComponent<Renderer>().material.name));
+			Assert.Equal(0, Scoring._ExtraBall);
+			ShortRound();
+			GameStatesmanager.instance._SpecialHomeRunCount = 2;
+			GameOverManagerHomeRunDerby results = Loaded<GameOverManagerHomeRunDerby>("GameOverHomeRunDerby");
+			Assert.Equal("50", Text(results, "CoisForSpecialHomeRunTotal").text);
+			Assert.Equal(50 + results._TotalCoinsAtLevel.Take(4).Sum() + 50, LevelProgressionManager.instance._TotalCoin);
+			Build.Tap("PlayAgain");
+			Assert.Equal(0, GameStatesmanager.instance._LongestStrekTemp);
+		}
 	}
 }

@@ -165,9 +165,12 @@ namespace Tests
 			Assert.Equal(75, LevelProgressionManager.instance._TotalTickets);
 			Assert.Equal(0, PlayerPrefs.GetInt("MediumLevelCount"));
 
+			// The contest ended on a running streak of two, which the next one does not carry on.
+			GameStatesmanager.instance._LongestStrekTemp = 2;
 			DerbyLevelMode old = DerbyLevelMode.instance;
 			Build.Tap("TryAgain");
 			Host.Run(1f);
+			Assert.Equal(0, GameStatesmanager.instance._LongestStrekTemp);
 			Assert.NotSame(old, DerbyLevelMode.instance);
 			Assert.Equal(DerbyLevelMode.Round.First, DerbyLevelMode.instance._Round);
 
