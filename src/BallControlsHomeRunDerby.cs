@@ -573,18 +573,19 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     void CollisionOnSurface(Collision pOther)
     {
         AnimationHandlerHomeRunDerby.instance._SadAnimation = AnimationHandlerHomeRunDerby.SadAnimation.WithOutHitAnimation;
-        GameStatesmanager.instance.LongestStrek(false);
         Score = ((int)(Vector3.Distance(mvBallPositionXZ, mvMainCameraPositionXZ) * 4));
-        GameStatesmanager.instance._BallTravelled += Score;
-        // 500 or more points from a ground landing counts as an out-of-park home run. Below 500,
-        // an out is always recorded, but the popup, score and return steps run only if more than
-        // 0.5 s has passed since contact.
+        // 500 or more points from a ground landing counts as an out-of-park home run, which keeps
+        // the streak and counts the distance itself. Below 500, the landing breaks the streak and
+        // is an out; the popup and the score come only if more than 0.5 s has passed since
+        // contact, and the ball returns in every case.
         if (Score < 500)
         {
+            GameStatesmanager.instance.LongestStrek(false);
+            GameStatesmanager.instance._BallTravelled += Score;
             ScoringHomeRunDerby.instance.OutUpdate(1);
+            Time.timeScale = 1;
             if (TimeManagement.instance._TotalTime - mfTimeForHit > 0.5f)
             {
-                Time.timeScale = 1;
                 GameObject _hitpopup;
                 _hitpopup = Instantiate(_HitPopUp) as GameObject;
                 SoundManagerHomeRunDerby.instance.ScorepopupSound();
@@ -599,20 +600,19 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                         t.GetComponent<GUIText>().text = GameManagerHomeRunDerby.instance._MulValue.ToString()+"X";
                     }
                 }
-                _BallState = BallState.None;
-                _StickControls._CollisionStay = StickControlsHomeRunDerby.CollisionStay.NotContacts;
-
                 ScoringHomeRunDerby.instance.ScoreUpdate(Score, true);
-                mfTime = TimeManagement.instance._TotalTime;
-                ScoringHomeRunDerby.instance.ResetHomeRun();
-                StartCoroutine(CameraBack(2f));
-                GameManagerHomeRunDerby.instance._CameraLookAt = GameManagerHomeRunDerby.CameraLookAt.NotLookAt;
-                AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);
-
-
-                GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(false);
-
             }
+            _BallState = BallState.None;
+            _StickControls._CollisionStay = StickControlsHomeRunDerby.CollisionStay.NotContacts;
+
+            mfTime = TimeManagement.instance._TotalTime;
+            ScoringHomeRunDerby.instance.ResetHomeRun();
+            StartCoroutine(CameraBack(2f));
+            GameManagerHomeRunDerby.instance._CameraLookAt = GameManagerHomeRunDerby.CameraLookAt.NotLookAt;
+            AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);
+
+
+            GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(false);
         }
         else
         {

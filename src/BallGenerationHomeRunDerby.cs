@@ -224,7 +224,8 @@ public class BallGenerationHomeRunDerby : MonoBehaviour
         GameManagerHomeRunDerby.instance._ShotHit = GameManagerHomeRunDerby.ShotHit.None;
 
         yield return new WaitForSeconds(pWaitForAnimation);
-
+        if (GameManagerHomeRunDerby.instance._gameState == GameManagerHomeRunDerby.GameState.GameOver)
+            yield break;
 
         AnimationHandlerHomeRunDerby.instance.PitcherAnimation();
 

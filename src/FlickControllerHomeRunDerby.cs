@@ -78,6 +78,11 @@ public class FlickControllerHomeRunDerby : MonoBehaviour
 					}
 				}
 			}
+			// A release ends the gesture even with no bird touched or before the swipe distance.
+			if(Input.GetMouseButtonUp(0))
+			{
+				ResetValues();
+			}
 		}
 	}
 	

@@ -320,8 +320,8 @@ public class GameManagerHomeRunDerby : MonoBehaviour
 	
 	public void SlowEffectWithTime(GameObject pCameraObject)
 	{
-		pCameraObject.transform.position = _CameraParticleEffect.transform.position;
-		_CameraParticleEffect.SetActive(true);
+		pCameraObject.transform.position = _SlowEffectCamera.transform.position;
+		_SlowEffectCamera.SetActive(true);
 		_MainCamera.gameObject.SetActive(false);
 	}
 	

@@ -16,7 +16,7 @@ public class LevelManagementHomeRunDerby : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Health is clamped at 0, and reaching it latches mbGameOver once.
+	/// Health is clamped at 0, and reaching it fires the game over event and latches mbGameOver once.
 	/// </summary>
 	public void HealthBarIncreseDecrese(float pHealthReduce, bool pIncrese)
 	{
@@ -33,12 +33,7 @@ public class LevelManagementHomeRunDerby : MonoBehaviour {
 		{
 			_TotalHealthRest = 0;
 			
-			// Only a reduction of exactly 0.16f fires the event. Other amounts still latch
-			// mbGameOver.
-			if(pHealthReduce == 0.16f)
-			{
-				EventManagerHomeRunDerby.instance.GameOverTrigger();
-			}
+			EventManagerHomeRunDerby.instance.GameOverTrigger();
 			
 			mbGameOver = true;
 		}

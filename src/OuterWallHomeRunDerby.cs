@@ -93,16 +93,18 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 					Instantiate(_WhiffPopUp[tvWhiffMove]);
 				}
 			}
-		    // This runs for every ball in the OutStraight branch, so a non-Hit ball sets game
-		    // over, time scale and the miss sound twice and can play two clips.
-		    GameManagerHomeRunDerby.instance._GameOverTime = GameManagerHomeRunDerby.GameOverTime.GameOverState;			// Set GameOverTime
-		    AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);														// Enable Player on GameOverTime
-		    Time.timeScale = 1;												// Let time flow
-		    RandomSound = Random.Range(0, 3);								// Get sound value for Ball miss
-		    if(PlayerPrefs.GetInt("SFX") == 0)								// Check for SFX is on or OFF
-		    {
-		        AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);		// Play sound
-		    }
+			// A ball in the Hit state gets the same game over, time scale and miss sound here, once.
+			else
+			{
+			    GameManagerHomeRunDerby.instance._GameOverTime = GameManagerHomeRunDerby.GameOverTime.GameOverState;			// Set GameOverTime
+			    AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);														// Enable Player on GameOverTime
+			    Time.timeScale = 1;												// Let time flow
+			    RandomSound = Random.Range(0, 3);								// Get sound value for Ball miss
+			    if(PlayerPrefs.GetInt("SFX") == 0)								// Check for SFX is on or OFF
+			    {
+			        AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);		// Play sound
+			    }
+			}
 			// The ball object is destroyed after the coroutine has started, and the coroutine
 			// never uses it.
 			Destroy(other.GetComponent<Collider>().gameObject);

@@ -47,11 +47,11 @@ public class SmoothFollowerHomeRunDerby : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-	    if(GameManagerHomeRunDerby.instance._CameraFollow == false)
+	    // Nothing is followed until a target is set.
+	    if(GameManagerHomeRunDerby.instance._CameraFollow == false || _Target == null)
 	    {
 	        return;
 	    }
-		// _Target is used here before the null check below, so a missing target throws first.
 		_SecondGameobject.position = _transform.position;
 		_SecondGameobject.LookAt(_Target);
 		if(Time.time - mfTime > _TimeInterval)
@@ -85,8 +85,8 @@ public class SmoothFollowerHomeRunDerby : MonoBehaviour
 		if(_VideoCamera)
 		{
 			_Target = _SmoothFollower.GetComponent<SmoothFollowerHomeRunDerby>()._Target;
-			// OnEnable runs before Start the first time, so _transform is still null here and a
-			// video camera enabled at scene start throws.
+			// OnEnable runs before Start the first time, so the transform is cached here too.
+			_transform = transform;
 			_transform.position = _SecondryCamera.position - new Vector3(20,0,0);
 			_transform.eulerAngles = _SecondryCamera.eulerAngles;
 		}

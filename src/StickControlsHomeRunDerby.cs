@@ -55,8 +55,12 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 		mvStickPrePosition = _transform.position;
 		mvRestetStickValue = _transform.position;
 		mfTime = Time.time;
-		// Sampled once at Start and read nowhere else in this file.
-		migyrogravity = Input.gyro.gravity.x;
+		// The first samples are taken here, so the first change in Update is measured from the
+		// tilt at start and not from zero.
+		Input.gyro.enabled = true;
+		postX = migyrogravity = Input.gyro.gravity.x;
+		postY = Input.gyro.gravity.y;
+		postZ = Input.gyro.gravity.z;
 	}
 
 	void Update () 
@@ -163,6 +167,8 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 				}
 				
 				mfXVariance = XDifference * _Speed * Time.deltaTime;
+				x = _transform.position.x;
+				y = _transform.position.y;
 				// Motion is allowed inside the limits or, when outside, only back toward them; X
 				// may then be clamped up to 0.15 past either limit.
 				if((_transform.position.x>_XMinValue&&_transform.position.x<_XMaxValue)||(_transform.position.x <_XMinValue&&mfXVariance>0) || (_transform.position.x >_XMaxValue&&mfXVariance<0))

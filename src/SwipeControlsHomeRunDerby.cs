@@ -80,12 +80,13 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 	void BallFlick()
 	{
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-				if(Physics.Raycast(ray,out hit))
+				// A release counts even over no collider.
+				if(Physics.Raycast(ray,out hit) || Input.GetMouseButtonUp(0))
 				{
 					
 				// A press that lands on the Ground starts a swipe; its screen point and time are
 				// stored as the start of the flick.
-				if(hit.collider.name == "Ground" && mbMousePress)
+				if(hit.collider != null && hit.collider.name == "Ground" && mbMousePress)
 				{mbMousePress = false;
 					mbBallTouch = true;
 			     
@@ -113,7 +114,7 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 							
 							Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
 						   RaycastHit hit1 ;
-						 if(Physics.Raycast(ray1,out hit1,(int)_layer)&&mbBallTouch)
+						 if(Physics.Raycast(ray1,out hit1,Mathf.Infinity,_layer)&&mbBallTouch)
 						 {
 												// Only a ball strictly between _BallMinPosition and
 												// _BallMaxPosition in z is launched; a touch outside

@@ -372,7 +372,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		}
 		
 		//adding veocity to hited ball
-		m_Rigidbody.velocity = new Vector3((75-mf_ScoreMultipler)*Mathf.Sin(xDiffValue*mf_ChangeDegToRed),45-mf_ScoreMultipler,(45-mf_ScoreMultipler)*Mathf.Cos(xDiffValue*mf_ChangeDegToRed));
+		m_Rigidbody.velocity = new Vector3((45-mf_ScoreMultipler)*Mathf.Sin(xDiffValue*mf_ChangeDegToRed),45-mf_ScoreMultipler,(45-mf_ScoreMultipler)*Mathf.Cos(xDiffValue*mf_ChangeDegToRed));
 		
 		AnimationHandlerHomeRunDerby.instance.BatterHitAnimation();
 		

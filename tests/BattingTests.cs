@@ -191,6 +191,7 @@ namespace Tests
 			Assert.Equal(1, Scoring._Outs);
 			Assert.Equal(GameManagerHomeRunDerby.HitBall.NotHit, GameManager._HitBall);
 			Until(() => ball == null);
+			Assert.Single(Host.PlayedClips, c => c.name.StartsWith("Miss"));
 			Assert.Equal(GameManagerHomeRunDerby.ShotHit.Miss, GameManager._ShotHit);
 			Assert.NotNull(GameObject.Find("WhiffPopUp1(Clone)") ?? GameObject.Find("WhiffPopUp2(Clone)") ?? GameObject.Find("WhiffPopUp3(Clone)"));
 
@@ -233,7 +234,19 @@ namespace Tests
 			Until(() => ball == null);
 			Assert.True(GameManager._MainCamera.gameObject.activeSelf);
 			Assert.False(GameManager._Camera[5].activeSelf);
-			Assert.NotEqual(ball, NextBall());
+
+			// The next ball, hit high over the stands, lands on the ground far out: a home run that
+			// keeps the streak and counts its distance once.
+			BallControlsHomeRunDerby high = Swing(0.06f, -0.15f);
+			Assert.NotEqual(ball, high);
+			high.GetComponent<Rigidbody>().velocity = new Vector3(0, 40, 28);
+			Land(high);
+			int far = GameStatesmanager.instance._HighestDistanceHomeRun;
+			Assert.True(far >= 500);
+			Assert.NotNull(GameObject.Find("HomeRunOutPopUp(Clone)"));
+			Assert.Equal(2, GameStatesmanager.instance._HomeRunCount);
+			Assert.Equal(2, GameStatesmanager.instance._LongestStrek);
+			Assert.Equal(distance + far, GameStatesmanager.instance._BallTravelled);
 		}
 
 		[Fact]
@@ -282,6 +295,13 @@ namespace Tests
 			Assert.Equal(2, Scoring._Outs);
 			Assert.Equal(GameManagerHomeRunDerby.ShotHit.fall, GameManager._ShotHit);
 			Assert.NotNull(GameObject.Find("FoulPopUp(Clone)"));
+
+			// A weak hit that meets the ground at once is one out, and the ball goes back.
+			ball = Swing(0.06f, -0.15f);
+			ball.GetComponent<Rigidbody>().velocity = new Vector3(0, -10, 5);
+			Land(ball);
+			Assert.Equal(3, Scoring._Outs);
+			Until(() => ball == null, 3f);
 			NextBall();
 		}
 	
@@ -476,6 +496,91 @@ namespace Tests
 			Assert.Equal(total, PlayerPrefs.GetInt("TotalScoreForLevelProgression"));
 			Assert.Equal(1, LevelProgressionManager.instance._Levelvalue);
 			Assert.Equal(total - 5000, LevelProgressionManager.instance._LevelMinValue);
+		}
+
+		[Fact]
+		public void HealthRunningOutEndsTheGameWhateverTheLastReduction()
+		{
+			Boot();
+			bool over = false;
+			EventManagerHomeRunDerby.instance.GameOver += () => over = true;
+			LevelManagementHomeRunDerby.instance.HealthBarIncreseDecrese(0.5f, false);
+			Assert.False(over);
+			LevelManagementHomeRunDerby.instance.HealthBarIncreseDecrese(0.6f, false);
+			Assert.True(over);
+		}
+
+		[Fact]
+		public void TheStickStaysWhereTheSceneSetsItUntilTheTiltChanges()
+		{
+			Boot();
+			Assert.Equal(new Vector3(0, 1, 0), Stick.transform.position);
+		}
+
+		[Fact]
+		public void AVideoCameraActiveAtTheStartTakesItsPlaceBesideTheSecondaryCamera()
+		{
+			Boot();
+			SmoothFollowerHomeRunDerby other = Build.Obj<SmoothFollowerHomeRunDerby>("Follower");
+			other._Target = Build.Obj("Target").transform;
+			GameObject camera = Build.Obj("VideoCamera");
+			camera.SetActive(false);
+			SmoothFollowerHomeRunDerby video = camera.AddComponent<SmoothFollowerHomeRunDerby>();
+			video._VideoCamera = true;
+			video._SmoothFollower = other;
+			video._SecondryCamera = GameManager._SecondryCameraInGame;
+			camera.SetActive(true);
+			Assert.Equal(other._Target, video._Target);
+			Assert.Equal(GameManager._SecondryCameraInGame.position - new Vector3(20, 0, 0), camera.transform.position);
+		}
+
+		[Fact]
+		public void AReleaseEndsAFlickThatTouchedNoBird()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			FlickControllerHomeRunDerby flick = Build.Obj<FlickControllerHomeRunDerby>("FlickController");
+			flick._swipeDistance = 100;
+			Vector3 centre = new Vector3(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2, 0);
+			Host.SetMouse(centre, true);
+			Host.Step(1f / 30f);
+			Assert.Equal(FlickControllerHomeRunDerby._flickStates.ACTIVE, flick._mCurrentState);
+			Host.SetMouse(centre, false);
+			Host.Step(1f / 30f);
+			Assert.Equal(FlickControllerHomeRunDerby._flickStates.IDLE, flick._mCurrentState);
+		}
+
+		[Fact]
+		public void ASwipeFromTheGroundEndsOnAReleaseOverNothingAndLaunchesTheBallItCrossesThroughTheLayerMask()
+		{
+			StartRound(GameManagerHomeRunDerby.GameMode.Arcade);
+			BallControlsHomeRunDerby ball = NextBall();
+			ball.GetComponent<Rigidbody>().isKinematic = true;
+			ball.tag = "Ball";
+			GameObject.Find("BackWall").SetActive(false);
+			Stick.transform.position = new Vector3(1.5f, 1, 0);
+			SwipeControlsHomeRunDerby swipe = Build.Obj<SwipeControlsHomeRunDerby>("SwipeControls");
+			swipe._Camera = Camera.main;
+			swipe._TrailObject = Build.Obj("Trail").transform;
+			swipe._PlayerCreated = ball.transform;
+			swipe._layer = -1;
+			swipe._BallMinPosition = -10;
+			swipe._BallMaxPosition = 30;
+			Vector3 ground = Camera.main.WorldToScreenPoint(new Vector3(0, 0, 9)), sky = Camera.main.WorldToScreenPoint(new Vector3(0, 50, 5));
+			swipe.mbReadForThrow = true;
+			Host.SetMouse(ground, true);
+			Host.Step(1f / 30f);
+			Host.SetMouse(sky, false);
+			Host.Step(1f / 30f);
+			Assert.False(swipe.mbReadForThrow);
+			Assert.NotEqual(BallControlsHomeRunDerby.BallState.Hit, ball._BallState);
+
+			swipe.mbReadForThrow = true;
+			Host.SetMouse(ground, true);
+			Host.Step(1f / 30f);
+			Host.SetMouse(Camera.main.WorldToScreenPoint(ball.transform.position), true);
+			Host.Step(1f / 30f);
+			Assert.Equal(BallControlsHomeRunDerby.BallState.Hit, ball._BallState);
+			Assert.True(ball.GetComponent<Rigidbody>().velocity.z > 0);
 		}
 	}
 }

@@ -22,6 +22,10 @@ namespace UnityEngine
 		internal static List<Collider> mColliders = new List<Collider>();
 		internal static List<KeyValuePair<Object, float>> mPendingDestroy = new List<KeyValuePair<Object, float>>();
 		internal static bool mLoading;
+
+		/// <summary>The clips played at a point since the reset, in order.</summary>
+		public static readonly List<AudioClip> PlayedClips = new List<AudioClip>();
+
 		static readonly Dictionary<int, Action> mScenes = new Dictionary<int, Action>();
 		static int mPendingLevel = -1;
 		static float mFixedAccumulator;
@@ -43,6 +47,7 @@ namespace UnityEngine
 			mFixedAccumulator = 0;
 			mLoading = false;
 			QuitRequested = false;
+			PlayedClips.Clear();
 			FrameCount = 0;
 			Time.Reset();
 			Input.Reset();

@@ -137,9 +137,9 @@ namespace UnityEngine
 
 		public void Stop() { }
 
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Host.PlayedClips.Add(clip); }
 
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { Host.PlayedClips.Add(clip); }
 	}
 
 	/// <summary>A trail behind a moving object, as data.</summary>
