@@ -93,17 +93,17 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 					Instantiate(_WhiffPopUp[tvWhiffMove]);
 				}
 			}
-			// A ball in the Hit state gets the same game over, time scale and miss sound here, once.
+			// A ball in the Hit state gets the game over, time scale and miss sound here, once.
 			else
 			{
-			    GameManagerHomeRunDerby.instance._GameOverTime = GameManagerHomeRunDerby.GameOverTime.GameOverState;			// Set GameOverTime
-			    AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);														// Enable Player on GameOverTime
-			    Time.timeScale = 1;												// Let time flow
-			    RandomSound = Random.Range(0, 3);								// Get sound value for Ball miss
-			    if(PlayerPrefs.GetInt("SFX") == 0)								// Check for SFX is on or OFF
-			    {
-			        AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);		// Play sound
-			    }
+		    GameManagerHomeRunDerby.instance._GameOverTime = GameManagerHomeRunDerby.GameOverTime.GameOverState;			// Set GameOverTime
+		    AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);														// Enable Player on GameOverTime
+		    Time.timeScale = 1;												// Let time flow
+		    RandomSound = Random.Range(0, 3);								// Get sound value for Ball miss
+		    if(PlayerPrefs.GetInt("SFX") == 0)								// Check for SFX is on or OFF
+		    {
+		        AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);		// Play sound
+		    }
 			}
 			// The ball object is destroyed after the coroutine has started, and the coroutine
 			// never uses it.

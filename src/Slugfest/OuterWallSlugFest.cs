@@ -105,6 +105,11 @@ namespace Slugfest
                     }
 
 
+                    GameManagerSlugFest.instance._GameOverTime = GameManagerSlugFest.GameOverTime.GameOverState;
+                    AnimationHandlerSlugFest.instance.PlayerEnable(true);
+                    Time.timeScale = 1;
+                    RandomSound = Random.Range(0, 3);
+                    AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);
                     // The out is counted only if the shot was not flagged as a hit, even though
                     // the ball state is not Hit.
                     if (GameManagerSlugFest.instance._ShotHit != GameManagerSlugFest.ShotHit.Hit)
@@ -131,11 +136,15 @@ namespace Slugfest
 
 
                 }
+                // A hit ball gets the state, player and timescale reset and the miss sound here, once.
+                else
+                {
                 GameManagerSlugFest.instance._GameOverTime = GameManagerSlugFest.GameOverTime.GameOverState;
                 AnimationHandlerSlugFest.instance.PlayerEnable(true);
                 Time.timeScale = 1;
                 RandomSound = Random.Range(0, 3);
                 AudioSource.PlayClipAtPoint(_MissSound[RandomSound], Vector3.zero, 2);
+                }
                 // The ball is destroyed in every straight-out case, hit or not.
                 Destroy(other.GetComponent<Collider>().gameObject);
             }
