@@ -74,11 +74,12 @@ public class DummyCameraScriptHomeRunDerby : MonoBehaviour
                 }
                 else
                 {
-                    // At the end of the replay, physics is restored with the last recorded
-                    // velocity and ball control is handed back.
+                    // At the end of the replay, physics is restored once with the last recorded
+                    // velocity, ball control is handed back and the replay ends.
                     _Player.GetComponent<Rigidbody>().isKinematic = false;
                     _Player.GetComponent<Rigidbody>().velocity = mvSaveVelocityBall;
                     _Player.GetComponent<BallControlsHomeRunDerby>().enabled = true;
+                    _BallPositionRecord = BallPositionRecord.None;
                 }
                 break;
         }
