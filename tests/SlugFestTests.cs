@@ -306,5 +306,31 @@ namespace Tests
 			Assert.Equal(DummyCameraScriptSlugFest.BallPositionRecord.None, replay._BallPositionRecord);
 			Assert.NotEqual(velocity, body.velocity);
 		}
+
+		/// <summary>Health emptied by any amount, not only 0.16, raises game over.</summary>
+		[Fact]
+		public void HealthRunningOutEndsTheGameWhateverTheLastReduction()
+		{
+			Play();
+			bool over = false;
+			EventManagerSlugFest.instance.GameOver += () => over = true;
+			LevelManagementSlugFest.instance.HealthBarIncreseDecrese(1.5f, false);
+			Assert.True(over);
+		}
+
+		/// <summary>The first two home-run bonuses light one extra-ball indicator each; the third earns the extra ball.</summary>
+		[Fact]
+		public void TwoBonusesLightBothExtraBallIndicatorsAndTheThirdEarnsAnExtraBall()
+		{
+			Play();
+			ScoringSlugFest scoring = ScoringSlugFest.instance;
+			scoring.UpdateHrBonus();
+			scoring.UpdateHrBonus();
+			Assert.All(scoring._ExtraEffectGameObject, g => Assert.Same(scoring._Green, g.GetComponent<Renderer>().material));
+			Assert.Equal(0, scoring._ExtraBall);
+			scoring.UpdateHrBonus();
+			Assert.All(scoring._ExtraEffectGameObject, g => Assert.Same(scoring._Red, g.GetComponent<Renderer>().material));
+			Assert.Equal(1, scoring._ExtraBall);
+		}
 	}
 }

@@ -155,6 +155,8 @@ public class BallGenerationSlugFest : MonoBehaviour
 		GameManagerSlugFest.instance._ShotHit = GameManagerSlugFest.ShotHit.None;
 		
 		yield return new WaitForSeconds(pWaitForAnimation);
+		if(GameManagerSlugFest.instance._gameState == GameManagerSlugFest.GameState.GameOver)
+			yield break;
 		
 		_Picher.GetComponent<Animation>().CrossFadeQueued("pitch");
 		StickPosition(true);

@@ -41,16 +41,7 @@ namespace Slugfest
             if (_TotalHealthRest <= 0 && mbGameOver == false)
             {
                 _TotalHealthRest = 0;
-                // The game-over event fires only when the amount exactly equals 0.16f. Any other
-                // amount that empties health just sets the flag.
-                if (pHealthReduce == 0.16f)
-                {
-                    EventManagerSlugFest.instance.GameOverTrigger();
-                }
-                else
-                {
-
-                }
+                EventManagerSlugFest.instance.GameOverTrigger();
 
                 mbGameOver = true;
             }

@@ -108,13 +108,13 @@ namespace Slugfest
         }
 
         /// <summary>
-        /// The counter alternates between 1 and 0. On 1 the first light turns green; on 0 both
-        /// lights turn red and an extra ball is awarded, so every second call gives one extra ball.
+        /// The counter goes 1, 2, 0. On 1 the first light turns green and on 2 the second; on 0 both
+        /// lights turn red and an extra ball is awarded, so every third call gives one extra ball.
         /// </summary>
         public void ForExtraballCount()
         {
             mfForExtraCount++;
-            mfForExtraCount = mfForExtraCount % 2;
+            mfForExtraCount = mfForExtraCount % 3;
             if (mfForExtraCount == 1)
             {
                 _ExtraEffectGameObject[0].GetComponent<Renderer>().material = _Green;

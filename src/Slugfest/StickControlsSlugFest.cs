@@ -139,6 +139,8 @@ namespace Slugfest
                 // The change is scaled by _Speed and deltaTime. A 0.01 change at 2000 speed and 60
                 // fps gives about 0.33 here, or 0.033 after the divide by 10.
                 mfXVariance = XDifference * _Speed * Time.deltaTime;
+                x = _transform.position.x;
+                y = _transform.position.y;
 
                 // Movement is allowed inside the range, or outside it only when heading back in,
                 // so the bat can never be pushed further out.
@@ -175,8 +177,7 @@ namespace Slugfest
 
                     y = Mathf.MoveTowards(_transform.position.y, _transform.position.y + Ydifference, 5000 * Time.deltaTime);
                 }
-                // If an axis was blocked this sample, x or y keeps its last computed value. Both
-                // start at 0.
+                // If an axis was blocked this sample, x or y keeps the bat's current place.
                 _transform.position = new Vector3(x, y, _transform.position.z);
             }
             // The controls switch on every frame. Holding the device with acceleration y below

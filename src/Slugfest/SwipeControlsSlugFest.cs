@@ -118,11 +118,12 @@ namespace Slugfest
 		void BallFlick ()
 		{
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			if (Physics.Raycast (ray, out hit))
+			// A release counts even over no collider.
+			if (Physics.Raycast (ray, out hit) || Input.GetMouseButtonUp (0))
 			{
 				// A press only counts when the ray lands on the object named "Ground";
 				// mbMousePress makes it count once per press.
-				if (hit.collider.name == "Ground" && mbMousePress)
+				if (hit.collider != null && hit.collider.name == "Ground" && mbMousePress)
 				{
 					mbMousePress = false;
 					mbBallTouch = true;
