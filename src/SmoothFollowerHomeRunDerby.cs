@@ -71,10 +71,7 @@ public class SmoothFollowerHomeRunDerby : MonoBehaviour
 			mvDirection = (_Target.position - _transform.position).normalized;
 
 		}
-		if(_Target != null)
-        {
             _transform.LookAt(_Target.position);
-        }
 	}
 	void OnEnable()
 	{

@@ -71,8 +71,7 @@ namespace Slugfest
                 mvDirection = (_Target.position - _transform.position).normalized;
 
             }
-            if (_Target != null)
-                _transform.LookAt(_Target.position);
+            _transform.LookAt(_Target.position);
 
         }
 
