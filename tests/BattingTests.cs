@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The batting jobs of Arcade and Classic (issue 8). A round starts as the user starts it: the
+	/// The batting jobs of Arcade and Classic. A round starts as the user starts it: the
 	/// main menu's Play or ClassicMode with the tutorial passed, the countdown 3, 2, 1 and the
 	/// batter's walk-in, then the mode's level screen on the secondary manager.
 	/// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The derby tournament jobs (issue 9), as a user plays them: the main menu's Derby, LevelSelect,
+	/// The derby tournament jobs, as a user plays them: the main menu's Derby, LevelSelect,
 	/// the bracket's round buttons, the countdown and the Derby level screen, whose round ends at
 	/// its outs limit (shortened to one) and brings the bracket back.
 	/// </summary>
