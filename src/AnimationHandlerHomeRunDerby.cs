@@ -17,7 +17,7 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	
 	public SadAnimation _SadAnimation;
 	
-	private float mfScaleTime;
+	private float mfSavedTimeScale;
 	
 	// Use this for initialization
 	void Start () {
@@ -108,9 +108,7 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	{
 		
 		// Random.Range with ints excludes the maximum, so only 0 or 1 comes back.
-		int temp = Random.Range(0,2);
-		
-		switch (temp) {
+		switch (Random.Range(0,2)) {
 		
 		case 0:
 			_BatterPlayer.GetComponent<Animation>().CrossFade("celebration");
@@ -130,11 +128,10 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	public void BatterBadReaction()
 	{
 		
-		int temp = Random.Range(0,2);
 		
 		
 		
-		switch (temp) {
+		switch (Random.Range(0,2)) {
 			
 		case 0:
 			
@@ -196,9 +193,8 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	public void PitcherGoodReaction()
 	{
 		
-		int temp = Random.Range(0,2);
 		
-		switch (temp) {
+		switch (Random.Range(0,2)) {
 			
 		case 0:
 			_PitcherPlayer.GetComponent<Animation>().CrossFadeQueued("celebration");
@@ -215,11 +211,10 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	public void PitcherBadReaction()
 	{
 		
-		int temp = Random.Range(0,2);
 		
 		
 		
-		switch (temp) {
+		switch (Random.Range(0,2)) {
 			
 		case 0:
 			_PitcherPlayer.GetComponent<Animation>().CrossFade("sad1");
@@ -237,7 +232,6 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	
 	public void PlayerEnable(bool pPlayerMainActive)
 	{
-		bool test = true;
 		
 		// A bool's hash code is 1 for true and 0 for false, so exactly one of the batter and the
 		// effect batter stays active.
@@ -277,7 +271,7 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 		
 		
 		// The current scale is kept so resuming restores it rather than forcing 1.
-		mfScaleTime = Time.timeScale;
+		mfSavedTimeScale = Time.timeScale;
 		// A time scale of 0 also stops Time.time, which the timed self-destroy relies on.
 		Time.timeScale = 0;
 		
@@ -286,7 +280,7 @@ public class AnimationHandlerHomeRunDerby : MonoBehaviour {
 	private void GameResume()
 	{
 		
-		Time.timeScale = mfScaleTime;
+		Time.timeScale = mfSavedTimeScale;
 		
 	}
 	
