@@ -11,9 +11,9 @@ public class CameraEnableDisableHomeRunDerby : MonoBehaviour
 
     [SerializeField]
     private Transform _MainCamera;
-    bool mbCheck = false;
+    bool mbCloneMoving = false;
     float mfXCameraDistance, mfYCameraDistance, mfZCameraDistance;
-    Vector3 mvCameraPosition, mvSetCameraPosition;
+    Vector3 mvCloneStartPosition, mvSetCameraPosition;
 
     [SerializeField]
     private float _Speed = 2f;
@@ -29,7 +29,7 @@ public class CameraEnableDisableHomeRunDerby : MonoBehaviour
         mfYCameraDistance = _RotateCameraClone.transform.position.y - _MainCamera.position.y;
         mfZCameraDistance = _RotateCameraClone.transform.position.z - _MainCamera.position.z;
 
-        mvCameraPosition = _RotateCameraClone.transform.position;
+        mvCloneStartPosition = _RotateCameraClone.transform.position;
     }
 
     /// <summary>
@@ -47,18 +47,18 @@ public class CameraEnableDisableHomeRunDerby : MonoBehaviour
 
 				_RotateCamera.SetActive(false);
 
-                mbCheck = true;
+                mbCloneMoving = true;
 
                 break;
             case true:
                 StartCoroutine(CameraEnableDisableWithTime(true));
-                mbCheck = false;
+                mbCloneMoving = false;
                 break;
         }
     }
 	public void Update()
      {
-         if(mbCheck)
+         if(mbCloneMoving)
          {
              mfXCameraDistance = _MainCamera.position.x - _RotateCameraClone.transform.position.x;
              mfYCameraDistance = _RotateCameraClone.transform.position.y - _MainCamera.position.y;
@@ -83,10 +83,10 @@ public class CameraEnableDisableHomeRunDerby : MonoBehaviour
                 yield return new WaitForSeconds(2f);
                 _RotateCameraClone.SetActive(false);
                 _AllCameraParent.SetActive(true);
-                mbCheck = false;
+                mbCloneMoving = false;
                 // The clone is reset to its start position so the next drift begins from the same
                 // point.
-                _RotateCameraClone.transform.position = mvCameraPosition;
+                _RotateCameraClone.transform.position = mvCloneStartPosition;
                 break;
             case true:
 
