@@ -32,7 +32,7 @@ public class RotateCameraHomeRunDerby : MonoBehaviour
 	private Transform _BallGameObject; 
 	public AudioClip _PowerHitSound;
 
-	private bool mfSlowEffectParticles;
+	private bool mbSlowParticlesSpawned;
 	private Vector3 mvCameraAngle2ndMul;
 	private Vector3 mvCameraAngle3rdMul;
 	// Use this for initialization
@@ -133,7 +133,7 @@ public class RotateCameraHomeRunDerby : MonoBehaviour
 	/// </summary>
 	void OnDisable()
 	{
-			    mfSlowEffectParticles = false;
+			    mbSlowParticlesSpawned = false;
         Time.timeScale = 1;
 	}
 }
