@@ -12,15 +12,15 @@ public class SmoothLookAtHomeRunDerby : MonoBehaviour
 	Quaternion rotation;
 	public float damping =  6f;
 	public BallControlsHomeRunDerby _BallControls;
-	float mfDampingValue;
+	float mfInitialDamping;
 	public float _IncreseDamping = 0.01f;
 	public enum CameraFollowCondition{NormalLookAt, NormalBackLookAt}
-	Vector3 mvNormalised;
+	Vector3 mvLaunchDirection;
 
 	public CameraFollowCondition _CameraFollowCondition;
 	public float _TimeInterval = 0.5f;
 	Transform _transform;
-	bool CameraSpeed;
+	bool mbTimeSpedUp;
 	void Update () 
 	{
 
@@ -34,22 +34,22 @@ public class SmoothLookAtHomeRunDerby : MonoBehaviour
 			// was last enabled.
 			if(Time.time - mfTime < _TimeInterval)
 			{
-				rotation = Quaternion.LookRotation (target.position - mvNormalised *20*Time.deltaTime - _transform.position);
+				rotation = Quaternion.LookRotation (target.position - mvLaunchDirection *20*Time.deltaTime - _transform.position);
 				_transform.rotation = Quaternion.Slerp(_transform.rotation, rotation, Time.deltaTime*5);
 			}
 			else
 			{
 					damping+=_IncreseDamping;
 					// damping grows by _IncreseDamping every frame, so the aim point drifts
-					// further along mvNormalised the longer the ball flies.
-					rotation = Quaternion.LookRotation (target.position - mvNormalised *20*Time.deltaTime + mvNormalised * damping *Time.deltaTime - _transform.position);
+					// further along mvLaunchDirection the longer the ball flies.
+					rotation = Quaternion.LookRotation (target.position - mvLaunchDirection *20*Time.deltaTime + mvLaunchDirection * damping *Time.deltaTime - _transform.position);
 					_transform.rotation = Quaternion.Slerp(_transform.rotation, rotation, Time.deltaTime*5);
-					if(!CameraSpeed)
+					if(!mbTimeSpedUp)
 					{
-						// CameraSpeed makes this run once per enable; timeScale stays at 2 after
+						// mbTimeSpedUp makes this run once per enable; timeScale stays at 2 after
 						// this object is disabled, since nothing here sets it back.
 						Time.timeScale = 2.0f;
-						CameraSpeed = true;
+						mbTimeSpedUp = true;
 					}
 			}
 		}
@@ -60,19 +60,19 @@ public class SmoothLookAtHomeRunDerby : MonoBehaviour
 			// 5) and rises while it turns.
 			if(Time.time - mfTime < _TimeInterval)
 			{
-				rotation = Quaternion.LookRotation (target.position - mvNormalised * 2*Time.deltaTime - _transform.position);
+				rotation = Quaternion.LookRotation (target.position - mvLaunchDirection * 2*Time.deltaTime - _transform.position);
 				_transform.rotation = Quaternion.Slerp(_transform.rotation, rotation, Time.deltaTime*1);
 				_transform.Translate(0,10*Time.deltaTime,0);
 			}
 			else
 			{
 				damping+=_IncreseDamping;
-				rotation = Quaternion.LookRotation (target.position - mvNormalised *2*Time.deltaTime + mvNormalised * damping *Time.deltaTime - _transform.position);
+				rotation = Quaternion.LookRotation (target.position - mvLaunchDirection *2*Time.deltaTime + mvLaunchDirection * damping *Time.deltaTime - _transform.position);
 				_transform.rotation = Quaternion.Slerp(_transform.rotation, rotation, Time.deltaTime*1);
-				if(!CameraSpeed)
+				if(!mbTimeSpedUp)
 				{
 					Time.timeScale = 2.0f;
-					CameraSpeed = true;
+					mbTimeSpedUp = true;
 				}
 				_transform.Translate(0,5*Time.deltaTime,0);
 			}
@@ -84,7 +84,7 @@ public class SmoothLookAtHomeRunDerby : MonoBehaviour
 	{
 		_transform = transform;
 		// Keeps the Inspector value so OnEnable can undo the growth that Update adds to damping.
-		mfDampingValue = damping;
+		mfInitialDamping = damping;
 	}
 
 	void Start () 
@@ -98,8 +98,8 @@ public class SmoothLookAtHomeRunDerby : MonoBehaviour
 	{
 		GameManagerHomeRunDerby.instance._CameraLookAt = GameManagerHomeRunDerby.CameraLookAt.LookAt;
 		mfTime = Time.time;
-		damping = mfDampingValue;
-		CameraSpeed = false;
+		damping = mfInitialDamping;
+		mbTimeSpedUp = false;
 		if(target)
 		mb_assignObject = true;
 	}
@@ -107,12 +107,12 @@ public class SmoothLookAtHomeRunDerby : MonoBehaviour
 	bool mb_assignObject;
 	/// <summary>
 	/// Must run after target holds a Rigidbody that is already moving; a zero velocity gives a zero
-	/// mvNormalised and the camera aims straight at the ball.
+	/// mvLaunchDirection and the camera aims straight at the ball.
 	/// </summary>
 	public void Init()
 	{
 		mr_Target = target.GetComponent<Rigidbody>();
-		mvNormalised = mr_Target.velocity.normalized;
+		mvLaunchDirection = mr_Target.velocity.normalized;
 	}
 
 	void OnDisable()
