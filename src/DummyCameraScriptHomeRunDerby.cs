@@ -22,9 +22,9 @@ public class DummyCameraScriptHomeRunDerby : MonoBehaviour
     public float _TimeInterval = 0.01f;
     /// <summary>
     /// Replay starts from the 69th recorded position, which skips the first 68 frames of the path.
-    /// j is never reset, so a second replay shows nothing.
+    /// miReplayIndex is never reset, so a second replay shows nothing.
     /// </summary>
-    int j = 68;
+    int miReplayIndex = 68;
 
     void Update()
     {
@@ -63,13 +63,13 @@ public class DummyCameraScriptHomeRunDerby : MonoBehaviour
                 gameObject.GetComponent<SmoothFollowHomeRunDerby>().target = _Player;
 
 
-                if (j < _CameraPositionList.Count)
+                if (miReplayIndex < _CameraPositionList.Count)
                 {
                     if ((Time.time - mf_Time) > _TimeInterval)
                     {
                         mf_Time = Time.time;
-                        _Player.position = _CameraPositionList[j];
-                        j++;
+                        _Player.position = _CameraPositionList[miReplayIndex];
+                        miReplayIndex++;
                     }
                 }
                 else
