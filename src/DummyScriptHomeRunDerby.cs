@@ -5,7 +5,7 @@ public class DummyScriptHomeRunDerby : MonoBehaviour
 	public Transform[] _ObjectCreated ;
 	
 	float mfTime ;
-	bool mbDummy ;
+	bool mbSpawnSecondNext ;
 	public float _Timeinterval = 10f ;
 	
 	// Use this for initialization
@@ -23,16 +23,16 @@ public class DummyScriptHomeRunDerby : MonoBehaviour
 		{
 			mfTime = Time.time ;
 			
-			if(!mbDummy)
+			if(!mbSpawnSecondNext)
 			{
-				mbDummy = true ;
+				mbSpawnSecondNext = true ;
 				Instantiate(_ObjectCreated[0]) ;
 			}
 			
 			else
 			{
 				Instantiate(_ObjectCreated[1]) ;
-				mbDummy = false ;
+				mbSpawnSecondNext = false ;
 			}
 		}
 	}
