@@ -26,44 +26,44 @@ public class TileAnimationHomeRunDerby : MonoBehaviour
 		{
 			// With a target, the offset follows its position, e.g. x 250 at ratio 0.01 gives 2.5
 			// and the fraction 0.5 is kept.
-			float t = _Target.transform.position.x;
-			float i = _Target.transform.position.y;
+			float offsetX = _Target.transform.position.x;
+			float offsetY = _Target.transform.position.y;
 			
-			t *=  _MoveRatio;
-			i *=  _MoveRatioY;
+			offsetX *=  _MoveRatio;
+			offsetY *=  _MoveRatioY;
 			
 			// The whole part is removed to keep the offset within the wrap range of a tiled
 			// texture; casting to int rounds toward zero, so negative positions give negative
 			// fractions.
-			int n = (int)t;
-			int j = (int)i;
+			int wholeX = (int)offsetX;
+			int wholeY = (int)offsetY;
 			
-			t -= n;
-			i -= j;
+			offsetX -= wholeX;
+			offsetY -= wholeY;
 			
-			mUVOffset.x = t;
-			mUVOffset.y = i;
+			mUVOffset.x = offsetX;
+			mUVOffset.y = offsetY;
 			
 			GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", mUVOffset);
 		}
 		else if(_GameRunning|| _eRunningState == RunningObject.RunningAlways)
 		{
-			float t = mUVOffset.x;
-			float i = mUVOffset.y;
+			float offsetX = mUVOffset.x;
+			float offsetY = mUVOffset.y;
 			
 			// Moves a fixed amount each frame, independent of frame time, so the scroll speed
 			// follows the frame rate.
-			t += _MoveRatio*0.02f;
-			i += _MoveRatioY*0.02f;
+			offsetX += _MoveRatio*0.02f;
+			offsetY += _MoveRatioY*0.02f;
 			
-			int n = (int)t;
-			int j = (int)i;
+			int wholeX = (int)offsetX;
+			int wholeY = (int)offsetY;
 			
-			t -= n;
-			i -= j;
+			offsetX -= wholeX;
+			offsetY -= wholeY;
 			
-			mUVOffset.x = t;
-			mUVOffset.y = i;
+			mUVOffset.x = offsetX;
+			mUVOffset.y = offsetY;
 			
 			GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", mUVOffset);
 		}
