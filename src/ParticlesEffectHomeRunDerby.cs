@@ -9,7 +9,7 @@ public class ParticlesEffectHomeRunDerby : MonoBehaviour {
 	public GameObject _Particle;
 	private float mfTime; 
 	public float _TimeInterval;
-	private float time;
+	private float mfStartTime;
 	private GameObject Particles;
 	private Transform _transform;
 
@@ -18,7 +18,7 @@ public class ParticlesEffectHomeRunDerby : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	    time = Time.time;
+	    mfStartTime = Time.time;
 		_transform = transform;
 		mfTime = Time.time;
 	}
@@ -27,7 +27,7 @@ public class ParticlesEffectHomeRunDerby : MonoBehaviour {
 	void Update () {
 		if(Time.time - mfTime > _TimeInterval)
 		{
-			if(Time.time - time < _DestroyTime)
+			if(Time.time - mfStartTime < _DestroyTime)
 			{
 				// Parenting the particles to this object means they are destroyed along with it.
 				Particles = Instantiate(_Particle,_transform.position,Quaternion.identity) as GameObject;
@@ -37,7 +37,7 @@ public class ParticlesEffectHomeRunDerby : MonoBehaviour {
 		}
 		// The first spawn waits for a full interval, so an interval of _DestroyTime or longer
 		// spawns nothing.
-		if(Time.time - time >_DestroyTime)
+		if(Time.time - mfStartTime >_DestroyTime)
 		{
 			Destroy(gameObject);
 		}
