@@ -5,7 +5,7 @@ public class AccordingToDevicePositionHomeRunDerby : MonoBehaviour {
 	public TimeBar _TimeBar;
 	public Transform _TimeBarObject;
 
-	private bool mf_Enable;
+	private bool mb_Enable;
 
 	// Use this for initialization
 	void Start () {
