@@ -159,11 +159,11 @@ namespace Slugfest
 						// The int Range upper bound is exclusive, giving 0–3. 0–2 (3 in 4) use
 						// camera pCameraCount; 3 uses pCameraCount + 9, so pCameraCount must be
 						// 0–8.
-						int mbTemp = Random.Range (0, 4);
+						int cameraChoice = Random.Range (0, 4);
 						instance._CameraFollow = true;
 						_MainCamera.gameObject.SetActive (false);
 		
-						if (mbTemp == 0 || mbTemp == 1 || mbTemp == 2) {
+						if (cameraChoice == 0 || cameraChoice == 1 || cameraChoice == 2) {
 								_Camera [pCameraCount].SetActive (true);
 								_Camera [pCameraCount].GetComponent<SmoothLookAtSlugFest> ().target = _pPlayer;
 								_pPlayer.GetComponent<BallControlsSlugFest> ().ComeScoreInCameraView (_Camera [pCameraCount].transform);
