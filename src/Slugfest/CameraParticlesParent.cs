@@ -15,10 +15,6 @@ namespace Slugfest
 				public ParticleChildSlugFest[] _ParticleChild;
 				public Vector3[] _ValueSet;
 
-				public CameraParticlesParent ()
-				{
-				}
-
 				void Start ()
 				{
 						for (int i = 0; i < _ParticleChild.Length; i++) {

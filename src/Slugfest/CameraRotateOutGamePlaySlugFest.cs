@@ -10,10 +10,6 @@ namespace Slugfest
 				private Transform _transform;
 				public float _Speed = 10f;
 
-				public CameraRotateOutGamePlaySlugFest ()
-				{
-				}
-				
 				void Start ()
 				{
 						_transform = transform;

@@ -25,10 +25,6 @@ namespace Slugfest
 				private float mf_Time;
 				public float _TimeInterval = 1f;
 
-				public CloudAnimationSlugFest ()
-				{
-				}
-
 				void Start ()
 				{
 						mf_Time = Time.time;
