@@ -29,15 +29,13 @@ namespace Slugfest
 		/// </summary>
 		public void CameraEnableDisableGamePlay(bool pCamera)
 		{
-			bool starting = true;
-			bool ending = false;
-			if(pCamera == ending)
+			if(!pCamera)
 			{
 				_RotateCamera.SetActive(false);
 				_AllCameraParent.SetActive(true);
 			}
 			
-			else if(pCamera == starting)
+			else if(pCamera)
 			{
 				_RotateCamera.SetActive(true);
 				_AllCameraParent.SetActive(false);
