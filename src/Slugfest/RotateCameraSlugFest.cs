@@ -22,7 +22,7 @@ namespace Slugfest
         private Transform _transform;
         public AudioClip _PowerHitSound;
 
-        private bool  mfSlowEffectParticles;
+        private bool  mbSlowParticlesSpawned;
         void Start()
         {
 
@@ -36,12 +36,12 @@ namespace Slugfest
                 _transform.Rotate(0, -40 * Time.deltaTime, 0);
                 // Spawns the slow particles once per enable. OnDisable clears the flag so the next
                 // enable spawns them again.
-                if (mfSlowEffectParticles == false)
+                if (mbSlowParticlesSpawned == false)
                 {
                     Instantiate(_SlowParticles, _transform.position, Quaternion.identity);
                 }
 
-                mfSlowEffectParticles = true;
+                mbSlowParticlesSpawned = true;
 
             }
             else
@@ -66,7 +66,7 @@ namespace Slugfest
 
         void OnDisable()
         {
-            mfSlowEffectParticles = false;
+            mbSlowParticlesSpawned = false;
         }
     }
 
