@@ -15,7 +15,7 @@ namespace Slugfest
         private Quaternion rotation;
 
         public float damping = 6.0f;
-        private float mfDampingValue;
+        private float mfInitialDamping;
         public float _IncreseDamping = 0.01f;
         public float _TimeInterval = 0.5f;
 
@@ -28,7 +28,7 @@ namespace Slugfest
 
         private Transform _transform;
 
-        private bool CameraSpeed;
+        private bool mbTimeSpedUp;
         void Update()
         {
             if (_CameraFollowCondition == CameraFollowCondition.NormalLookAt)
@@ -56,10 +56,10 @@ namespace Slugfest
 
                         // Sets timeScale to 2 only once per enable. Other code must restore it to
                         // 1, as the outer walls do.
-                        if (CameraSpeed == false)
+                        if (mbTimeSpedUp == false)
                         {
                             Time.timeScale = 2;
-                            CameraSpeed = true;
+                            mbTimeSpedUp = true;
                         }
 
 
@@ -85,10 +85,10 @@ namespace Slugfest
                         rotation = Quaternion.LookRotation(target.position - target.GetComponent<Rigidbody>().velocity.normalized * 2 * Time.deltaTime + target.GetComponent<Rigidbody>().velocity.normalized * damping * Time.deltaTime - _transform.position);
                         _transform.rotation = Quaternion.Slerp(_transform.rotation, rotation, Time.deltaTime * 1);
 
-                        if (CameraSpeed == false)
+                        if (mbTimeSpedUp == false)
                         {
                             Time.timeScale = 2;
-                            CameraSpeed = true;
+                            mbTimeSpedUp = true;
                         }
 
                         // After the interval the camera keeps rising at half that rate.
@@ -103,7 +103,7 @@ namespace Slugfest
             mfTime = Time.time;
             // Awake stores the inspector damping so that OnEnable can restore it; Awake runs
             // before the first OnEnable.
-            mfDampingValue = damping;
+            mfInitialDamping = damping;
             _transform = transform;
         }
 
@@ -112,8 +112,8 @@ namespace Slugfest
             // Both enable and disable set LookAt, so neither path turns the look-at off.
             GameManagerSlugFest.instance._CameraLookAt = GameManagerSlugFest.CameraLookAt.LookAt;
             mfTime = Time.time;
-            damping = mfDampingValue;
-            CameraSpeed = false;
+            damping = mfInitialDamping;
+            mbTimeSpedUp = false;
         }
 
         void OnDisable()
