@@ -29,7 +29,7 @@ namespace Slugfest
 				/// <summary>
 				/// Playback starts at this list index, not zero; nothing here resets it.
 				/// </summary>
-				private int j = 68;
+				private int miReplayIndex = 68;
 
 				void Start ()
 				{
@@ -58,14 +58,14 @@ namespace Slugfest
 								_Player.GetComponent<Rigidbody> ().isKinematic = true;
 								GetComponent<SmoothFollowSlugFest> ().enabled = true;
 								gameObject.GetComponent<SmoothFollowSlugFest> ().target = _Player;
-								if (j < _CameraPositionList.Count) {
+								if (miReplayIndex < _CameraPositionList.Count) {
 										// At most one recorded position per frame and per
 										// _TimeInterval; with 0.01 s at 60 fps that is one per
 										// frame.
 										if (Time.time - mf_Time > _TimeInterval) {
 												mf_Time = Time.time;
-												_Player.position = _CameraPositionList [j];
-												j++;
+												_Player.position = _CameraPositionList [miReplayIndex];
+												miReplayIndex++;
 										}
 								} else {
 										// After the last position, physics resumes once with the
