@@ -13,11 +13,7 @@ namespace Slugfest
 				public float _Timeinterval = 10f;
 				private float mfTime;
 				public Transform[] _ObjectCreated;
-				private bool mbDummy;
-
-				public DummyScriptSlugFest ()
-				{
-				}
+				private bool mbSpawnSecondNext;
 
 				void Start ()
 				{
@@ -30,12 +26,12 @@ namespace Slugfest
 				{
 						if (Time.time - mfTime > _Timeinterval) {
 								mfTime = Time.time;
-								if (!mbDummy) {
-										mbDummy = true;
+								if (!mbSpawnSecondNext) {
+										mbSpawnSecondNext = true;
 										Instantiate (_ObjectCreated [0]);
 								} else {
 										Instantiate (_ObjectCreated [1]);
-										mbDummy = false;
+										mbSpawnSecondNext = false;
 								}
 						}
 				}
