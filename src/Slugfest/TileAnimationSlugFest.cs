@@ -24,34 +24,34 @@ namespace Slugfest
 			
 			if(_Target!=null)
 			{
-				float nX = _Target.transform.position.x;
-				float nY = _Target.transform.position.y;
-				nX *= _MoveRatio;
-				nY *= _MoveRatioY;
-				int nIntPart = (int)nX;
-				int nIntPart2 = (int)nY;
+				float offsetX = _Target.transform.position.x;
+				float offsetY = _Target.transform.position.y;
+				offsetX *= _MoveRatio;
+				offsetY *= _MoveRatioY;
+				int wholeX = (int)offsetX;
+				int wholeY = (int)offsetY;
 				// Only the fractional part is kept so the offset stays in (-1, 1) and float
 				// precision does not wear away as values grow.
-				nX -= (float)(nIntPart);
-				nY -= (float)(nIntPart2);
-				mUVOffset.x = nX;
-				mUVOffset.y = nY;
+				offsetX -= wholeX;
+				offsetY -= wholeY;
+				mUVOffset.x = offsetX;
+				mUVOffset.y = offsetY;
 				GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", mUVOffset);
 			}
 			else
 			if(_GameRunning || _eRunningState == RunningObject.RunningAlways)
 			{
-				float nX = mUVOffset.x;
-				float nY = mUVOffset.y;
+				float offsetX = mUVOffset.x;
+				float offsetY = mUVOffset.y;
 				// Fixed 0.02 step per frame, so the drift rate depends on the frame rate.
-				nX += _MoveRatio * 0.02f;
-				nY += _MoveRatioY * 0.02f;
-				int nIntPart = (int)nX;
-				int nIntPart2 = (int)nY;
-				nX -= (float)(nIntPart);
-				nY -= (float)(nIntPart2);
-				mUVOffset.x = nX;
-				mUVOffset.y = nY;
+				offsetX += _MoveRatio * 0.02f;
+				offsetY += _MoveRatioY * 0.02f;
+				int wholeX = (int)offsetX;
+				int wholeY = (int)offsetY;
+				offsetX -= wholeX;
+				offsetY -= wholeY;
+				mUVOffset.x = offsetX;
+				mUVOffset.y = offsetY;
 				
 				GetComponent<Renderer>().material.SetTextureOffset ("_MainTex", mUVOffset);
 			}
