@@ -21,7 +21,7 @@ namespace Slugfest
         private float mfYScale;
         private float mfZScale;
 
-        private float Mul;
+        private float mfGrowth;
 
         void Start()
         {
@@ -33,13 +33,13 @@ namespace Slugfest
         {
             // The growth is frame-rate independent. At 20 per second over 2 seconds, each axis
             // grows by about 40.
-            Mul = _Speed * Time.deltaTime;
+            mfGrowth = _Speed * Time.deltaTime;
 
-            mfXScale = _transform.localScale.x + Mul;
+            mfXScale = _transform.localScale.x + mfGrowth;
 
-            mfYScale = _transform.localScale.y + Mul;
+            mfYScale = _transform.localScale.y + mfGrowth;
 
-            mfZScale = _transform.localScale.z + Mul;
+            mfZScale = _transform.localScale.z + mfGrowth;
 
             mScaleFactor.Set(mfXScale, mfYScale, mfZScale);
 
