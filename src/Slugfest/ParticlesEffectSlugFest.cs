@@ -13,7 +13,7 @@ namespace Slugfest
         public float _TimeInterval;
         public float _DestroyTime = 2f;
 
-        private float time;
+        private float mfStartTime;
 
         private GameObject Particles;
         private Transform _transform;
@@ -25,7 +25,7 @@ namespace Slugfest
 
         void Start()
         {
-            time = Time.time;
+            mfStartTime = Time.time;
             _transform = transform;
             mfTime = Time.time;
         }
@@ -46,7 +46,7 @@ namespace Slugfest
                 mfTime = Time.time;
             }
 
-            if (Time.time - time > _DestroyTime)
+            if (Time.time - mfStartTime > _DestroyTime)
             {
                 Destroy(gameObject);
             }
