@@ -40,7 +40,7 @@ namespace Slugfest
 		/// <summary>
 		/// Refers to the value to turn on or off the controls
 		/// </summary>
-		private bool mf_Enable;
+		private bool mb_Enable;
 
 		#endregion
 
