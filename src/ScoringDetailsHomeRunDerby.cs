@@ -6,19 +6,19 @@ using UnityEngine;
 /// </summary>
 public class ScoringDetailsHomeRunDerby : MonoBehaviour {
 
-	private float mfTime;
+	private float mfStartTime;
 	public TextMesh _Score; 
 	private Transform _transform;
 	public float _TimeInterval = 2.0f;
 	// Use this for initialization
 	void Start () {
-		mfTime = Time.time;
+		mfStartTime = Time.time;
 		_transform = transform;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		if(Time.time - mfTime > _TimeInterval)
+		if(Time.time - mfStartTime > _TimeInterval)
 		{
 			_transform.Translate(0,10,0);
 		}
