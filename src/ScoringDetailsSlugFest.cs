@@ -7,19 +7,19 @@ using UnityEngine;
 public class ScoringDetailsSlugFest : MonoBehaviour
 {
     public TextMesh _Score;
-    private float mfTime;
+    private float mfStartTime;
     private Transform _transform;
     public float _TimeInterval = 2;
 
     void Start()
     {
-        mfTime = Time.time;
+        mfStartTime = Time.time;
         _transform = transform;
     }
 
     void Update()
     {
-        if ((Time.time - mfTime) > _TimeInterval)
+        if ((Time.time - mfStartTime) > _TimeInterval)
         {
             _transform.Translate(0, 10, 0);
         }
