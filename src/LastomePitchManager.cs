@@ -34,8 +34,8 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 	public GameObject _PitchObject;
 	public GUIText _TotalTimeRest;
 	
-	private float mf_Time;
-	private bool Gameover;
+	private float mfStartGamePlayTime;
+	private bool mbGameOver;
 	
 	
 	public Transform _TimerTextureTop;
@@ -57,8 +57,8 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 	public float _AlphaValue;
 	public Renderer _FrontTexture;
 	
-	private float TimeInMintute;
-	private int mfSecond;
+	private float mfRemainingSeconds;
+	private int miSecond;
 	private string Minute;
 	private string Second;
 	
@@ -138,7 +138,7 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 		
 		// This overrides any inspector value, so the scene needs an object named "Scoring".
 		_Scoring = GameObject.Find("Scoring").GetComponent<ScoringHomeRunDerby>();
-		mf_Time = _GamePlayTime;
+		mfStartGamePlayTime = _GamePlayTime;
 		
 		// The manager finds this object again by name, so that name must be unique in the scene.
 		GameManagerHomeRunDerby.instance.Init(this.transform.name);
@@ -173,8 +173,8 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 		
 		if(this._GameMode == GameMode.TieBreaker)
 		{
-			// The Gameover flag keeps GameOver from running more than once.
-			if(Gameover == false && GameStatesmanager.instance._TotalTieCount == 3)
+			// The mbGameOver flag keeps GameOver from running more than once.
+			if(mbGameOver == false && GameStatesmanager.instance._TotalTieCount == 3)
 			{
 				GameOver();
 			}
@@ -221,8 +221,8 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 		
 			if(this._GameMode == GameMode.Arcade || this._GameMode == GameMode.TieBreaker)
 			{
-				// Elapsed time is _GamePlayTime minus mf_Time, the value captured in Start.
-				mfTimerRatio = (_GamePlayTime-mf_Time)/GameStatesmanager.instance._Gametime;
+				// Elapsed time is _GamePlayTime minus mfStartGamePlayTime, the value captured in Start.
+				mfTimerRatio = (_GamePlayTime-mfStartGamePlayTime)/GameStatesmanager.instance._Gametime;
 			}
 			
 			
@@ -230,31 +230,31 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 			{
 				// Remaining seconds are game time minus elapsed, plus extra home-run time.
 				// Example: 90 − 30 + 5 = 65.
-				TimeInMintute = (GameStatesmanager.instance._Gametime - (_GamePlayTime-mf_Time)) + GameManagerHomeRunDerby.instance._ExtraHomeRunTime;
+				mfRemainingSeconds = (GameStatesmanager.instance._Gametime - (_GamePlayTime-mfStartGamePlayTime)) + GameManagerHomeRunDerby.instance._ExtraHomeRunTime;
 				
 				// A negative remainder keeps the last non-negative value, so the clock never shows
 				// below 0:00.
-				if(TimeInMintute >= 0)
+				if(mfRemainingSeconds >= 0)
 				{
-					mfRestrictedTime = (int)TimeInMintute;
+					mfRestrictedTime = (int)mfRemainingSeconds;
 				}
 				
 				Minute =(mfRestrictedTime/60).ToString();
-				mfSecond = mfRestrictedTime%60;
+				miSecond = mfRestrictedTime%60;
 				// Single-digit seconds are zero-padded, so 65 s shows as "1:05".
-				if(mfSecond>9)
+				if(miSecond>9)
 				{
-					Second =((mfSecond)%60).ToString();
+					Second =((miSecond)%60).ToString();
 				}
 				else
 				{
-					Second = "0"+((mfSecond)%60).ToString();
+					Second = "0"+((miSecond)%60).ToString();
 				}
 					
 				_TotalTimeRest.text = Minute +":" +Second;
 				
 				// Alpha rises from 0 toward 1 as the clock runs out.
-				_AlphaValue = 1.0f - TimeInMintute/GameStatesmanager.instance._Gametime;
+				_AlphaValue = 1.0f - mfRemainingSeconds/GameStatesmanager.instance._Gametime;
 			}	
 			
 			_TotalScore.text = _ScoreAtThatTime.ToString();
@@ -265,19 +265,19 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 			{
 				// During the last _BallEfectTime seconds (20 by default), every pitch is an effect
 				// ball.
-				if(TimeInMintute < _BallEfectTime)
+				if(mfRemainingSeconds < _BallEfectTime)
 				{
 					BallGenerationHomeRunDerby.instance._BallTypeWithTime = BallGenerationHomeRunDerby.BallType.EffectBall;
 				}
 				
 				// Reaching zero ends the round only once the manager's _GameOverTime is
 				// GameOverState.
-				if(Gameover == false && TimeInMintute <= 0 && GameManagerHomeRunDerby.instance._GameOverTime == GameManagerHomeRunDerby.GameOverTime.GameOverState)
+				if(mbGameOver == false && mfRemainingSeconds <= 0 && GameManagerHomeRunDerby.instance._GameOverTime == GameManagerHomeRunDerby.GameOverTime.GameOverState)
 				{
 					GameOver();
 				}
 			}
-			else if(Gameover == false && _Scoring._Outs == GameStatesmanager.instance._GameoverCount)
+			else if(mbGameOver == false && _Scoring._Outs == GameStatesmanager.instance._GameoverCount)
 			{
 				GameOver();
 			}
@@ -294,7 +294,7 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 		
 		gameObject.GetComponent<GamePlayGUIItemsManagerHomeRunDerby>().GameOver();
 		
-		Gameover = true;
+		mbGameOver = true;
 		EventManagerHomeRunDerby.instance.GameOverTrigger();
 		GameManagerHomeRunDerby.instance._gameState = GameManagerHomeRunDerby.GameState.GameOver;
 		
