@@ -21,15 +21,15 @@ public class LevelProgressionManager : MonoBehaviour
 
 	public int _LevelMinValue;
 	public int _LevelMaxvalue;
-	int x;
+	int miStartingGrantGiven;
 
 	#endregion
 	void Start()
 	{
 		// The flag is zero only on a fresh install, so the starting 50 coins and 100 tickets are
 		// granted once.
-		x = PlayerPrefs.GetInt("LoadticketandCoin");
-		if (x == 0)
+		miStartingGrantGiven = PlayerPrefs.GetInt("LoadticketandCoin");
+		if (miStartingGrantGiven == 0)
 		{
 			PlayerPrefs.SetInt("TotalCoin", 50);
 			PlayerPrefs.SetInt("TotalTickets", 100);
@@ -95,13 +95,13 @@ public class LevelProgressionManager : MonoBehaviour
 		int first = 5000;
 		int d = 100;
 		int n = 2;
-		int Scoreforsum = 0;
-		Scoreforsum = first;
+		int scoreSum = 0;
+		scoreSum = first;
 		// Level n needs 5000 + (n-1)*100 points, so the total for n levels is
 		// n*(10000+(n-1)*100)/2. For example, 5000 reaches level 1 and 10100 reaches level 2.
-		while (Scoreforsum < PlayerPrefs.GetInt("TotalScoreForLevelProgression"))
+		while (scoreSum < PlayerPrefs.GetInt("TotalScoreForLevelProgression"))
 		{
-			Scoreforsum = n * (2 * first + (n - 1) * d) / 2;
+			scoreSum = n * (2 * first + (n - 1) * d) / 2;
 			n++;
 		}
 		_Levelvalue = (n - 2);
