@@ -81,7 +81,7 @@ public class DerbyLevelMode : MonoBehaviour {
     /// <summary>
     /// Scratch copy of one row's old target position during a swap. It is shared by every round.
     /// </summary>
-    Vector3 x;
+    Vector3 mvSwapPosition;
 
     //Pool count
     public int _FirstPoolCount = 4;
@@ -227,7 +227,7 @@ public class DerbyLevelMode : MonoBehaviour {
             case Round.First:
                 // Five passes sort a pool of five fully. The two passes used in later rounds cover
                 // pools of two or three.
-                for (int itt = 0; itt < 5; itt++)
+                for (int pass = 0; pass < 5; pass++)
                 {
                     for (int k = 0; k < _FirstPoolCount; k++)
                     {
@@ -235,11 +235,11 @@ public class DerbyLevelMode : MonoBehaviour {
                         // row stays above.
                         if (_player[k]._PlayerScore < _player[k + 1]._PlayerScore)
                         {
-                            x = _player[k]._TexturePosition;
+                            mvSwapPosition = _player[k]._TexturePosition;
                             // Only y is exchanged, because rows in a pool share a column and
                             // differ only by height.
                             _player[k]._TexturePosition = new Vector3(_player[k]._TexturePosition.x, _player[k + 1]._TexturePosition.y, _player[k]._TexturePosition.z);
-                            _player[k + 1]._TexturePosition = new Vector3(_player[k + 1]._TexturePosition.x, x.y, _player[k + 1]._TexturePosition.z);
+                            _player[k + 1]._TexturePosition = new Vector3(_player[k + 1]._TexturePosition.x, mvSwapPosition.y, _player[k + 1]._TexturePosition.z);
 
                             // Slot 10 is only a swap temp. Whatever it held before is overwritten.
                             _player[10] = _player[k];
@@ -252,9 +252,9 @@ public class DerbyLevelMode : MonoBehaviour {
                     {
                         if (_player[i]._PlayerScore < _player[i + 1]._PlayerScore)
                         {
-                            x = _player[i]._TexturePosition;
+                            mvSwapPosition = _player[i]._TexturePosition;
                             _player[i]._TexturePosition = new Vector3(_player[i]._TexturePosition.x, _player[i + 1]._TexturePosition.y, _player[i]._TexturePosition.z);
-                            _player[i + 1]._TexturePosition = new Vector3(_player[i + 1]._TexturePosition.x, x.y, _player[i + 1]._TexturePosition.z);
+                            _player[i + 1]._TexturePosition = new Vector3(_player[i + 1]._TexturePosition.x, mvSwapPosition.y, _player[i + 1]._TexturePosition.z);
 
                             _player[10] = _player[i];
                             _player[i] = _player[i + 1];
@@ -284,15 +284,15 @@ public class DerbyLevelMode : MonoBehaviour {
                 break;
 
             case Round.Second:
-                for (int itt = 0; itt < 2; itt++)
+                for (int pass = 0; pass < 2; pass++)
                 {
                     for (int k = 0; k < _FirstPoolCountForSecondlevel; k++)
                     {
                         if (_playerSecondRound[k]._PlayerScore < _playerSecondRound[k + 1]._PlayerScore)
                         {
-                            x = _playerSecondRound[k]._TexturePosition;
+                            mvSwapPosition = _playerSecondRound[k]._TexturePosition;
                             _playerSecondRound[k]._TexturePosition = new Vector3(_playerSecondRound[k]._TexturePosition.x, _playerSecondRound[k + 1]._TexturePosition.y, _playerSecondRound[k]._TexturePosition.z);
-                            _playerSecondRound[k + 1]._TexturePosition = new Vector3(_playerSecondRound[k + 1]._TexturePosition.x, x.y, _playerSecondRound[k + 1]._TexturePosition.z);
+                            _playerSecondRound[k + 1]._TexturePosition = new Vector3(_playerSecondRound[k + 1]._TexturePosition.x, mvSwapPosition.y, _playerSecondRound[k + 1]._TexturePosition.z);
 
                             // Slot 6 is only a swap temp for round two.
                             _playerSecondRound[6] = _playerSecondRound[k];
@@ -305,9 +305,9 @@ public class DerbyLevelMode : MonoBehaviour {
                     {
                         if (_playerSecondRound[i]._PlayerScore < _playerSecondRound[i + 1]._PlayerScore)
                         {
-                            x = _playerSecondRound[i]._TexturePosition;
+                            mvSwapPosition = _playerSecondRound[i]._TexturePosition;
                             _playerSecondRound[i]._TexturePosition = new Vector3(_playerSecondRound[i]._TexturePosition.x, _playerSecondRound[i + 1]._TexturePosition.y, _playerSecondRound[i]._TexturePosition.z);
-                            _playerSecondRound[i + 1]._TexturePosition = new Vector3(_playerSecondRound[i + 1]._TexturePosition.x, x.y, _playerSecondRound[i + 1]._TexturePosition.z);
+                            _playerSecondRound[i + 1]._TexturePosition = new Vector3(_playerSecondRound[i + 1]._TexturePosition.x, mvSwapPosition.y, _playerSecondRound[i + 1]._TexturePosition.z);
 
                             _playerSecondRound[6] = _playerSecondRound[i];
                             _playerSecondRound[i] = _playerSecondRound[i + 1];
@@ -329,15 +329,15 @@ public class DerbyLevelMode : MonoBehaviour {
                 break;
 
             case Round.Third:
-                for (int itt = 0; itt < 2; itt++)
+                for (int pass = 0; pass < 2; pass++)
                 {
                     for (int k = 0; k < _FirstPoolCountForThirdlevel; k++)
                     {
                         if (_playerThirdRound[k]._PlayerScore < _playerThirdRound[k + 1]._PlayerScore)
                         {
-                            x = _playerThirdRound[k]._TexturePosition;
+                            mvSwapPosition = _playerThirdRound[k]._TexturePosition;
                             _playerThirdRound[k]._TexturePosition = new Vector3(_playerThirdRound[k]._TexturePosition.x, _playerThirdRound[k + 1]._TexturePosition.y, _playerThirdRound[k]._TexturePosition.z);
-                            _playerThirdRound[k + 1]._TexturePosition = new Vector3(_playerThirdRound[k + 1]._TexturePosition.x, x.y, _playerThirdRound[k + 1]._TexturePosition.z);
+                            _playerThirdRound[k + 1]._TexturePosition = new Vector3(_playerThirdRound[k + 1]._TexturePosition.x, mvSwapPosition.y, _playerThirdRound[k + 1]._TexturePosition.z);
 
                             // Slot 4 is only a swap temp for round three.
                             _playerThirdRound[4] = _playerThirdRound[k];
@@ -350,9 +350,9 @@ public class DerbyLevelMode : MonoBehaviour {
                     {
                         if (_playerThirdRound[i]._PlayerScore < _playerThirdRound[i + 1]._PlayerScore)
                         {
-                            x = _playerThirdRound[i]._TexturePosition;
+                            mvSwapPosition = _playerThirdRound[i]._TexturePosition;
                             _playerThirdRound[i]._TexturePosition = new Vector3(_playerThirdRound[i]._TexturePosition.x, _playerThirdRound[i + 1]._TexturePosition.y, _playerThirdRound[i]._TexturePosition.z);
-                            _playerThirdRound[i + 1]._TexturePosition = new Vector3(_playerThirdRound[i + 1]._TexturePosition.x, x.y, _playerThirdRound[i + 1]._TexturePosition.z);
+                            _playerThirdRound[i + 1]._TexturePosition = new Vector3(_playerThirdRound[i + 1]._TexturePosition.x, mvSwapPosition.y, _playerThirdRound[i + 1]._TexturePosition.z);
 
                             _playerThirdRound[4] = _playerThirdRound[i];
                             _playerThirdRound[i] = _playerThirdRound[i + 1];
