@@ -63,7 +63,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 	public Transform[] _LevelFailedPopUp;
 	[SerializeField]
 	bool mLevelComplitedOrFailed = false;
-	bool mThirdRound = false;
+	bool mThirdRoundReached = false;
 	public GUIText _RoundText;
 
 	public Texture2D _HighLighted;
@@ -162,9 +162,9 @@ public class HandleAIAndPlayer : GUIItemsManager
 				_WonPlayer.text = _DerbyLevelMode._Runnerup;
 			}
 
-			// TestNewNew also increments _ModeValue. This call and the ones in the round flow all
+			// AdvanceModeAndSetTextures also increments _ModeValue. This call and the ones in the round flow all
 			// move the counter forward.
-			TestNewNew();
+			AdvanceModeAndSetTextures();
 		}
 	}
 
@@ -193,7 +193,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 			break;
 		case DerbyLevelMode.Round.Third:
 			_DerbyLevelMode.ThirdModeInit(this);
-			mThirdRound = true;
+			mThirdRoundReached = true;
 			break;
 		case DerbyLevelMode.Round.Fourth:
 			_DerbyLevelMode.FourthModeInit(this);
@@ -275,7 +275,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 
 		// This increments _ModeValue. It runs before ModeTextvalueSet at the end of this method,
 		// so the label reflects the new value.
-		TestNewNew();
+		AdvanceModeAndSetTextures();
 
 		// The first-round qualifier state is reset only on the first load. After that
 		// _LodingFirstTime stays NO.
@@ -1049,48 +1049,48 @@ public class HandleAIAndPlayer : GUIItemsManager
 	
 	
 	//Added new texture 10/3/11
-	void TestNewNew()
+	void AdvanceModeAndSetTextures()
 	{
 		// Each call moves _ModeValue up by one. Later rounds are re-textured only once the counter
 		// reaches 5, 8 and 12. For example, at 5 the first and second rounds are updated, and at
 		// 12 all four rounds are.
 		_DerbyLevelMode._ModeValue ++;
 		
-		for(int TestPlayer = 0; TestPlayer < 10; TestPlayer++)
+		for(int slot = 0; slot < 10; slot++)
 		{
 			// A name "PlayerN" maps to _PlayerTexture[N-1]. "Player3" and any other name fall to
 			// the default, index 2.
-			switch(_DerbyLevelMode._player[TestPlayer]._PlayerName)
+			switch(_DerbyLevelMode._player[slot]._PlayerName)
 			{
 			case "Player1":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
 				break;
 			case "Player2":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
 				break;
 			case "Player4":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
 				break;
 			case "Player5":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
 				break;
 			case "Player6":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
 				break;
 			case "Player7":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
 				break;
 			case "Player8":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
 				break;
 			case "Player9":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
 				break;
 			case "Player10":
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
 				break;
 			default:
-				_DerbyLevelMode._player[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
+				_DerbyLevelMode._player[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
 				break;
 			}
 		}
@@ -1098,39 +1098,39 @@ public class HandleAIAndPlayer : GUIItemsManager
 		if(_DerbyLevelMode._ModeValue >= 5)
 		{
 			
-			for(int TestPlayer = 0; TestPlayer < 6; TestPlayer++)
+			for(int slot = 0; slot < 6; slot++)
 			{
-				switch(_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerName)
+				switch(_DerbyLevelMode._playerSecondRound[slot]._PlayerName)
 				{
 				case "Player1":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
 					break;
 				case "Player2":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
 					break;
 				case "Player4":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
 					break;
 				case "Player5":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
 					break;
 				case "Player6":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
 					break;
 				case "Player7":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
 					break;
 				case "Player8":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
 					break;
 				case "Player9":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
 					break;
 				case "Player10":
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
 					break;
 				default:
-					_DerbyLevelMode._playerSecondRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerSecondRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
 					break;
 				}
 			}
@@ -1139,39 +1139,39 @@ public class HandleAIAndPlayer : GUIItemsManager
 		if(_DerbyLevelMode._ModeValue >= 8)
 		{
 			
-			for(int TestPlayer = 0; TestPlayer < 4; TestPlayer++)
+			for(int slot = 0; slot < 4; slot++)
 			{
-				switch(_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerName)
+				switch(_DerbyLevelMode._playerThirdRound[slot]._PlayerName)
 				{
 				case "Player1":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
 					break;
 				case "Player2":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
 					break;
 				case "Player4":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
 					break;
 				case "Player5":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
 					break;
 				case "Player6":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
 					break;
 				case "Player7":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
 					break;
 				case "Player8":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
 					break;
 				case "Player9":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
 					break;
 				case "Player10":
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
 					break;
 				default:
-					_DerbyLevelMode._playerThirdRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerThirdRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
 					break;
 				}
 			}
@@ -1179,41 +1179,41 @@ public class HandleAIAndPlayer : GUIItemsManager
 		if(_DerbyLevelMode._ModeValue >= 12)
 		{
 			
-			for(int TestPlayer = 0; TestPlayer <= 1; TestPlayer++)
+			for(int slot = 0; slot <= 1; slot++)
 			{
 				// The final is keyed on the shown name text. The earlier rounds are keyed on
 				// _PlayerName.
-				switch(_PlayerDetailsFourthRound[TestPlayer]._PlayerNameText.text)
+				switch(_PlayerDetailsFourthRound[slot]._PlayerNameText.text)
 				{
 				case "Player1":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[0].GetComponent<GUITexture>().texture;
 					break;
 				case "Player2":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[1].GetComponent<GUITexture>().texture;
 					break;
 				case "Player4":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[3].GetComponent<GUITexture>().texture;
 					break;
 				case "Player5":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[4].GetComponent<GUITexture>().texture;
 					break;
 				case "Player6":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[5].GetComponent<GUITexture>().texture;
 					break;
 				case "Player7":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[6].GetComponent<GUITexture>().texture;
 					break;
 				case "Player8":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[7].GetComponent<GUITexture>().texture;
 					break;
 				case "Player9":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[8].GetComponent<GUITexture>().texture;
 					break;
 				case "Player10":
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[9].GetComponent<GUITexture>().texture;
 					break;
 				default:
-					_DerbyLevelMode._playerFourthRound[TestPlayer]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
+					_DerbyLevelMode._playerFourthRound[slot]._PlayerObject.GetComponent<GUITexture>().texture = _PlayerTexture[2].GetComponent<GUITexture>().texture;
 					break;
 				}
 			}
@@ -1271,10 +1271,10 @@ public class HandleAIAndPlayer : GUIItemsManager
 			CheckInGamePlayOrNot();
 			
 			//Added New
-			TestNewNew();
+			AdvanceModeAndSetTextures();
 			
-			// This copy runs after TestNewNew, so the final slots show the semi-final winners'
-			// textures, from third-round slots 0 and 2, whatever TestNewNew set.
+			// This copy runs after AdvanceModeAndSetTextures, so the final slots show the semi-final winners'
+			// textures, from third-round slots 0 and 2, whatever AdvanceModeAndSetTextures set.
 			_DerbyLevelMode._playerFourthRound[0]._PlayerObject.GetComponent<GUITexture>().texture = _DerbyLevelMode._playerThirdRound[0]._PlayerObject.GetComponent<GUITexture>().texture;
 			_DerbyLevelMode._playerFourthRound[1]._PlayerObject.GetComponent<GUITexture>().texture = _DerbyLevelMode._playerThirdRound[2]._PlayerObject.GetComponent<GUITexture>().texture;
 			
@@ -1308,7 +1308,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 
 		
 		//Added New
-		TestNewNew();
+		AdvanceModeAndSetTextures();
 	}
 	
 	/// <summary>
@@ -1326,7 +1326,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 			CheckInGamePlayOrNotAgain();
 			
 			//Added New
-			TestNewNew();
+			AdvanceModeAndSetTextures();
 			
 			
 			_DerbyLevelMode._playerFourthRound[0]._PlayerObject.GetComponent<GUITexture>().texture = _DerbyLevelMode._playerThirdRound[0]._PlayerObject.GetComponent<GUITexture>().texture;
@@ -1357,7 +1357,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 		CheckInGamePlayOrNotAgain();
 		
 		//Added New
-		TestNewNew();
+		AdvanceModeAndSetTextures();
 	}
 	
 	void RoundOne()
@@ -1406,7 +1406,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 		_PlayButton.SetActive(true);
 		
 		//Added New
-		TestNewNew();
+		AdvanceModeAndSetTextures();
 		Play();
 	}
 
@@ -1593,7 +1593,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 	void StartButtonEvent()
 	{
 		//Added 12/03/2011
-		if(mThirdRound)
+		if(mThirdRoundReached)
 		{
 			_DerbyLevelMode._playerFourthRound[0]._PlayerNameText.text = _DerbyLevelMode._playerThirdRound[0]._PlayerNameText.text;
 			_DerbyLevelMode._playerFourthRound[1]._PlayerNameText.text = _DerbyLevelMode._playerThirdRound[2]._PlayerNameText.text; 
@@ -1609,7 +1609,7 @@ public class HandleAIAndPlayer : GUIItemsManager
 		yield return new WaitForSeconds(0);
 		
 		//Added 12/03/2011
-		if(mThirdRound)
+		if(mThirdRoundReached)
 		{
 			// When the third round has run, the final slots take the names of semi-final slots 0
 			// and 2 before StartCheck copies their textures.
