@@ -10,7 +10,7 @@ public class NotEnoughTickets : GUIItemsManager {
     public MainMenuPageManagerHomeRunDerby _MainMenuPageManagerHomeRunDerby;
     public GameObject _GoVideoAds;
     public GameObject _GoShopButton;
-	private Vector3 mvNewShoppos;
+	private Vector3 mvShopButtonPosition;
 
     void Awake() {
 
@@ -82,9 +82,9 @@ public class NotEnoughTickets : GUIItemsManager {
 	private void ButtonOnDemand(){
 
 		_GoVideoAds.SetActive(false);
-		mvNewShoppos =_GoShopButton.transform.position; 
-		_GoShopButton.transform.position = new Vector3(0.5f, mvNewShoppos.y,mvNewShoppos.z);
-        _GoShopButton.GetComponent<MenuItemEntryAnim>()._EndPos = new Vector3(0.5f, mvNewShoppos.y, mvNewShoppos.z);
-		_GoShopButton.GetComponent<MenuItemExitAnim>()._EndPos = new Vector3(0.5f, mvNewShoppos.y, mvNewShoppos.z);
+		mvShopButtonPosition =_GoShopButton.transform.position; 
+		_GoShopButton.transform.position = new Vector3(0.5f, mvShopButtonPosition.y,mvShopButtonPosition.z);
+        _GoShopButton.GetComponent<MenuItemEntryAnim>()._EndPos = new Vector3(0.5f, mvShopButtonPosition.y, mvShopButtonPosition.z);
+		_GoShopButton.GetComponent<MenuItemExitAnim>()._EndPos = new Vector3(0.5f, mvShopButtonPosition.y, mvShopButtonPosition.z);
 	}
 }
