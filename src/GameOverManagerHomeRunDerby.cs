@@ -11,7 +11,7 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 	#endregion
 	
 	private float startTime;
-	private bool isTriger = false;
+	private bool isTimerRunning = false;
 	
 	private int mCoinsForGoldenBall;
 	private int mTicketsForSilverBall;
@@ -339,7 +339,7 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 	/// </summary>
 	public override void OnEntryAnimationCompleted( )
 	{
-		isTriger = true;
+		isTimerRunning = true;
 		startTime = Time.time;
 		CameraEnableDisableHomeRunDerby.instance.CameraEnableDisableGamePlay( true );
 		SetMaxLimit();
@@ -393,7 +393,7 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 				
 				// The multiplier is recreated because Start destroys it outside Derby. The name
 				// must match the lookup in Start.
-				_GoMultiplier = (GameObject)Instantiate(_Multiplier);
+				_GoMultiplier = Instantiate(_Multiplier);
 				_GoMultiplier.name = "Multipler";
 				// This flag makes OnExitAnimationCompleted request the full-screen ad after a
 				// replay.
@@ -418,7 +418,7 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 		
 				// The new instance is renamed because Instantiate adds "(Clone)" to the name,
 				// which would break the lookup above.
-				mDerbyObject = (Transform)Instantiate(_DerbyPrefab);
+				mDerbyObject = Instantiate(_DerbyPrefab);
 				mDerbyObject.name = "DerbyLevelMode";
 			
 				GameStatesmanager.instance.ResrtAllvalueForNextDerbyMode();
@@ -450,7 +450,7 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 				
 				ScoringHomeRunDerby.instance._Outs = 0;
 				
-				_GoMultiplier = (GameObject)Instantiate(_Multiplier);
+				_GoMultiplier = Instantiate(_Multiplier);
 				_GoMultiplier.name = "Multipler";
 				mb_RetryPage = true;
 	      }
@@ -479,12 +479,12 @@ public class GameOverManagerHomeRunDerby : GUIItemsManager
 	{
 		// GameFinished runs only once per entry: the flag is cleared after the first call, more
 		// than one second after the entry animation.
-		if(isTriger)
+		if(isTimerRunning)
 		{
 			if(Time.time - startTime > 1.0f)
 			{
 				GameFinished();
-				isTriger = false;
+				isTimerRunning = false;
 			}
 		}
 		if( Input.GetKeyDown( KeyCode.Escape ) )
