@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class CountDownHomeRunDerby : GUIItemsManager {
 
-	private float mf_Time;
+	private float mfStartTime;
 	public string _CountDownName;
 	public BallGenerationHomeRunDerby _BallGeneration;
 	public AudioClip _CountDownSound;
@@ -15,7 +15,7 @@ public class CountDownHomeRunDerby : GUIItemsManager {
 	
 	void Start () {
 		Init ();
-		mf_Time = Time.time;
+		mfStartTime = Time.time;
 		// This overwrites any inspector value and needs a TabControls object in the scene, or Find
 		// returns null and GetComponent throws.
 		_BallGeneration = GameObject.Find ("TabControls").GetComponent<BallGenerationHomeRunDerby>();

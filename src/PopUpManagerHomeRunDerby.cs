@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PopUpManagerHomeRunDerby : GUIItemsManager {
 
-    float mf_Time;
+    float mfStartTime;
     public AudioClip _ButtonClick;
     Transform mytransform;
     public GUITexture[] _PopUp;
@@ -56,7 +56,7 @@ public class PopUpManagerHomeRunDerby : GUIItemsManager {
         }
 
         mytransform = this.transform;
-        mf_Time = Time.time;
+        mfStartTime = Time.time;
         mfAlphaValue = 0.5f;
         switch (_PopUpType)
         {
@@ -97,7 +97,7 @@ public class PopUpManagerHomeRunDerby : GUIItemsManager {
         }
     }
 	void Update () {
-        if (Time.time - mf_Time > _TimeInterval)
+        if (Time.time - mfStartTime > _TimeInterval)
         {
             mfAlphaValue -= _FadeOutSpeed * Time.deltaTime;
             for (int i = 0; i < _PopUp.Length; i++)
@@ -110,12 +110,12 @@ public class PopUpManagerHomeRunDerby : GUIItemsManager {
                 mPopUpTextColor.Set(_PopUpText[i].color.r, _PopUpText[i].color.g, _PopUpText[i].color.b, mfAlphaValue);
                 _PopUpText[i].color = mPopUpTextColor;
             }
-            if (Time.time - mf_Time > _TimeInterval && (_PopUpType == PopUpType.LevelComplited || _PopUpType == PopUpType.LevelFailed))
+            if (Time.time - mfStartTime > _TimeInterval && (_PopUpType == PopUpType.LevelComplited || _PopUpType == PopUpType.LevelFailed))
             {
                 GameObject.Find("ScreenManagerSecondery").GetComponent<ScreenManager>().LoadScreen("GameOverHomeRunDerbySecondMode");
                 Destroy(gameObject);
             }
-            else if (Time.time - mf_Time > _TimeInterval + 2)
+            else if (Time.time - mfStartTime > _TimeInterval + 2)
             {
                 Destroy(gameObject);
             }
