@@ -12,12 +12,12 @@ public class AddExtrachance : GUIItemsManager
 	
 	public LevelProgressionManager _LevelProgressionManager;
 	
-	float checkbest;
+	float savedBestScore;
 	/// <summary>
 	/// Variable use for conut down
 	/// </summary>
 	public GUIText _Countdowntext;
-	float countcheck;
+	float secondsElapsed;
 	
 	void Start()
 	{
@@ -46,7 +46,7 @@ public class AddExtrachance : GUIItemsManager
 	
 	
 	bool mb_LoadAds;
-	bool mb_AdsCountRemove;
+	bool mb_AdWatched;
 	
 	public GameObject _GoVideoAds;
 	public GameObject _GoShopBUtton;
@@ -118,9 +118,9 @@ public class AddExtrachance : GUIItemsManager
 	void SetGUIValueInit()
 	{
 		_CurrentScore.text = GameManagerHomeRunDerby.instance._TotalScore.ToString();
-		checkbest = PlayerPrefs.GetInt("TotalScoreMaxClassic");
+		savedBestScore = PlayerPrefs.GetInt("TotalScoreMaxClassic");
 		// Shows the stored best unless this run beats it; a tie shows the current score.
-		if(checkbest > (GameManagerHomeRunDerby.instance._TotalScore))
+		if(savedBestScore > (GameManagerHomeRunDerby.instance._TotalScore))
 		{
 			_BestScore.text = (PlayerPrefs.GetInt("TotalScoreMaxClassic")).ToString();
 		}
@@ -132,14 +132,14 @@ public class AddExtrachance : GUIItemsManager
 	
 	void OnCountDown()
 	{
-		countcheck ++;
-		if(countcheck < 10)
-			_Countdowntext.text = (10 - countcheck ).ToString();
+		secondsElapsed ++;
+		if(secondsElapsed < 10)
+			_Countdowntext.text = (10 - secondsElapsed ).ToString();
 		else
 			_Countdowntext.text = string.Empty ;
 		
-		// A watched ad ends the wait early through mb_AdsCountRemove.
-		if(countcheck >= 10 || mb_AdsCountRemove)
+		// A watched ad ends the wait early through mb_AdWatched.
+		if(secondsElapsed >= 10 || mb_AdWatched)
 		{
 			// Runs on every tick past ten while this screen is still up, so the load may be asked
 			// for more than once.
@@ -190,7 +190,7 @@ public class AddExtrachance : GUIItemsManager
 			if(receivedStatus == "true")
 			{
 				GameStatesmanager.instance._isRevive = true;
-				mb_AdsCountRemove = true;
+				mb_AdWatched = true;
 			}
 			else
 			{

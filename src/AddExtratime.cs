@@ -15,9 +15,9 @@ public class AddExtratime : GUIItemsManager
 	/// Variable use for conut down
 	/// </summary>
 	public GUIText _Countdowntext;
-	float checkbest;
+	float savedBestScore;
 	
-	float countcheck;
+	float secondsElapsed;
 	
 	void Start()
 	{
@@ -40,7 +40,7 @@ public class AddExtratime : GUIItemsManager
 	}
 
 	bool mb_LoadAds;
-	bool mb_AdsCountRemove;
+	bool mb_AdWatched;
 	
 	public GameObject _GoVideoAds;
 	public GameObject _GoShopBUtton;
@@ -91,9 +91,9 @@ public class AddExtratime : GUIItemsManager
 		_CurrentScore.text = GameManagerHomeRunDerby.instance._TotalScore.ToString();
 		
 		//for highscore comparison
-		checkbest = PlayerPrefs.GetInt("TotalScoreMax");
+		savedBestScore = PlayerPrefs.GetInt("TotalScoreMax");
 		// Shows the stored best unless this run beats it; a tie shows the current score.
-		if(checkbest > (GameManagerHomeRunDerby.instance._TotalScore))
+		if(savedBestScore > (GameManagerHomeRunDerby.instance._TotalScore))
 		{
 			_BestScore.text = (PlayerPrefs.GetInt("TotalScoreMax")).ToString();
 		}
@@ -117,15 +117,15 @@ public class AddExtratime : GUIItemsManager
 	
 	void OnCountDown()
 	{
-		countcheck ++;
-		if(countcheck < 10)
-			_Countdowntext.text = (10 - countcheck ).ToString();
+		secondsElapsed ++;
+		if(secondsElapsed < 10)
+			_Countdowntext.text = (10 - secondsElapsed ).ToString();
 		else
 			_Countdowntext.text = string.Empty ;
 		
 		
-		// A watched ad ends the wait early through mb_AdsCountRemove.
-		if(countcheck >= 10 || mb_AdsCountRemove)
+		// A watched ad ends the wait early through mb_AdWatched.
+		if(secondsElapsed >= 10 || mb_AdWatched)
 		{
 			if(GameStatesmanager.instance._isRevive)
 			{
@@ -175,7 +175,7 @@ public class AddExtratime : GUIItemsManager
 			if(receivedStatus == "true")
 			{
 				GameStatesmanager.instance._isRevive = true;
-				mb_AdsCountRemove = true;
+				mb_AdWatched = true;
 			}
 			else
 			{
