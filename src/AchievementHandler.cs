@@ -29,7 +29,7 @@ public class AchievementHandler : MonoBehaviour{
 	{
 		// The counters start at zero and take PlayerPrefs values; a missing key reads as 0, so the
 		// first hit counts as 1.
-		int careerhomerun = 0 ; int carrerlighthit = 0 ; int easylevelcount = 0 ;
+		int careerhomerun = 0 ; int carrerlighthit = 0 ; int levelCount = 0 ;
 		careerhomerun  = PlayerPrefs.GetInt ("CarrerHomerun");
 		carrerlighthit = PlayerPrefs.GetInt ("CarreerLighthit");
 
@@ -146,20 +146,20 @@ public class AchievementHandler : MonoBehaviour{
 			
 			// Level counts are only read here, never incremented, so whatever code raises
 			// EasyLevelCount must call this after saving it.
-			easylevelcount  = PlayerPrefs.GetInt ("EasyLevelCount");
+			levelCount  = PlayerPrefs.GetInt ("EasyLevelCount");
 			
-			if (easylevelcount == 5)
+			if (levelCount == 5)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "22", SignInCallBack);
 			}
-			else if (easylevelcount == 15)
+			else if (levelCount == 15)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "23", SignInCallBack);
 			}
 			
 			// The separate if is harmless because 5, 15 and 50 are exclusive, so at most one id is
 			// sent per call.
-			if (easylevelcount == 50)
+			if (levelCount == 50)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "24", SignInCallBack);
 			}
@@ -168,18 +168,18 @@ public class AchievementHandler : MonoBehaviour{
 
 		case "MediumLevelAchievement" :
 			
-			easylevelcount  = PlayerPrefs.GetInt ("MediumLevelCount");
+			levelCount  = PlayerPrefs.GetInt ("MediumLevelCount");
 			
-			if (easylevelcount == 5)
+			if (levelCount == 5)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "25", SignInCallBack);
 			}
-			else if (easylevelcount == 15)
+			else if (levelCount == 15)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "26", SignInCallBack);
 			}
 			
-			if (easylevelcount == 50)
+			if (levelCount == 50)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "27", SignInCallBack);
 			}
@@ -190,23 +190,23 @@ public class AchievementHandler : MonoBehaviour{
 		// or medium.
 		case "HardLevelAchievement" :
 			
-			easylevelcount  = PlayerPrefs.GetInt ("HardLevelCount");
+			levelCount  = PlayerPrefs.GetInt ("HardLevelCount");
 			
-			if (easylevelcount == 5)
+			if (levelCount == 5)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "28", SignInCallBack);
 			}
 			
-			if (easylevelcount == 15)
+			if (levelCount == 15)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "29", SignInCallBack);
 			}
-			if (easylevelcount == 25)
+			if (levelCount == 25)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "30", SignInCallBack);
 			}
 			
-			if (easylevelcount == 50)
+			if (levelCount == 50)
 			{
 				ExternalInterfaceHandler.Instance.SendRequest (eEXTERNAL_REQ_TYPE.Send_Achievement, "31", SignInCallBack);
 			}
