@@ -7,7 +7,7 @@ namespace Slugfest
 	public class GameOverManagerSlugFest : GUIItemsManager 
 	{	public AudioClip _ButtonClick;
 		private float startTime;
-		private bool isTriger;
+		private bool isTimerRunning;
 		void Start ()
 		{
 			Init();
@@ -30,9 +30,9 @@ namespace Slugfest
 		}
 		void Update()
 		{
-			if(isTriger && Time.time - startTime > 1f)
+			if(isTimerRunning && Time.time - startTime > 1f)
 			{
-				isTriger = false;
+				isTimerRunning = false;
 			}
 		}
 	}
