@@ -6,14 +6,14 @@ namespace Slugfest
 	{
 		public string _CountDownName;
 		
-		private float mf_Time;
+		private float mfStartTime;
 		
 		public BallGenerationSlugFest _BallGeneration;
 		public AudioClip _CountDownSound;
 		void Start()
 		{
 			Init();
-			mf_Time = Time.time;
+			mfStartTime = Time.time;
 			// Needs an object named "TabControls" with a BallGenerationSlugFest component, or the
 			// later pitch setup fails.
 			_BallGeneration =  GameObject.Find ("TabControls").GetComponent <BallGenerationSlugFest> ();
@@ -23,7 +23,7 @@ namespace Slugfest
 		
 		void Update ()
 		{
-			if (Time.time - mf_Time > 1.2f)
+			if (Time.time - mfStartTime > 1.2f)
 			{
 			}
 		}

@@ -13,7 +13,7 @@ namespace Slugfest
 		/// <summary>
 		/// Refers to the initial timing
 		/// </summary>
-		private float mfTime;
+		private float mfStartTime;
 
 		/// <summary>
 		/// Alpha of the texts while fading; like the twin, the fade starts from half alpha.
@@ -49,7 +49,7 @@ namespace Slugfest
 		/// </summary>
 		void Start()
 		{
-			mfTime = Time.time;
+			mfStartTime = Time.time;
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace Slugfest
 		/// </summary>
 		void Update()
 		{
-			if (Time.time - mfTime > _TimeInterval)
+			if (Time.time - mfStartTime > _TimeInterval)
 			{
 				mfAlphaValue -= _FadeOutSpeed * Time.deltaTime;
 				for (int i = 0; i < _PopUpText.Length; i++)
@@ -66,7 +66,7 @@ namespace Slugfest
 					lColor.a = mfAlphaValue;
 					_PopUpText[i].color = lColor;
 				}
-				if (Time.time - mfTime > _TimeInterval + 2)
+				if (Time.time - mfStartTime > _TimeInterval + 2)
 				{
 					Destroy(gameObject);
 				}
