@@ -31,8 +31,8 @@ namespace Slugfest
 				public ScoringSlugFest _Scoring;
 				public GameObject _PitchObject;
 				public TextMesh _TotalTimeRest;
-				private float mf_Time;
-				private bool Gameover;
+				private float mfStartGamePlayTime;
+				private bool mbGameOver;
 				public Transform _TimerTextureTop;
 				public Transform _TimerTextureBlack;
 				private float mfTimerStartingScale;
@@ -43,9 +43,9 @@ namespace Slugfest
 				public int mfRestrictedTime;
 				public float _AlphaValue;
 				public Renderer _FrontTexture;
-				private float TimeInMintute;
+				private float mfRemainingSeconds;
 
-				private int mfSecond;
+				private int miSecond;
 				private string Minute;
 				private string Second;
 
@@ -61,9 +61,9 @@ namespace Slugfest
 				void Start ()
 				{
 						_Scoring = GameObject.Find ("Scoring").GetComponent<ScoringSlugFest> ();
-						// mf_Time marks the play time at start; elapsed play is _GamePlayTime −
-						// mf_Time.
-						mf_Time = _GamePlayTime;
+						// mfStartGamePlayTime marks the play time at start; elapsed play is _GamePlayTime −
+						// mfStartGamePlayTime.
+						mfStartGamePlayTime = _GamePlayTime;
 						// GameManagerSlugFest.instance is set in its own Start and must already
 						// exist when this runs.
 						GameManagerSlugFest.instance.Init (this.transform.name);
@@ -77,32 +77,32 @@ namespace Slugfest
 								_GamePlayTime += Time.deltaTime;
 						}
 						mfRatio = _ScoreAtThatTime / _TotalFinalScore;
-						mfTimerRatio = (_GamePlayTime - mf_Time) / _GameTime;
+						mfTimerRatio = (_GamePlayTime - mfStartGamePlayTime) / _GameTime;
 						// Remaining = game length − elapsed + home-run bonus. With 90, 30 and 10,
 						// remaining is 70, shown as "1 : 10".
-						TimeInMintute = _GameTime - (_GamePlayTime - mf_Time)+GameManagerSlugFest.instance._ExtraHomeRunTime;
+						mfRemainingSeconds = _GameTime - (_GamePlayTime - mfStartGamePlayTime)+GameManagerSlugFest.instance._ExtraHomeRunTime;
 						// Below zero the last non-negative whole second is kept, so the display
 						// holds at 0 : 00.
-						if (TimeInMintute >= 0)
-								mfRestrictedTime = (int)TimeInMintute;
+						if (mfRemainingSeconds >= 0)
+								mfRestrictedTime = (int)mfRemainingSeconds;
 						Minute = (mfRestrictedTime / 60).ToString ();
-						mfSecond = mfRestrictedTime % 60;
+						miSecond = mfRestrictedTime % 60;
 						// Pads single-digit seconds with a leading zero.
-						if (mfSecond > 9)
-								Second = (mfSecond % 60).ToString ();
+						if (miSecond > 9)
+								Second = (miSecond % 60).ToString ();
 						else
-								Second = "0" + (mfSecond % 60).ToString ();					
+								Second = "0" + (miSecond % 60).ToString ();					
 						_TotalTimeRest.text = Minute + " : " + Second;
 						// Cutoff rises from 0 to 1 as time runs out: 45 of 90 seconds left gives
 						// 0.5. Bonus time can push it below 0.
-						_AlphaValue = 1.0f - ((TimeInMintute) / (_GameTime));
+						_AlphaValue = 1.0f - ((mfRemainingSeconds) / (_GameTime));
 						_FrontTexture.material.SetFloat ("_Cutoff", _AlphaValue);
-						// Gameover makes this run once. Reaching zero alone is not enough;
+						// mbGameOver makes this run once. Reaching zero alone is not enough;
 						// _GameOverTime must also be GameOverState.
-						if (TimeInMintute <= 0 && !Gameover && GameManagerSlugFest.instance._GameOverTime == GameManagerSlugFest.GameOverTime.GameOverState) {
+						if (mfRemainingSeconds <= 0 && !mbGameOver && GameManagerSlugFest.instance._GameOverTime == GameManagerSlugFest.GameOverTime.GameOverState) {
 								GameOver ();
 						}
-						if(TimeInMintute <= 0)
+						if(mfRemainingSeconds <= 0)
 						{
 							// Score pop-ups are turned off on every frame once time is up.
 							GameManagerSlugFest.instance._scorePopUp=false;
@@ -114,7 +114,7 @@ namespace Slugfest
 				{
 						// Order: GUI, once-only flag, event listeners, shared state, then sound.
 						gameObject.GetComponent<GamePlayGUIItemsManagerSlugFest> ().GameOver ();
-						Gameover = true;
+						mbGameOver = true;
 						EventManagerSlugFest.instance.GameOverTrigger ();
 						GameManagerSlugFest.instance._gameState = GameManagerSlugFest.GameState.GameOver;
 						GameManagerSlugFest.instance.DisableSound ();
