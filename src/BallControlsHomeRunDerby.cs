@@ -76,7 +76,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     public GameObject _Stick;
     private Transform _Sticktransform;
     float mf_DistanceToStickAtStart;
-    float mf_DistanceToStickAtStartMul;
+    float mf_DistanceToStickAtSwitch;
     float mf_DistanceToStick;
     BallGenerationHomeRunDerby _BallGeneration;
     public AudioClip[] _GoodReaction;
@@ -142,7 +142,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     Vector3 mvBallEffectBeforeHitAngle;
     #endregion
 
-    private float testingValue;
+    private float mfDistanceMainCameraToBall;
     #region public Hideinspector variables
     [HideInInspector]
     public float xfMin;
@@ -185,14 +185,14 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 // The switch point is a fraction of the starting gap. For example, a 13.6 gap
                 // divided by 1.36 gives 10. While the remaining gap is at least 10 the first force
                 // runs, and below 10 the second one runs.
-                mf_DistanceToStickAtStartMul = mf_DistanceToStickAtStart / 1.36f;
+                mf_DistanceToStickAtSwitch = mf_DistanceToStickAtStart / 1.36f;
                 break;
             case BallType.RightLeft:
                 // The sideways push is drawn from -1.5 to 1.5 in steps of 0.1. Random.Range with
                 // int arguments excludes the upper bound, so 16 gives a top value of 15.
                 randomValueX = Random.Range(-15, 16) * 0.1f;
                 mRigidBody.AddForce(0f, 0f, -_Speed);
-                mf_DistanceToStickAtStartMul = mf_DistanceToStickAtStart / 1.32f;
+                mf_DistanceToStickAtSwitch = mf_DistanceToStickAtStart / 1.32f;
 
                 break;
             case BallType.TopDown:
@@ -203,7 +203,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 // are fixed numbers.
                 randomValueY = Random.Range(10, 15) * 0.1f;
                 mRigidBody.AddForce(0f, 0f, -_Speed);
-                mf_DistanceToStickAtStartMul = mf_DistanceToStickAtStart / 1.2f;
+                mf_DistanceToStickAtSwitch = mf_DistanceToStickAtStart / 1.2f;
 
                 break;
             case BallType.RightLeftTopDown:
@@ -212,7 +212,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 // This value is the full starting gap, so it is never used as a split point.
                 // FixedUpdate splits RightLeftTopDown at the gap divided by 1.36 for sideways
                 // motion and by 1.2 for vertical motion, computed on the spot.
-                mf_DistanceToStickAtStartMul = mf_DistanceToStickAtStart;
+                mf_DistanceToStickAtSwitch = mf_DistanceToStickAtStart;
 
                 break;
         }
@@ -423,7 +423,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     }
     void FixedUpdate()
     {
-        testingValue = (_MainCamera.position - _transform.position).z;
+        mfDistanceMainCameraToBall = (_MainCamera.position - _transform.position).z;
         SpeedPopUp();
         mf_DistanceToStick = _transform.position.z - _Sticktransform.position.z;
         // Pitch-shaping forces are applied every physics step until mbNotHitted is set. This class
@@ -434,7 +434,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             {
                     // Both branches apply the same force, so the fast ball follows one curve for
                     // the whole flight: a slight sideways drift, upward lift and extra −z push.
-                    if (mf_DistanceToStick >= mf_DistanceToStickAtStartMul)
+                    if (mf_DistanceToStick >= mf_DistanceToStickAtSwitch)
                     {
                         mRigidBody.AddForce(randomValueX, 0.65f, -1f);
                     }
@@ -448,7 +448,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             {
                 // The sideways push reverses past the switch point, so the ball bends one way and
                 // then back, like a curve ball.
-                if (mf_DistanceToStick >= mf_DistanceToStickAtStartMul)
+                if (mf_DistanceToStick >= mf_DistanceToStickAtSwitch)
                 {
                     mRigidBody.AddForce(randomValueX, 0.8f, 0f);
                 }
@@ -461,7 +461,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             {
                 // Strong lift early and weak lift late make the ball hold up and then drop near
                 // the stick, giving the sinker path.
-                if (mf_DistanceToStick >= mf_DistanceToStickAtStartMul)
+                if (mf_DistanceToStick >= mf_DistanceToStickAtSwitch)
                 {
                     mRigidBody.AddForce(randomValueX, 1.9100001f , -0.2f);
 
@@ -500,7 +500,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     #region public methods
     public void BallStartAndEndPosition(bool pStartPosition)
     {
-        bool MyIf = true;
+        bool startPosition = true;
         if (pStartPosition == false)
         {
             mvBallEndPosition = _transform.position;
@@ -509,11 +509,11 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             // origin.
             mfTotalScoreInThatShot = Vector3.Distance(mvBallEndPosition, mvBallStartPosition);
             // The popup is created at (.5, .5, 0). For a GUIText this is the screen-space center.
-            GameObject Score = Instantiate(_ScorePopUp, new Vector3(.5f, .5f, 0), Quaternion.identity) as GameObject;
-            Score.name = "Score PopUp";
-            Score.GetComponent<GUIText>().text = ((int)mfTotalScoreInThatShot).ToString(); ;
+            GameObject scorePopUpObject = Instantiate(_ScorePopUp, new Vector3(.5f, .5f, 0), Quaternion.identity) as GameObject;
+            scorePopUpObject.name = "Score PopUp";
+            scorePopUpObject.GetComponent<GUIText>().text = ((int)mfTotalScoreInThatShot).ToString();
         }
-        else if (pStartPosition == MyIf)
+        else if (pStartPosition == startPosition)
         {
             mvBallStartPosition = _transform.position;
         }
@@ -587,7 +587,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             if (TimeManagement.instance._TotalTime - mfTimeForHit > 0.5f)
             {
                 GameObject _hitpopup;
-                _hitpopup = Instantiate(_HitPopUp) as GameObject;
+                _hitpopup = Instantiate(_HitPopUp);
                 SoundManagerHomeRunDerby.instance.ScorepopupSound();
                 foreach (Transform t in _hitpopup.transform)
                 {
@@ -679,7 +679,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                     for (int i = 0; i < _HomeRunPopUpOneByOne.Length; i++)
                     {
                         GameObject _hitpopup;
-                        _hitpopup = Instantiate(_HomeRunPopUpOneByOne[i]) as GameObject;
+                        _hitpopup = Instantiate(_HomeRunPopUpOneByOne[i]);
                         foreach (Transform t in _hitpopup.transform)
                         {
                             if (t.name == "ScoreCount")
@@ -694,12 +694,10 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                     }
                     break;
                 case GameManagerHomeRunDerby.GameMode.Classic:
-                    GameObject _hitpopup2;
-                    _hitpopup2 = Instantiate(_HomeRunPopUpDerby) as GameObject;
+                    Instantiate(_HomeRunPopUpDerby);
                     break;
                 case GameManagerHomeRunDerby.GameMode.Derby:
-                    GameObject _hitpopup3;
-                    _hitpopup3 = Instantiate(_HomeRunPopUpDerby) as GameObject;
+                    Instantiate(_HomeRunPopUpDerby);
                     break;
             }
             ScoringHomeRunDerby.instance.ScoreUpdate(Score, true);
@@ -713,7 +711,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                     for (int i = 0; i < _MonsterHitPopUpOneByOne.Length; i++)
                     {
                         GameObject _hitpopup;
-                        _hitpopup = Instantiate(_MonsterHitPopUpOneByOne[i]) as GameObject;
+                        _hitpopup = Instantiate(_MonsterHitPopUpOneByOne[i]);
                         foreach (Transform t in _hitpopup.transform)
                         {
                             if (t.name == "ScoreCount")
@@ -728,12 +726,10 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                     }
                     break;
                 case GameManagerHomeRunDerby.GameMode.Classic:
-                    GameObject _hitpopup2;
-                    _hitpopup2 = Instantiate(_MonsterHitPopUpDerby) as GameObject;
+                    Instantiate(_MonsterHitPopUpDerby);
                     break;
                 case GameManagerHomeRunDerby.GameMode.Derby:
-                    GameObject _hitpopup3;
-                    _hitpopup3 = Instantiate(_MonsterHitPopUpDerby) as GameObject;
+                    Instantiate(_MonsterHitPopUpDerby);
                     break;
             }
             ScoringHomeRunDerby.instance.ScoreUpdate(Score, true);
@@ -795,12 +791,12 @@ public class BallControlsHomeRunDerby : MonoBehaviour
         if (PlayerPrefs.GetInt("SFX") == 0)
             AudioSource.PlayClipAtPoint(_GoodReaction[RandomGoodReactionSound], Vector3.zero, 2f);
         GameManagerHomeRunDerby.instance._CameraLookAt = GameManagerHomeRunDerby.CameraLookAt.NotLookAt;
-        int ScoreTemp = ((int)(Vector3.Distance(mvBallPositionXZ, mvMainCameraPositionXZ) * 4));
-        GameManagerHomeRunDerby.instance._ExtraHomeRunTime = GameManagerHomeRunDerby.instance._ExtraHomeRunTime + ScoreTemp / 100;
-        GameStatesmanager.instance._BallTravelled += ScoreTemp;
-        if (ScoreTemp >= GameStatesmanager.instance._HighestDistanceHomeRun)
+        int distanceScore = ((int)(Vector3.Distance(mvBallPositionXZ, mvMainCameraPositionXZ) * 4));
+        GameManagerHomeRunDerby.instance._ExtraHomeRunTime = GameManagerHomeRunDerby.instance._ExtraHomeRunTime + distanceScore / 100;
+        GameStatesmanager.instance._BallTravelled += distanceScore;
+        if (distanceScore >= GameStatesmanager.instance._HighestDistanceHomeRun)
         {
-            GameStatesmanager.instance._HighestDistanceHomeRun = ScoreTemp;
+            GameStatesmanager.instance._HighestDistanceHomeRun = distanceScore;
         }
         switch (GameManagerHomeRunDerby.instance._GameMode)
         {
@@ -808,12 +804,12 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 for (int i = 0; i < _HomeRunOutPopUpOneByOne.Length; i++)
                 {
                     GameObject _hitpopup;
-                    _hitpopup = Instantiate(_HomeRunOutPopUpOneByOne[i]) as GameObject;
+                    _hitpopup = Instantiate(_HomeRunOutPopUpOneByOne[i]);
                     foreach (Transform t in _hitpopup.transform)
                     {
                         if (t.name == "ScoreCount")
                         {
-                            t.GetComponent<GUIText>().text = "+" + ScoreTemp.ToString();
+                            t.GetComponent<GUIText>().text = "+" + distanceScore.ToString();
                         }
                         if (t.name == "Mul")
                         {
@@ -823,18 +819,16 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 }
                 break;
             case GameManagerHomeRunDerby.GameMode.Classic:
-                GameObject _hitpopup2;
-                _hitpopup2 = Instantiate(_HomeRunOutPopUpDerby) as GameObject;
+                Instantiate(_HomeRunOutPopUpDerby);
                 break;
             case GameManagerHomeRunDerby.GameMode.Derby:
-                GameObject _hitpopup3;
-                _hitpopup3 = Instantiate(_HomeRunOutPopUpDerby) as GameObject;
+                Instantiate(_HomeRunOutPopUpDerby);
                 break;
         }
 
         _BallState = BallState.None;
         _StickControls._CollisionStay = StickControlsHomeRunDerby.CollisionStay.NotContacts;
-        ScoringHomeRunDerby.instance.ScoreUpdate(ScoreTemp, true);
+        ScoringHomeRunDerby.instance.ScoreUpdate(distanceScore, true);
         ScoringHomeRunDerby.instance.ScoreUpdate(1000, false);
         mfTime = TimeManagement.instance._TotalTime;
         ScoringHomeRunDerby.instance.UpdateHrBonus();
@@ -890,12 +884,12 @@ public class BallControlsHomeRunDerby : MonoBehaviour
         if (PlayerPrefs.GetInt("SFX") == 0)
             AudioSource.PlayClipAtPoint(_GoodReaction[RandomGoodReactionSound], Vector3.zero, 2f);
         GameManagerHomeRunDerby.instance._CameraLookAt = GameManagerHomeRunDerby.CameraLookAt.NotLookAt;
-        int ScoreTemp = ((int)(Vector3.Distance(mvBallPositionXZ, mvMainCameraPositionXZ) * 4));
-        GameManagerHomeRunDerby.instance._ExtraHomeRunTime = GameManagerHomeRunDerby.instance._ExtraHomeRunTime + ScoreTemp / 100;
-        GameStatesmanager.instance._BallTravelled += ScoreTemp;
-        if (ScoreTemp >= GameStatesmanager.instance._HighestDistanceHomeRun)
+        int distanceScore = ((int)(Vector3.Distance(mvBallPositionXZ, mvMainCameraPositionXZ) * 4));
+        GameManagerHomeRunDerby.instance._ExtraHomeRunTime = GameManagerHomeRunDerby.instance._ExtraHomeRunTime + distanceScore / 100;
+        GameStatesmanager.instance._BallTravelled += distanceScore;
+        if (distanceScore >= GameStatesmanager.instance._HighestDistanceHomeRun)
         {
-            GameStatesmanager.instance._HighestDistanceHomeRun = ScoreTemp;
+            GameStatesmanager.instance._HighestDistanceHomeRun = distanceScore;
         }
         switch (GameManagerHomeRunDerby.instance._GameMode)
         {
@@ -903,12 +897,12 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 for (int i = 0; i < _LightHitPopUpOneByOne.Length; i++)
                 {
                     GameObject _hitpopup;
-                    _hitpopup = Instantiate(_LightHitPopUpOneByOne[i]) as GameObject;
+                    _hitpopup = Instantiate(_LightHitPopUpOneByOne[i]);
                     foreach (Transform t in _hitpopup.transform)
                     {
                         if (t.name == "ScoreCount")
                         {
-                            t.GetComponent<GUIText>().text = "+" + ScoreTemp.ToString();
+                            t.GetComponent<GUIText>().text = "+" + distanceScore.ToString();
                         }
                         if (t.name == "Mul")
                         {
@@ -918,18 +912,16 @@ public class BallControlsHomeRunDerby : MonoBehaviour
                 }
                 break;
             case GameManagerHomeRunDerby.GameMode.Classic:
-                GameObject _hitpopup2;
-                _hitpopup2 = Instantiate(_LightHitPopUpDerby) as GameObject;
+                Instantiate(_LightHitPopUpDerby);
                 break;
             case GameManagerHomeRunDerby.GameMode.Derby:
-                GameObject _hitpopup3;
-                _hitpopup3 = Instantiate(_LightHitPopUpDerby) as GameObject;
+                Instantiate(_LightHitPopUpDerby);
                 break;
         }
 
         _BallState = BallState.None;
         _StickControls._CollisionStay = StickControlsHomeRunDerby.CollisionStay.NotContacts;
-        ScoringHomeRunDerby.instance.ScoreUpdate(ScoreTemp, true);
+        ScoringHomeRunDerby.instance.ScoreUpdate(distanceScore, true);
         ScoringHomeRunDerby.instance.ScoreUpdate(2000, false);
         mfTime = TimeManagement.instance._TotalTime;
         ScoringHomeRunDerby.instance.UpdateHrBonus();
@@ -961,7 +953,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             // The shown speed is a random whole value from 80 to 94, because the int Range
             // excludes the upper bound. It is not read from the ball's velocity.
             int MPH = Random.Range(80, 95);
-            SpeedPopUpObject = Instantiate(_SpeedPopUp) as GameObject;
+            SpeedPopUpObject = Instantiate(_SpeedPopUp);
             mfTimeForSpeedPopUp = TimeManagement.instance._TotalTime + 20f;
             switch (_BallType)
             {
