@@ -232,8 +232,8 @@ namespace Slugfest
 			{
 				GameManagerSlugFest.instance._HitBall = GameManagerSlugFest.HitBall.CanHit;
 			}
-			RaycastHit down;
-			if(Physics.Raycast(_transform.position, Vector3.down, out down))
+			RaycastHit hitSurface;
+			if(Physics.Raycast(_transform.position, Vector3.down, out hitSurface))
 			{
 				if(GameManagerSlugFest.instance._HitBall == GameManagerSlugFest.HitBall.None)
 				{
@@ -246,7 +246,7 @@ namespace Slugfest
 					mvShadowPosition.Set(0f,0.01f,0f);
 				}
 				
-				_Shadow.position = down.point + mvShadowPosition;
+				_Shadow.position = hitSurface.point + mvShadowPosition;
 				
 				mvShadowEulerAngle.Set(90f,0f,0f);
 				_Shadow.eulerAngles = mvShadowEulerAngle;
@@ -508,11 +508,11 @@ namespace Slugfest
 				
 				mvBallEndPosition =  _transform.position; 
 				mfTotalScoreInThatShot = Vector3.Distance(mvBallEndPosition , mvBallStartPosition);
-				GameObject _ScorePopUpObject;
+				GameObject scorePopUpObject;
 				
-				_ScorePopUpObject = Instantiate (_ScorePopUp , new Vector3(0.5f,0.5f,0), Quaternion.identity) as GameObject;
-				_ScorePopUpObject.name = "Score PopUp";
-				_ScorePopUpObject.GetComponent<GUIText>().text = ((int)mfTotalScoreInThatShot).ToString();
+				scorePopUpObject = Instantiate (_ScorePopUp , new Vector3(0.5f,0.5f,0), Quaternion.identity) as GameObject;
+				scorePopUpObject.name = "Score PopUp";
+				scorePopUpObject.GetComponent<GUIText>().text = ((int)mfTotalScoreInThatShot).ToString();
 				
 				
 			}
@@ -590,19 +590,19 @@ namespace Slugfest
 				AudioSource.PlayClipAtPoint(_GoodReaction[ RandomGoodReactionSound], Vector3.zero,2);
 			GameManagerSlugFest.instance._CameraLookAt = GameManagerSlugFest.CameraLookAt.NotLookAt;
 			GameObject _HomeRunPopUpObject = Instantiate (_HomeRunOutPopUp);
-			int Score = (int)(Vector3.Distance(mvBallPositionXZ,mvMainCameraPositionXZ) *4);
+			int distanceScore = (int)(Vector3.Distance(mvBallPositionXZ,mvMainCameraPositionXZ) *4);
  			
 			foreach(Transform t in _HomeRunPopUpObject.transform)
 			{
 				if(t.GetComponent<GUIText>())
 				{
-					t.GetComponent<GUIText>().text = "+" + Score.ToString();
+					t.GetComponent<GUIText>().text = "+" + distanceScore.ToString();
 				}
 			}
 			_BallState = BallState.None;
 			
 			_StickControls._CollisionStay = StickControlsSlugFest.CollisionStay.NotContacts;
-			ScoringSlugFest.instance.ScoreUpdate(Score);
+			ScoringSlugFest.instance.ScoreUpdate(distanceScore);
 			
 			ScoringSlugFest.instance.ScoreUpdate(250);
 		
@@ -627,17 +627,17 @@ namespace Slugfest
 			{
 				Time.timeScale = 1f;
 				GameObject _HitObject = Instantiate(_HitPopUp);
-				int Score = (int)(Vector3.Distance(mvBallPositionXZ,mvMainCameraPositionXZ) *4);
+				int distanceScore = (int)(Vector3.Distance(mvBallPositionXZ,mvMainCameraPositionXZ) *4);
 				foreach(Transform t in _HitObject.transform)
 				{
 					if(t.GetComponent<GUIText>())
 					{
-						t.GetComponent<GUIText>().text = "+" + Score.ToString();
+						t.GetComponent<GUIText>().text = "+" + distanceScore.ToString();
 					}
 				}
 				_BallState = BallState.None;
 				_StickControls._CollisionStay = StickControlsSlugFest.CollisionStay.NotContacts;
-				ScoringSlugFest.instance.ScoreUpdate(Score);
+				ScoringSlugFest.instance.ScoreUpdate(distanceScore);
 				mfTime = Time.time;
 				// A ground hit breaks the home run streak, unlike the two home run paths.
 				ScoringSlugFest.instance.ResetHomeRun();
