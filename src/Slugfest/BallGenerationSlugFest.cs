@@ -125,8 +125,7 @@ public class BallGenerationSlugFest : MonoBehaviour
 	/// <param name="pbActiveOrDeactive">If set to <c>true</c> p b active or deactive.</param>
 	public void StickPosition(bool pbActiveOrDeactive)
 	{
-		bool StickPositionSetting = true;
-		if(pbActiveOrDeactive == StickPositionSetting)
+		if(pbActiveOrDeactive == true)
 		{
 			// Only activation moves the stick back to its saved start position; deactivation just
 			// hides it.
