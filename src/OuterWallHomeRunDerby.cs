@@ -50,13 +50,13 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 			if(other.GetComponent<Collider>().gameObject.GetComponent<BallControlsHomeRunDerby>()._BallState != BallControlsHomeRunDerby.BallState.Hit)
 			{
 				//Calculate Out Popup according world position of outer wall
-				var tvViewPointPosition = other.GetComponent<Collider>().transform.position;	// Get position of Ball
+				var tvBallPosition = other.GetComponent<Collider>().transform.position;	// Get position of Ball
 				// Viewport coordinates run 0 to 1 across the screen, so a ball at screen centre
 				// gives (0.5, 0.5) as the popup end position.
-				Vector2 tvPositionVector = _MainCamera.WorldToViewportPoint(tvViewPointPosition);	// Convert world position of cube to image position
-				GameObject _GameObject = Instantiate(_OutPrefab, Vector3.zero, Quaternion.identity) as GameObject;	// generate Prefab on same position as Out Prefab
+				Vector2 tvViewportPosition = _MainCamera.WorldToViewportPoint(tvBallPosition);	// Convert world position of cube to image position
+				GameObject tvOutPopUp = Instantiate(_OutPrefab, Vector3.zero, Quaternion.identity) as GameObject;	// generate Prefab on same position as Out Prefab
 				// The popup's first child must carry MenuItemEntryAnim, or this line throws.
-				_GameObject.transform.GetChild(0).gameObject.GetComponent<MenuItemEntryAnim>()._EndPos = tvPositionVector;	// Set Prefab to new world position when it collides to wall
+				tvOutPopUp.transform.GetChild(0).gameObject.GetComponent<MenuItemEntryAnim>()._EndPos = tvViewportPosition;	// Set Prefab to new world position when it collides to wall
 
 				GameManagerHomeRunDerby.instance._GameOverTime = GameManagerHomeRunDerby.GameOverTime.GameOverState;			// Set GameOverTime
 				AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);														// Enable Player on GameOverTime
@@ -87,10 +87,10 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 				    StartCoroutine(ResetToPlayBack(1.0f));
 				}
 				// Picks 0 to 2, so _WhiffPopUp needs at least three entries.
-				var tvWhiffMove = Random.Range(0,3); 
+				var tvWhiffIndex = Random.Range(0,3); 
 				if(GameManagerHomeRunDerby.instance._HitBall == GameManagerHomeRunDerby.HitBall.NotHit)
 				{
-					Instantiate(_WhiffPopUp[tvWhiffMove]);
+					Instantiate(_WhiffPopUp[tvWhiffIndex]);
 				}
 			}
 			// A ball in the Hit state gets the game over, time scale and miss sound here, once.
