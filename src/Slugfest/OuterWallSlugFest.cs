@@ -127,11 +127,11 @@ namespace Slugfest
                         StartCoroutine(ResetToPlayBack(1f));
                     }
 
-                    int vSomething = Random.Range(0, 3);
+                    int vWhiffIndex = Random.Range(0, 3);
 
                     if (GameManagerSlugFest.instance._HitBall == GameManagerSlugFest.HitBall.NotHit)
                     {
-                        Instantiate(_WhiffPopUp[vSomething]);
+                        Instantiate(_WhiffPopUp[vWhiffIndex]);
                     }
 
 
