@@ -41,7 +41,7 @@ namespace Slugfest
         public Material _Green;
         public GameObject[] _ExtraEffectGameObject;
 
-        private int mfForExtraCount;
+        private int miForExtraCount;
         public int _GameOverOutCount = 10;
         public float  _TotalRestTime;
         public static ScoringSlugFest instance = null;
@@ -113,13 +113,13 @@ namespace Slugfest
         /// </summary>
         public void ForExtraballCount()
         {
-            mfForExtraCount++;
-            mfForExtraCount = mfForExtraCount % 3;
-            if (mfForExtraCount == 1)
+            miForExtraCount++;
+            miForExtraCount = miForExtraCount % 3;
+            if (miForExtraCount == 1)
             {
                 _ExtraEffectGameObject[0].GetComponent<Renderer>().material = _Green;
             }
-            else if (mfForExtraCount == 2)
+            else if (miForExtraCount == 2)
             {
                 _ExtraEffectGameObject[1].GetComponent<Renderer>().material = _Green;
             }
