@@ -17,10 +17,6 @@ namespace Slugfest
 				private float mY_Scale;
 				private Transform _transform;
 
-				public DestroyOutSlugFest ()
-				{
-				}
-
 				void Start ()
 				{
 						_transform = transform;
