@@ -199,9 +199,9 @@ namespace Slugfest
 			// the starting gap.
 			mf_DistanceToStickAtStart = _transform.position.z - _Stick.transform.position.z;
 			// Handlers are added on every spawn and removed again in OnDestroy.
-			EventManagerSlugFest.instance.GameStart +=  new EventManagerSlugFest.GameEvent(GameStart);
-			EventManagerSlugFest.instance.GamePause +=  new EventManagerSlugFest.GameEvent(GamePause);
-			EventManagerSlugFest.instance.GameResume +=  new EventManagerSlugFest.GameEvent(GameResume);
+			EventManagerSlugFest.instance.GameStart += GameStart;
+			EventManagerSlugFest.instance.GamePause += GamePause;
+			EventManagerSlugFest.instance.GameResume += GameResume;
 			_BallGeneration = GameObject.Find("TabControls").GetComponent<BallGenerationSlugFest>();
 
 			// Each new ball starts unhittable; Update opens the hit window 0.3 seconds after
@@ -398,9 +398,9 @@ namespace Slugfest
 		/// </summary>
 		private void OnDestroy()
 		{
-			EventManagerSlugFest.instance.GameStart -=  new EventManagerSlugFest.GameEvent(GameStart);
-			EventManagerSlugFest.instance.GamePause -=  new EventManagerSlugFest.GameEvent(GamePause);
-			EventManagerSlugFest.instance.GameResume -=  new EventManagerSlugFest.GameEvent(GameResume);
+			EventManagerSlugFest.instance.GameStart -= GameStart;
+			EventManagerSlugFest.instance.GamePause -= GamePause;
+			EventManagerSlugFest.instance.GameResume -= GameResume;
 		}
 		
 	

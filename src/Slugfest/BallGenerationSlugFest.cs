@@ -63,7 +63,7 @@ public class BallGenerationSlugFest : MonoBehaviour
 	void Start()
 	{
 		_transform = transform;
-		EventManagerSlugFest.instance.GameOver +=  new EventManagerSlugFest.GameEvent(GameOver);
+		EventManagerSlugFest.instance.GameOver += GameOver;
 		// Other classes reach this through instance, which is set in Start and is null before it.
 		instance = this;
 		_ScoringAndLevelManager = GameObject.Find("Scoring").GetComponent<ScoringSlugFest>();
