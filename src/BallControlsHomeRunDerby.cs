@@ -545,12 +545,12 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     void GamePause()
     {
         // This check always passes while this component exists.
-        if (base.gameObject != null)
+        if (gameObject != null)
         {
             // The velocity is saved before the body goes kinematic, because a kinematic body's
             // velocity can no longer be used to resume. GameResume restores it.
             _VelocitySave = mRigidBody.velocity;
-            base.GetComponent<Rigidbody>().isKinematic = true;
+            GetComponent<Rigidbody>().isKinematic = true;
         }
     }
     //GameResume
