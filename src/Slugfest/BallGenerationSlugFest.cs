@@ -63,7 +63,7 @@ public class BallGenerationSlugFest : MonoBehaviour
 	void Start()
 	{
 		_transform = transform;
-		EventManagerSlugFest.instance.GameOver +=  new EventManagerSlugFest.GameEvent(GameOver);
+		EventManagerSlugFest.instance.GameOver += GameOver;
 		// Other classes reach this through instance, which is set in Start and is null before it.
 		instance = this;
 		_ScoringAndLevelManager = GameObject.Find("Scoring").GetComponent<ScoringSlugFest>();
@@ -125,8 +125,7 @@ public class BallGenerationSlugFest : MonoBehaviour
 	/// <param name="pbActiveOrDeactive">If set to <c>true</c> p b active or deactive.</param>
 	public void StickPosition(bool pbActiveOrDeactive)
 	{
-		bool StickPositionSetting = true;
-		if(pbActiveOrDeactive == StickPositionSetting)
+		if(pbActiveOrDeactive == true)
 		{
 			// Only activation moves the stick back to its saved start position; deactivation just
 			// hides it.
