@@ -13,7 +13,7 @@ public class TutorialScene : GUIItemsManager
 	private Transform mtrDevice;
 	private Transform mtrHitposition;
 
-	private float x;
+	private float mfHitStartX;
 
 	public enum eRotationdirection
 	{
@@ -43,8 +43,8 @@ public class TutorialScene : GUIItemsManager
 	
 	private bool mbAnimation = true;
 
-	private Vector3 TemptabImage;
-	private Vector3 TemptabImagepressed;
+	private Vector3 mvTabImageScale;
+	private Vector3 mvTabImagePressedScale;
 	public float _ScaleMultiplier = 0.5f;
 	
 	private Transform mtrTabimage;
@@ -68,10 +68,10 @@ public class TutorialScene : GUIItemsManager
 
 		mtrTabimage = _GoTabimage.transform;
 		_GoPresshand.SetActive(false);
-		TemptabImage = mtrTabimage.localScale;
+		mvTabImageScale = mtrTabimage.localScale;
 		// Only x and y are scaled, so with the default 0.5 a 1,1,1 image shrinks to 0.5,0.5,1 when
 		// pressed.
-		TemptabImagepressed = new Vector3(TemptabImage.x * _ScaleMultiplier , TemptabImage.y * _ScaleMultiplier , TemptabImage.z);
+		mvTabImagePressedScale = new Vector3(mvTabImageScale.x * _ScaleMultiplier , mvTabImageScale.y * _ScaleMultiplier , mvTabImageScale.z);
 		
 		// mtrDevice and mtrHitposition are only set here, so Update must return before the tilt
 		// switch whenever _Nextpressed is true.
@@ -80,7 +80,7 @@ public class TutorialScene : GUIItemsManager
 			print ("--------");
 			mtrDevice = _Device.transform;
 			mtrHitposition = _HitPosition.transform;
-			x = mtrHitposition.position.x;
+			mfHitStartX = mtrHitposition.position.x;
 		}
 	}
 	
@@ -101,7 +101,7 @@ public class TutorialScene : GUIItemsManager
 				switch(mePressState)
 				{
 				case ePressCondition.Normal:
-					mtrTabimage.localScale = TemptabImage;
+					mtrTabimage.localScale = mvTabImageScale;
 					_GoPresshand.SetActive(false);
 					_GoNormalhand.SetActive(true);
 					Invoke("Reset",1f);
@@ -110,7 +110,7 @@ public class TutorialScene : GUIItemsManager
 					
 					
 				case ePressCondition.Pressed:
-					mtrTabimage.localScale = TemptabImagepressed;
+					mtrTabimage.localScale = mvTabImagePressedScale;
 					_GoPresshand.SetActive(true);
 					_GoNormalhand.SetActive(false);
 					Invoke("Reset",1f);
@@ -131,13 +131,13 @@ public class TutorialScene : GUIItemsManager
 		switch(meStatea)
 		{
 			
-		// Each tilt state also eases the hit marker toward x + 0.1, x - 0.1 or x at 0.05 units per
-		// second.
+		// Each tilt state also eases the hit marker toward mfHitStartX + 0.1, mfHitStartX - 0.1 or
+		// mfHitStartX at 0.05 units per second.
 		case eRotationdirection.Dleft:
 			
 			mtrDevice.eulerAngles = new Vector3(mtrDevice.eulerAngles.x,mtrDevice.eulerAngles.y,Mathf.MoveTowards(mtrDevice.eulerAngles.z,
 			                                                                                                       -30,miAngularVelocity*Time.deltaTime));
-			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,x + 0.1f ,0.05f*Time.deltaTime),
+			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,mfHitStartX + 0.1f ,0.05f*Time.deltaTime),
 			                                      mtrHitposition.position.y,mtrHitposition.position.z);
 			// Moving toward -30 from about 0 the reading wraps from 0 to 330 and then falls, so
 			// this check only passes once the reading has left 330.
@@ -154,7 +154,7 @@ public class TutorialScene : GUIItemsManager
 			
 			mtrDevice.eulerAngles = new Vector3(mtrDevice.eulerAngles.x,mtrDevice.eulerAngles.y,Mathf.MoveTowards(mtrDevice.eulerAngles.z,
 			                                                                                                      30,miAngularVelocity*Time.deltaTime));
-			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,x - 0.1f ,0.05f*Time.deltaTime),
+			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,mfHitStartX - 0.1f ,0.05f*Time.deltaTime),
 			                                      mtrHitposition.position.y,mtrHitposition.position.z);
 			if(mtrDevice.eulerAngles.z >= 30)
 				meStatea = eRotationdirection.Dbackright;
@@ -164,7 +164,7 @@ public class TutorialScene : GUIItemsManager
 			
 			mtrDevice.eulerAngles = new Vector3(mtrDevice.eulerAngles.x,mtrDevice.eulerAngles.y,Mathf.MoveTowards(mtrDevice.eulerAngles.z,
 			                                                                                                      360,miAngularVelocity*Time.deltaTime));
-			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,x - 0.0f ,0.05f*Time.deltaTime),
+			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,mfHitStartX - 0.0f ,0.05f*Time.deltaTime),
 			                                      mtrHitposition.position.y,mtrHitposition.position.z);
 			// The lower bound of 0 keeps an exact reading of 0 from counting as back at the
 			// centre; the window reaches a frame's step past 3, so the next reading still falls in it.
@@ -181,7 +181,7 @@ public class TutorialScene : GUIItemsManager
 			
 			mtrDevice.eulerAngles = new Vector3(mtrDevice.eulerAngles.x,mtrDevice.eulerAngles.y,Mathf.MoveTowards(mtrDevice.eulerAngles.z,
 			                                                                                                      0,miAngularVelocity*Time.deltaTime));
-			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,x - 0f ,0.05f*Time.deltaTime),
+			mtrHitposition.position = new Vector3(Mathf.MoveTowards(mtrHitposition.position.x,mfHitStartX - 0f ,0.05f*Time.deltaTime),
 			                                      mtrHitposition.position.y,mtrHitposition.position.z);
 			// MoveTowards lands exactly on its target, so the exact compare with 0 is met once the
 			// step reaches it.
