@@ -31,14 +31,14 @@ public class barScroll : MonoBehaviour
 	private Vector3 barinitialposition;
 
 	/// <summary>
-	/// Represents the positional shift of parent
+	/// Represents the parent's Y position in the last frame
 	/// </summary>
-	private float mfparentshift;
+	private float mfLastParentY;
 
 	/// <summary>
-	/// Represents the current parent position
+	/// Represents the parent's downward shift since the last frame
 	/// </summary>
-	private float mfCurrentparentpos;
+	private float mfParentShift;
 
 	/// <summary>
 	/// Represents the smoothness multiplier factor
@@ -61,7 +61,7 @@ public class barScroll : MonoBehaviour
 		mtrparent = _parent.transform;
 		mytransform = gameObject.transform;
 		barinitialposition = mytransform.position;
-		mfparentshift = mtrparent.position.y;
+		mfLastParentY = mtrparent.position.y;
 		// Uses the fixed time step as a constant factor, not a frame's own delta.
 		if (_iscredit == true) smoothnessmultiplier = Time.fixedDeltaTime;
 	}
@@ -73,12 +73,12 @@ public class barScroll : MonoBehaviour
 	{
 		// Works out the parent's movement since the last frame; Start stores the parent's Y, so
 		// the first frame moves nothing.
-		mfCurrentparentpos = mfparentshift - mtrparent.position.y;
-		mfparentshift = mtrparent.position.y;
+		mfParentShift = mfLastParentY - mtrparent.position.y;
+		mfLastParentY = mtrparent.position.y;
 		// X and Z stay pinned to their initial values while only Y accumulates.
 		mytransform.position = new Vector3
 			(barinitialposition.x,
-			 mytransform.position.y + (barspeedmultiplier * mfCurrentparentpos) * smoothnessmultiplier,
+			 mytransform.position.y + (barspeedmultiplier * mfParentShift) * smoothnessmultiplier,
 			barinitialposition.z
 			);
 	}
