@@ -16,8 +16,8 @@ public class SetFront : MonoBehaviour {
 	void Start () {
 		
 		float distanceToCamera;
-		float FOV;
-		const float degreesToRadians = (float)Mathf.PI/180.0f;
+		float viewHeight;
+		const float degreesToRadians = Mathf.PI/180.0f;
 		
 		_transform = transform;
 		
@@ -26,13 +26,13 @@ public class SetFront : MonoBehaviour {
 		
 		// Visible height at that distance is 2 * d * tan(vertical FOV / 2); with 60 degrees, near
 		// 0.3 and depth 5 this is about 6.12.
-		FOV = Mathf.Tan(activeCamera.GetComponent<Camera>().fieldOfView * degreesToRadians * 0.5f) * distanceToCamera * 2; 
+		viewHeight = Mathf.Tan(activeCamera.GetComponent<Camera>().fieldOfView * degreesToRadians * 0.5f) * distanceToCamera * 2; 
 		
 		
 		if(_SetXScale)
 		{
 			// Width is height times aspect, so 6.12 at 16:9 gives about 10.88.
-			XscaleFActor = FOV*activeCamera.GetComponent<Camera>().aspect;
+			XscaleFActor = viewHeight*activeCamera.GetComponent<Camera>().aspect;
 		}
 		else
 		{
@@ -42,7 +42,7 @@ public class SetFront : MonoBehaviour {
 		if(_SetYScale)
 		{
 			
-			YscaleFactor = FOV;
+			YscaleFactor = viewHeight;
 		}
 		else
 		{
