@@ -28,7 +28,7 @@ public class GuiSiftManager : MonoBehaviour
 	public float _MaxPosition = 100f;
 	public float _Bouncingrange = 0.1f;
 	private Transform m_transform;
-	private float mf_Time;
+	private float mf_StartTime;
 
 	public bool _Creditpage;
 	public bool ispagesgift;
@@ -38,7 +38,7 @@ public class GuiSiftManager : MonoBehaviour
 	{
 		m_transform = transform;
 		_DerbyLevelMode = GameObject.Find("DerbyLevelMode").GetComponent<DerbyLevelMode>();
-		mf_Time = Time.time;
+		mf_StartTime = Time.time;
 	}
 
 	// Update is called once per frame
@@ -46,7 +46,7 @@ public class GuiSiftManager : MonoBehaviour
 	{
 		// Ignores all input for the first interval after start so a touch carried over from the
 		// previous screen does not scroll the page.
-		if (Time.time - mf_Time < _TimeInterval)
+		if (Time.time - mf_StartTime < _TimeInterval)
 		{
 			return;
 		}
@@ -81,7 +81,7 @@ public class GuiSiftManager : MonoBehaviour
 
 		// Dragging needs a stationary touch and must also wait past the derby mode interval as
 		// well as this script's own.
-		if (InputHandlerHomeRunDerby.instance.isTouchStationary() && _GuiTransition == GuiTransition.On && Time.time - mf_Time > _DerbyLevelMode._TimeInterval)
+		if (InputHandlerHomeRunDerby.instance.isTouchStationary() && _GuiTransition == GuiTransition.On && Time.time - mf_StartTime > _DerbyLevelMode._TimeInterval)
 		{
 			// Beyond a limit, only movement back toward the range is applied, so the element
 			// cannot be pushed further out.
