@@ -90,16 +90,16 @@ public class Platformtextureswitch : MonoBehaviour
 	/// Represents the Method To Shift the GO accordingly
 	/// </summary>
 	/// <param name="pobject"></param>
-	/// <param name="pShiftmargin"></param>
-	private void ShiftObjectonDemand(GameObject pobject, Vector3 pShiftmargin)
+	/// <param name="pTargetPos"></param>
+	private void ShiftObjectonDemand(GameObject pobject, Vector3 pTargetPos)
 	{
 		if (pobject != null)
 		{
-			pobject.transform.position = pShiftmargin;
+			pobject.transform.position = pTargetPos;
 			// Also updates the entry and exit animation end points so the menu animations do not
 			// pull the object back to its old place; both components must exist on the object.
-			pobject.GetComponent<MenuItemEntryAnim>()._EndPos = pShiftmargin;
-			pobject.GetComponent<MenuItemExitAnim>()._EndPos = pShiftmargin;
+			pobject.GetComponent<MenuItemEntryAnim>()._EndPos = pTargetPos;
+			pobject.GetComponent<MenuItemExitAnim>()._EndPos = pTargetPos;
 		}
 	}
 
