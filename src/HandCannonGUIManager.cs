@@ -346,7 +346,7 @@ public class HandCannonGUIManager : GUIItemsManager
 	}
 	
 	
-	void ResetValue(int pBuyValue)
+	void ResetValue(int pEquippedSlot)
 	{
 		for(int i = 0; i<6; i++)
 		{
@@ -356,7 +356,7 @@ public class HandCannonGUIManager : GUIItemsManager
 				{
 					// Unowned slots stay at 0. Only owned slots other than the chosen one are set
 					// back to owned.
-					if(pBuyValue!=i)
+					if(pEquippedSlot!=i)
 					{
 						if(PlayerPrefs.GetInt("HandCannon"+i) != 0)
 						{	
@@ -369,7 +369,7 @@ public class HandCannonGUIManager : GUIItemsManager
 				
 				case Page.Glove:
 				{
-					if(pBuyValue!=i)
+					if(pEquippedSlot!=i)
 					{
 						if(PlayerPrefs.GetInt("Glove"+i) != 0)
 						{	
