@@ -116,7 +116,7 @@ public class ScreenManager : MonoBehaviour
 				// Cloned inactive, so the screen's Awake runs on SetActive, after it has its bare
 				// name and its parent (PauseScreen.Awake tests the name).
 				lgoPrefab.SetActive(false);
-				mgoCurrentScreen = (GameObject)Instantiate(lgoPrefab);
+				mgoCurrentScreen = Instantiate(lgoPrefab);
 				lgoPrefab.SetActive(true);
 				mgoCurrentScreen.name = name;
 				mgoCurrentScreen.transform.parent = transform;
