@@ -157,9 +157,9 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 	
 						mf_ThrowingYVelocity,
 						
-						mf_ChangeDegToRed,
+						mf_DegToRad,
 						
-						xDiffValue,
+						mf_DirectionAngle,
 						
 						ThrowSpeedY,
 						
@@ -169,15 +169,15 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 	
 	public	Transform 	_NormalParticle;
 	
-	private float		mf_ScoreMultipler;
+	private float		mf_OffCentreFactor;
 	
 	public	AudioClip[] _hitSound;
 	
 	public	GameLevelManagerHomeRunDerby	_GameLevelManager;
 	
-	private float 		mf_ValueDifference,
-						mXScreenHeightMul,
-						mYScreenHeightMul;
+	private float 		mf_DistanceFactor,
+						mfTouchLimitX,
+						mfTouchLimitY;
 
 	//variable which is used to refer another scripts
 	BallControlsHomeRunDerby	m_BallControlsHomeRunDerby;
@@ -208,10 +208,10 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		
 		// Touch limit is 93% of each screen side, e.g. 18.6*1080/20 = 1004.4 px on a 1080-wide
 		// screen.
-		mXScreenHeightMul = 18.6f*Screen.width/20;
-		mYScreenHeightMul = 18.6f*Screen.height/20;
+		mfTouchLimitX = 18.6f*Screen.width/20;
+		mfTouchLimitY = 18.6f*Screen.height/20;
 		
-		mf_ChangeDegToRed = Mathf.Deg2Rad;
+		mf_DegToRad = Mathf.Deg2Rad;
 		
 		mtrStick = _Stick.transform;
 		mtrStickBG = _StickBg.transform;
@@ -223,7 +223,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		{
 			// A press counts if it is below 93% of the height or left of 93% of the width, so only
 			// the top-right corner is excluded by this test.
-			if(Input.mousePosition.y<mYScreenHeightMul || Input.mousePosition.x<mXScreenHeightMul)
+			if(Input.mousePosition.y<mfTouchLimitY || Input.mousePosition.x<mfTouchLimitX)
 			{
 				if(GameManagerHomeRunDerby.instance._gameState!=GameManagerHomeRunDerby.GameState.Pause)
 				{
@@ -233,7 +233,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 					{
 						mbMousePress = true;
 
-						WaitTest();
+						HandleTap();
 					}
 				}
 			}
@@ -265,7 +265,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 
 				// Grows with distance from the stick centre in either direction and lowers launch
 				// speed later; an offset of 0.25 gives 5.
-				mf_ScoreMultipler = Mathf.Abs(_StickControls._YDifference*20);
+				mf_OffCentreFactor = Mathf.Abs(_StickControls._YDifference*20);
 				
 				// Horizontal offsets are scaled by 160, so a ball 0.1 of the stick width right of
 				// centre gives 16.
@@ -304,7 +304,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				
 				switch(_CameraEffectAccordingToShot)
 				{
-					case CameraEffectAccordingToShot.Normal : CameraEnableAndBallThrowJNormal();
+					case CameraEffectAccordingToShot.Normal : CameraEnableAndBallThrowNormal();
 																break;
 						
 					case CameraEffectAccordingToShot.SlowEffect : GameManagerHomeRunDerby.instance.EnableSlowEffectCamera(_PlayerCreated.gameObject);
@@ -360,19 +360,19 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		
 		// Sum of both horizontal offsets, held to -60..60 and then used as a direction angle in
 		// degrees.
-		xDiffValue = _xDiff+_xDiffBg;
+		mf_DirectionAngle = _xDiff+_xDiffBg;
 		
-		if(xDiffValue > 60f)//make compare for max value on x
+		if(mf_DirectionAngle > 60f)//make compare for max value on x
 		{
-			xDiffValue = 60f;
+			mf_DirectionAngle = 60f;
 		}
-		else if(xDiffValue < -60f)//make compare for minimun value on x
+		else if(mf_DirectionAngle < -60f)//make compare for minimun value on x
 		{
-			xDiffValue = -60f;
+			mf_DirectionAngle = -60f;
 		}
 		
 		//adding veocity to hited ball
-		m_Rigidbody.velocity = new Vector3((45-mf_ScoreMultipler)*Mathf.Sin(xDiffValue*mf_ChangeDegToRed),45-mf_ScoreMultipler,(45-mf_ScoreMultipler)*Mathf.Cos(xDiffValue*mf_ChangeDegToRed));
+		m_Rigidbody.velocity = new Vector3((45-mf_OffCentreFactor)*Mathf.Sin(mf_DirectionAngle*mf_DegToRad),45-mf_OffCentreFactor,(45-mf_OffCentreFactor)*Mathf.Cos(mf_DirectionAngle*mf_DegToRad));
 		
 		AnimationHandlerHomeRunDerby.instance.BatterHitAnimation();
 		
@@ -388,7 +388,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		
 		// Nine direction bands are passed to the camera as indexes 0 to 8, from far left to far
 		// right; the band edges are -45, -30, -18, -6, 6, 18, 30 and 45 degrees.
-		if(xDiffValue < -45)//ddetermine camera live according to perfectangle and xDiff
+		if(mf_DirectionAngle < -45)//ddetermine camera live according to perfectangle and xDiff
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(0, _PlayerCreated.transform);
 
@@ -396,7 +396,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 			if(PlayerPrefs.GetInt("SFX") == 0)
 			{AudioSource.PlayClipAtPoint(_hitSound[1], Vector3.zero,5);}
 		}
-		else if(xDiffValue >= -45 && xDiffValue < -30)
+		else if(mf_DirectionAngle >= -45 && mf_DirectionAngle < -30)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(1, _PlayerCreated.transform);
 
@@ -406,7 +406,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}
-		else if(xDiffValue >= -30 && xDiffValue < -18)
+		else if(mf_DirectionAngle >= -30 && mf_DirectionAngle < -18)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(2, _PlayerCreated.transform);
 
@@ -416,7 +416,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}
-		else if(xDiffValue >= -18 && xDiffValue < -6)
+		else if(mf_DirectionAngle >= -18 && mf_DirectionAngle < -6)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(3, _PlayerCreated.transform);
 
@@ -426,7 +426,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}		
-		else if(xDiffValue >= -6 && xDiffValue < 6)
+		else if(mf_DirectionAngle >= -6 && mf_DirectionAngle < 6)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(4, _PlayerCreated.transform);
 
@@ -436,7 +436,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}	
-		else if(xDiffValue >= 6 && xDiffValue < 18)
+		else if(mf_DirectionAngle >= 6 && mf_DirectionAngle < 18)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(5, _PlayerCreated.transform);
 
@@ -446,7 +446,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}	
-		else if(xDiffValue >= 18 && xDiffValue < 30)
+		else if(mf_DirectionAngle >= 18 && mf_DirectionAngle < 30)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(6, _PlayerCreated.transform);
 
@@ -456,7 +456,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}	
-		else if(xDiffValue >= 30 && xDiffValue < 45)
+		else if(mf_DirectionAngle >= 30 && mf_DirectionAngle < 45)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(7, _PlayerCreated.transform);
 
@@ -466,7 +466,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero,1);
 			}
 		}
-		else if(xDiffValue > 45)
+		else if(mf_DirectionAngle > 45)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(8, _PlayerCreated.transform);
 
@@ -479,7 +479,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		GameManagerHomeRunDerby.instance._isPausetime = true;
 	}
 	
-	void CameraEnableAndBallThrowJNormal()//throw normally with normal camera
+	void CameraEnableAndBallThrowNormal()//throw normally with normal camera
 	{
 		m_BallControlsHomeRunDerby._BallState = BallControlsHomeRunDerby.BallState.Hit;
 		
@@ -495,22 +495,22 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		
 		// Closer hits raise the speed factor; with defaults 1 and 1.2, a hit distance of 0 gives
 		// 1.2 and a distance of 5 gives 0.96.
-		mf_ValueDifference = 1+((5-(0.6f*m_BallControlsHomeRunDerby.hit1.distance))*(_Maxvalue-_Minvalue)/5);
+		mf_DistanceFactor = 1+((5-(0.6f*m_BallControlsHomeRunDerby.hit1.distance))*(_Maxvalue-_Minvalue)/5);
 		
-		xDiffValue = _xDiff+_xDiffBg;
+		mf_DirectionAngle = _xDiff+_xDiffBg;
 		
-		if(xDiffValue > 60f)
+		if(mf_DirectionAngle > 60f)
 		{
-			xDiffValue = 60f;	
+			mf_DirectionAngle = 60f;	
 		}
-		else if(xDiffValue < -60f)
+		else if(mf_DirectionAngle < -60f)
 		{
-			xDiffValue = -60f;
+			mf_DirectionAngle = -60f;
 		}
 
 		// Base speed 32 gains one tenth of the angle and loses three times the off-centre
 		// multiplier; angle 20 with multiplier 5 gives 32+2-15 = 19.
-		ThrowSpeedXZ = 32f+Mathf.Abs(xDiffValue)/10-3*mf_ScoreMultipler;
+		ThrowSpeedXZ = 32f+Mathf.Abs(mf_DirectionAngle)/10-3*mf_OffCentreFactor;
 		
 		// Below 20 the speed is replaced by 20 or 21 times the bat and glove bonuses.
 		if(ThrowSpeedXZ < 20)//most shot are missed in this case
@@ -523,7 +523,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		
 		// Splits the speed by the horizontal angle (x and z) and the launch angle (height), then
 		// scales the result by the distance factor.
-		m_Rigidbody.velocity = new Vector3(ThrowSpeedXZ*Mathf.Sin(xDiffValue*mf_ChangeDegToRed)*Mathf.Cos(mf_ThrowingAngle*mf_ChangeDegToRed)*mf_ValueDifference,ThrowSpeedXZ*Mathf.Sin(Mathf.Abs(mf_ThrowingAngle)*mf_ChangeDegToRed)*mf_ValueDifference,Mathf.Abs(ThrowSpeedXZ)*Mathf.Cos(xDiffValue*mf_ChangeDegToRed)*Mathf.Cos(Mathf.Abs(mf_ThrowingAngle)*mf_ChangeDegToRed)*mf_ValueDifference);
+		m_Rigidbody.velocity = new Vector3(ThrowSpeedXZ*Mathf.Sin(mf_DirectionAngle*mf_DegToRad)*Mathf.Cos(mf_ThrowingAngle*mf_DegToRad)*mf_DistanceFactor,ThrowSpeedXZ*Mathf.Sin(Mathf.Abs(mf_ThrowingAngle)*mf_DegToRad)*mf_DistanceFactor,Mathf.Abs(ThrowSpeedXZ)*Mathf.Cos(mf_DirectionAngle*mf_DegToRad)*Mathf.Cos(Mathf.Abs(mf_ThrowingAngle)*mf_DegToRad)*mf_DistanceFactor);
 		
 		_Stick.GetComponent<Renderer>().enabled = false;
 
@@ -533,14 +533,14 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 		m_BallControlsHomeRunDerby.mbNotHitted = true;
 		m_BallControlsHomeRunDerby._HitBall = true;
 		
-		if(xDiffValue < -45)
+		if(mf_DirectionAngle < -45)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(0, _PlayerCreated.transform);
 
 			if(PlayerPrefs.GetInt("SFX") == 0)
 			{AudioSource.PlayClipAtPoint(_hitSound[1], Vector3.zero, 5);}
 		}
-		else if(xDiffValue >= -45 && xDiffValue < -30)
+		else if(mf_DirectionAngle >= -45 && mf_DirectionAngle < -30)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(1, _PlayerCreated.transform);
 
@@ -550,7 +550,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}
-		else if(xDiffValue >= -30 && xDiffValue < -18)
+		else if(mf_DirectionAngle >= -30 && mf_DirectionAngle < -18)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(2, _PlayerCreated.transform);
 
@@ -560,7 +560,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}
-		else if(xDiffValue >= -18 && xDiffValue < -6)
+		else if(mf_DirectionAngle >= -18 && mf_DirectionAngle < -6)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(3, _PlayerCreated.transform);
 
@@ -570,7 +570,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}		
-		else if(xDiffValue >= -6 && xDiffValue < 6)
+		else if(mf_DirectionAngle >= -6 && mf_DirectionAngle < 6)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(4, _PlayerCreated.transform);
 
@@ -580,7 +580,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}
-		else if(xDiffValue >= 6 && xDiffValue < 18)
+		else if(mf_DirectionAngle >= 6 && mf_DirectionAngle < 18)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(5, _PlayerCreated.transform);
 
@@ -590,7 +590,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}	
-		else if(xDiffValue >= 18 && xDiffValue < 30)
+		else if(mf_DirectionAngle >= 18 && mf_DirectionAngle < 30)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(6, _PlayerCreated.transform);
 
@@ -600,7 +600,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}	
-		else if(xDiffValue >= 30 && xDiffValue < 45)
+		else if(mf_DirectionAngle >= 30 && mf_DirectionAngle < 45)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(7, _PlayerCreated.transform);
 
@@ -610,7 +610,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 				AudioSource.PlayClipAtPoint(_hitSound[3], Vector3.zero, 5);
 			}
 		}
-		else if(xDiffValue > 45)
+		else if(mf_DirectionAngle > 45)
 		{
 			GameManagerHomeRunDerby.instance.CameraEnableDisableAccordingToAngle(8, _PlayerCreated.transform);
 
@@ -672,7 +672,7 @@ public class TabControlsHomeRunDerby : MonoBehaviour
 	}
 	
 	//when mouse touch down function will be called..this function has all bat flick condition
-	void WaitTest()
+	void HandleTap()
 	{
 		// A tap is used only once per pitch; the state is set to NotHit whether or not the tap
 		// hits the ball.
