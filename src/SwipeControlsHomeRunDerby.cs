@@ -6,9 +6,9 @@ using UnityEngine;
 public class SwipeControlsHomeRunDerby : MonoBehaviour {
 
 	public Transform _Player,_PlayerCreated;
-	bool Click,mbThrow,AfterThrow;
+	bool mbSwipeEnded,mbThrow,AfterThrow;
 	RaycastHit hit;
-	float mfXPosition,mfZPosition;
+	float mfStartScreenX,mfStartScreenY;
 	float time,mfBallSpeed;
 	public enum GameState{Play,PlaySecond,Pause,Resume,Restart,GameOver}
 	public GameState _gameState;
@@ -65,9 +65,8 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 		Ray ray = _Camera.ScreenPointToRay(Input.mousePosition);
 		if (Physics.Raycast(ray,out hit)) 
 		{
-			Vector3 drawpoint = _Camera.WorldToScreenPoint(hit.point);
-			Vector3 drawpos = _Camera.ScreenToWorldPoint(drawpoint);
-			_TrailObject.position = drawpos;
+			Vector3 screenPosition = _Camera.WorldToScreenPoint(hit.point);
+			_TrailObject.position = _Camera.ScreenToWorldPoint(screenPosition);
 			_TrailObject.gameObject.SetActive(true);
 		}
 		else
@@ -90,11 +89,11 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 				{mbMousePress = false;
 					mbBallTouch = true;
 			     
-					mfXPosition = Camera.main.WorldToScreenPoint(hit.point).x;
-					mfZPosition =Camera.main.WorldToScreenPoint(hit.point).y;
-					mfSaveXDirectionMovement = mfXPosition;
-					mfSaveYDirectionMovement = mfZPosition;
-						Click = false;
+					mfStartScreenX = Camera.main.WorldToScreenPoint(hit.point).x;
+					mfStartScreenY =Camera.main.WorldToScreenPoint(hit.point).y;
+					mfSaveXDirectionMovement = mfStartScreenX;
+					mfSaveYDirectionMovement = mfStartScreenY;
+						mbSwipeEnded = false;
 					mbThrow = false;
 						  mfTimeAtMouseGetDown = Time.time;
 					
@@ -104,17 +103,17 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 							{
 								mbBallTouch = false;
 								 
-								 Click = true;
+								 mbSwipeEnded = true;
 							mbThrow = true;
 								 mbReadForThrow = false;
 								
 							}
-						else if(!Click && !mbThrow && mbBallTouch && hit.collider.tag == "Ball")
+						else if(!mbSwipeEnded && !mbThrow && mbBallTouch && hit.collider.tag == "Ball")
 						{
 							
-							Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition);
-						   RaycastHit hit1 ;
-						 if(Physics.Raycast(ray1,out hit1,Mathf.Infinity,_layer)&&mbBallTouch)
+							Ray layerRay = Camera.main.ScreenPointToRay(Input.mousePosition);
+						   RaycastHit layerHit ;
+						 if(Physics.Raycast(layerRay,out layerHit,Mathf.Infinity,_layer)&&mbBallTouch)
 						 {
 												// Only a ball strictly between _BallMinPosition and
 												// _BallMaxPosition in z is launched; a touch outside
@@ -130,12 +129,12 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 																	// Example: min -8, max -3, angles 0 to 45, ball z
 																	// -5.5 gives 22.5 degrees.
 																	mfAngle = _Maxangle-(_Maxangle-_MinAngle)/(_BallMaxPosition-_BallMinPosition)*(_BallMaxPosition-mfBallZPositionAtFlick);
-															_PlayerCreated.position = hit1.point;
-															mfZdirectionVelocity = (Camera.main.WorldToScreenPoint(hit1.point).y-mfZPosition)*_ThrowSpeed;
+															_PlayerCreated.position = layerHit.point;
+															mfZdirectionVelocity = (Camera.main.WorldToScreenPoint(layerHit.point).y-mfStartScreenY)*_ThrowSpeed;
 															// Screen distance over swipe time gives the speed; a
 															// shorter swipe launches faster, and a zero duration
 															// would give an infinite speed.
-															Vector3 vel = new Vector3((Camera.main.WorldToScreenPoint(hit1.point).x-mfXPosition)*_ThrowSpeed/mfTimeDurationDownAndUp
+															Vector3 vel = new Vector3((Camera.main.WorldToScreenPoint(layerHit.point).x-mfStartScreenX)*_ThrowSpeed/mfTimeDurationDownAndUp
 															                          ,mfZdirectionVelocity*Mathf.Tan(mfAngle*Mathf.Deg2Rad)/mfTimeDurationDownAndUp
 															                          ,mfZdirectionVelocity/mfTimeDurationDownAndUp);
 															_PlayerCreated.GetComponent<Rigidbody>().velocity = vel;
@@ -156,7 +155,7 @@ public class SwipeControlsHomeRunDerby : MonoBehaviour {
 											// throws here.
 											hit.collider.GetComponent<BallControlsHomeRunDerby>().mbNotHitted = true;
 											hit.collider.GetComponent<BallControlsHomeRunDerby>()._BallState = BallControlsHomeRunDerby.BallState.Hit;
-													Click = true;
+													mbSwipeEnded = true;
 														mbThrow = true;
 								 mbBallTouch = false;
                                    time = Time.time;
