@@ -7,7 +7,7 @@ public class FlickControlHomeRunDerby : MonoBehaviour
     bool Click, mbThrow = true;
     bool AfterThrow;
     RaycastHit hit;
-    float mfXPosition, mfZPosition;
+    float mfStartScreenX, mfStartScreenY;
     public float _RefreshControlTime = 1;
     public float _ThrowSpeed = 100;
     float time;
@@ -54,23 +54,23 @@ public class FlickControlHomeRunDerby : MonoBehaviour
 			{
 				mbThrow = false ;
 				
-				mfXPosition = Camera.main.WorldToScreenPoint(hit.point).x ;
-				mfZPosition = Camera.main.WorldToScreenPoint(hit.point).y ;
+				mfStartScreenX = Camera.main.WorldToScreenPoint(hit.point).x ;
+				mfStartScreenY = Camera.main.WorldToScreenPoint(hit.point).y ;
 			}
 			
 			
 			else if(hit.collider.name != "Ball(Clone)" && mbThrow == false)
 			{
-				Ray ray1 = Camera.main.ScreenPointToRay(Input.mousePosition) ;
-				RaycastHit hit1;
-				if(Physics.Raycast(ray1,out hit1,Mathf.Infinity,_layer))
+				Ray layerRay = Camera.main.ScreenPointToRay(Input.mousePosition) ;
+				RaycastHit layerHit;
+				if(Physics.Raycast(layerRay,out layerHit,Mathf.Infinity,_layer))
 				{
-                    _PlayerCreated.position = hit1.point;
+                    _PlayerCreated.position = layerHit.point;
 					
 					// The screen-space drag becomes the velocity: x is scaled by 5 times the
 					// speed, y by half the speed, and z by the full speed. For example, a 10-pixel
 					// upward drag with speed 100 gives y 500 and z 1000.
-					_PlayerCreated.GetComponent<Rigidbody>().velocity = new Vector3 ((Camera.main.WorldToScreenPoint(hit1.point).x-mfXPosition)*5*_ThrowSpeed,(Camera.main.WorldToScreenPoint(hit1.point).y-mfZPosition)*_ThrowSpeed/2,(Camera.main.WorldToScreenPoint(hit1.point).y-mfZPosition)*_ThrowSpeed);
+					_PlayerCreated.GetComponent<Rigidbody>().velocity = new Vector3 ((Camera.main.WorldToScreenPoint(layerHit.point).x-mfStartScreenX)*5*_ThrowSpeed,(Camera.main.WorldToScreenPoint(layerHit.point).y-mfStartScreenY)*_ThrowSpeed/2,(Camera.main.WorldToScreenPoint(layerHit.point).y-mfStartScreenY)*_ThrowSpeed);
 					time = Time.time ;
 					
 					print ("Ball detected") ;
@@ -84,13 +84,13 @@ public class FlickControlHomeRunDerby : MonoBehaviour
 	
 	void TrailOnScreen ()
 	{
-		Vector3 _screenPosition ;
+		Vector3 screenPosition ;
 		Ray aRay = Camera.main.ScreenPointToRay(Input.mousePosition) ;
 		
 		
 		if(Physics.Raycast(aRay,out hit))
 		{
-			_screenPosition = Camera.main.WorldToScreenPoint(hit.point) ;
+			screenPosition = Camera.main.WorldToScreenPoint(hit.point) ;
 			_TrailObject.position = hit.point ;
 		}
 	}
