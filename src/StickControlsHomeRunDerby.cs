@@ -20,7 +20,7 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 	float zSaveControls=0.1f;
 	public enum AcceControls{YControls,ZControls}
 	int i;
-	float mTime;
+	float mfLastSampleTime;
 		public float _TimeInterval=0.01f;
 		public float _MinNotEffectedDiffrence=0.001f;
 	
@@ -43,8 +43,8 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 	public float _XDifference;
 	public float _YDifference;
 	float mfTime;
-	float Xdifference;
-	float Ydifference;
+	float mfXStep;
+	float mfYStep;
 	float x,y;
 	GyrometerWithAccelerometer _GyrometerWithAccelerometer;
 		float migyrogravity;
@@ -70,9 +70,9 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 		Input.gyro.enabled = true;
 		// Readings are sampled every _TimeInterval seconds; the movement scales with the delta of
 		// gravity between two samples, not with its absolute value.
-		if(Time.time-mTime > _TimeInterval)
+		if(Time.time-mfLastSampleTime > _TimeInterval)
 		 { 
-			mTime = Time.time;
+			mfLastSampleTime = Time.time;
 			 	preX = postX;
 				postX = Input.gyro.gravity.x;
 				XDifference = postX - preX;
@@ -105,25 +105,25 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 				 // jitter does not move the stick.
 				 if(Mathf.Abs(mfXVariance)>_MinNotEffectedDiffrence)
 			{
-					Xdifference =  mfXVariance/10;
+					mfXStep =  mfXVariance/10;
 				}
 				else
 				{
-					Xdifference = 0;   
+					mfXStep = 0;   
 				}
 				// With a step of 5000 per second MoveTowards almost never limits the move, so the
 				// clamp sets the result. Example: x 0.9, step 0.3, max 1 gives 1.
-				x = Mathf.MoveTowards(_transform.position.x,Mathf.Clamp(_transform.position.x+Xdifference,_XMinValue,_XMaxValue),5000*Time.deltaTime);
+				x = Mathf.MoveTowards(_transform.position.x,Mathf.Clamp(_transform.position.x+mfXStep,_XMinValue,_XMaxValue),5000*Time.deltaTime);
 				
 				if(Mathf.Abs(mfYVariance)>_MinNotEffectedDiffrence)
 				{
-					Ydifference =  mfYVariance/10;
+					mfYStep =  mfYVariance/10;
 				}
 				else
 				{
-					Ydifference = 0;   
+					mfYStep = 0;   
 				} 
-				 y = Mathf.MoveTowards(_transform.position.y,Mathf.Clamp(_transform.position.y+Ydifference,_YMinValue,_YMaxValue),5000*Time.deltaTime);
+				 y = Mathf.MoveTowards(_transform.position.y,Mathf.Clamp(_transform.position.y+mfYStep,_YMinValue,_YMaxValue),5000*Time.deltaTime);
 				
 				_transform.position = new Vector3 (x, y , _transform.position.z);
 		}
@@ -139,9 +139,9 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 		}
 		else
 		{
-			if(Time.time-mTime > _TimeInterval)
+			if(Time.time-mfLastSampleTime > _TimeInterval)
 			{ 
-				mTime = Time.time;
+				mfLastSampleTime = Time.time;
 				preX = postX;
 				// Angles are divided by 1000 to bring them near the range of gyro gravity
 				// readings.
@@ -175,13 +175,13 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 				{
 					if(Mathf.Abs(mfXVariance)>_MinNotEffectedDiffrence)
 					{
-						Xdifference =  mfXVariance/10;
+						mfXStep =  mfXVariance/10;
 					}
 					else
 					{
-						Xdifference = 0;   
+						mfXStep = 0;   
 					}
-					x = Mathf.MoveTowards(_transform.position.x,Mathf.Clamp(_transform.position.x+Xdifference,_XMinValue-0.15f,_XMaxValue+0.15f),5000*Time.deltaTime);
+					x = Mathf.MoveTowards(_transform.position.x,Mathf.Clamp(_transform.position.x+mfXStep,_XMinValue-0.15f,_XMaxValue+0.15f),5000*Time.deltaTime);
 					
 				}
 				// Y uses limits pulled in by 0.1 for this test but clamps to the full range.
@@ -189,13 +189,13 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 				{
 					if(Mathf.Abs(mfYVariance)>_MinNotEffectedDiffrence)
 					{
-						Ydifference =  mfYVariance/10;
+						mfYStep =  mfYVariance/10;
 					}
 					else
 					{
-						Ydifference = 0;   
+						mfYStep = 0;   
 					} 
-					y = Mathf.MoveTowards(_transform.position.y,Mathf.Clamp(_transform.position.y+Ydifference,_YMinValue,_YMaxValue),5000*Time.deltaTime);
+					y = Mathf.MoveTowards(_transform.position.y,Mathf.Clamp(_transform.position.y+mfYStep,_YMinValue,_YMaxValue),5000*Time.deltaTime);
 				}
 				
 				_transform.position = new Vector3 (x, y , _transform.position.z);
@@ -223,21 +223,21 @@ public class StickControlsHomeRunDerby : MonoBehaviour {
 			SetOnEnable();
 			GameManagerHomeRunDerby.instance._isStickimagerendered = false;
 		}
-		if((Time.time-mTime) > _TimeInterval)
+		if((Time.time-mfLastSampleTime) > _TimeInterval)
 		{
-			mTime = Time.time;
+			mfLastSampleTime = Time.time;
 			preX = postX;
 			postX= Input.mousePosition.x;
-			Xdifference =(postX - preX)*_ScreenWidth;
+			mfXStep =(postX - preX)*_ScreenWidth;
 			preY = postY;
 			postY = Input.mousePosition.y;
-			Ydifference = (postY - preY)*_ScreenHeight;
+			mfYStep = (postY - preY)*_ScreenHeight;
 			
 			
 		}	
-		x = Mathf.MoveTowards(_transform.position.x,Mathf.Clamp(_transform.position.x+Xdifference,_XMinValue,_XMaxValue),6000*Time.deltaTime);
+		x = Mathf.MoveTowards(_transform.position.x,Mathf.Clamp(_transform.position.x+mfXStep,_XMinValue,_XMaxValue),6000*Time.deltaTime);
 		
-		y = Mathf.MoveTowards(_transform.position.y,Mathf.Clamp(_transform.position.y+Ydifference,_YMinValue,_YMaxValue),6000*Time.deltaTime);
+		y = Mathf.MoveTowards(_transform.position.y,Mathf.Clamp(_transform.position.y+mfYStep,_YMinValue,_YMaxValue),6000*Time.deltaTime);
 		
 		_transform.position = new Vector3(x,y,_transform.position.z);
 		
