@@ -40,7 +40,7 @@ public class FpsControlsHomeRunDerby : MonoBehaviour {
 	
 	private int miPreRotateTypeValue;
 	private int miPostRotateTypeValue;
-	private bool miFirst = true;
+	private bool mbFirst = true;
 	// Use this for initialization
 	void Awake() 
 	{
@@ -63,9 +63,9 @@ public class FpsControlsHomeRunDerby : MonoBehaviour {
 		{
 			if(Time.time - mfTime > _TimeInterval)
 			{
-				if(miFirst)
+				if(mbFirst)
 				{
-					miFirst = false;
+					mbFirst = false;
 					
 					// The int overload of Random.Range excludes the maximum, so only 1, 2 or 3
 					// come out and Fourth is never picked.
