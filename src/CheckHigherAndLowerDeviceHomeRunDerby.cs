@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class CheckHigherAndLowerDeviceHomeRunDerby : MonoBehaviour {
-    bool mf_Enable;
+    bool mbHigherDevice;
     public GameObject[] ActiveOnHighterOnLowerDevice, ActiveOnLowerOnLowerDevice;
 
     public static CheckHigherAndLowerDeviceHomeRunDerby instance;
@@ -12,10 +12,10 @@ public class CheckHigherAndLowerDeviceHomeRunDerby : MonoBehaviour {
 	void Start ()
 	{
         instance = this;
-        mf_Enable = false;
-        // mf_Enable is always false here, so only the lower-device set is activated and this
+        mbHigherDevice = false;
+        // mbHigherDevice is always false here, so only the lower-device set is activated and this
         // branch never runs.
-        if (mf_Enable == true)
+        if (mbHigherDevice == true)
         {
 			for(int i=0;i<ActiveOnHighterOnLowerDevice.Length;i++)
 			{
@@ -43,8 +43,8 @@ public class CheckHigherAndLowerDeviceHomeRunDerby : MonoBehaviour {
     void Update()
     {
         // Re-enables the two light renderers once _TimeIntervalForLightOn has passed on the
-        // TimeManagement clock. Which pair is used depends on mf_Enable.
-        if (_OneLightOff && TimeManagement.instance._TotalTime - _TimeAtLightOff > _TimeIntervalForLightOn && mf_Enable == true)
+        // TimeManagement clock. Which pair is used depends on mbHigherDevice.
+        if (_OneLightOff && TimeManagement.instance._TotalTime - _TimeAtLightOff > _TimeIntervalForLightOn && mbHigherDevice == true)
         {
             // These indices require at least 8 entries in the higher-device array.
             ActiveOnHighterOnLowerDevice[6].GetComponent<Renderer>().enabled = true;
@@ -52,7 +52,7 @@ public class CheckHigherAndLowerDeviceHomeRunDerby : MonoBehaviour {
 
             _OneLightOff = false;
         }
-        if (_OneLightOff && TimeManagement.instance._TotalTime - _TimeAtLightOff > _TimeIntervalForLightOn && mf_Enable == false)
+        if (_OneLightOff && TimeManagement.instance._TotalTime - _TimeAtLightOff > _TimeIntervalForLightOn && mbHigherDevice == false)
         {
             ActiveOnLowerOnLowerDevice[0].GetComponent<Renderer>().enabled = true;
             ActiveOnLowerOnLowerDevice[1].GetComponent<Renderer>().enabled = true;
