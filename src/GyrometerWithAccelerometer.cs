@@ -21,7 +21,7 @@ public class GyrometerWithAccelerometer : MonoBehaviour
 	public Vector3 _MyGyroMeter ;
 	public Vector3 mv_Preangle = Vector3.zero;
 	public Vector3 angle = Vector3.zero;
-	Vector3 tempangle = Vector3.zero;
+	Vector3 targetangle = Vector3.zero;
 	
 	bool mbtargetachieved = true;
 	bool mbtargetachievedy = true;
@@ -90,12 +90,12 @@ public class GyrometerWithAccelerometer : MonoBehaviour
 		{
 			mbtargetachieved = false;
 		    mf_Sensivity = mf_SensivityMax;
-			tempangle.x = currentangle.x;
+			targetangle.x = currentangle.x;
 		}
 		// The Lerp factor is 4 times the frame time, so at 60 fps about a fifteenth of the gap
 		// closes per frame.
 		angle.x = Mathf.Lerp(angle.x,currentangle.x,smoothspeed*Time.deltaTime);
-		if(angle.x >= tempangle.x)
+		if(angle.x >= targetangle.x)
 		{
 			mbtargetachieved = true;
 		}
@@ -116,10 +116,10 @@ public class GyrometerWithAccelerometer : MonoBehaviour
 		{
 			mbtargetachievedy = false;
 		    mf_Sensivityy = mf_SensivityMaxy;
-			tempangle.y = currentangle.y;
+			targetangle.y = currentangle.y;
 		}
 		angle.y = Mathf.Lerp(angle.y,currentangle.y,smoothspeed*Time.deltaTime);
-		if(angle.y >= tempangle.y)
+		if(angle.y >= targetangle.y)
 		{
 			mbtargetachievedy = true;
 		}
@@ -138,10 +138,10 @@ public class GyrometerWithAccelerometer : MonoBehaviour
 		if(Mathf.Abs(angle.z - currentangle.z)>mf_ControlsMinValue)
 		{
 			mf_Sensivityz = mf_SensivityMaxz;
-			tempangle.z = currentangle.z;
+			targetangle.z = currentangle.z;
 			mbtargetachievedz = false;
 		}
-		if(angle.z >= tempangle.z)
+		if(angle.z >= targetangle.z)
 		{
 			mbtargetachievedz = true;
 		}
