@@ -12,7 +12,7 @@ public class PlayerWalkHomeRunDerby : MonoBehaviour {
 	public Transform _PlayerPositionObject;
 	public Walk _walk;
 	private Transform _transform;
-	private Vector3 x;
+	private Vector3 mvWalkVelocity;
 	
 	public static PlayerWalkHomeRunDerby instance;
 
@@ -42,7 +42,7 @@ public class PlayerWalkHomeRunDerby : MonoBehaviour {
 
 		// The offset is scaled to length 0.7 and only its x component is used, as the forward
 		// speed in units per second.
-		x = (_PlayerPositionObject.position - _transform.position).normalized * 0.7f;
+		mvWalkVelocity = (_PlayerPositionObject.position - _transform.position).normalized * 0.7f;
 		ChangePlayerTexture();
 		ChangePlayerBatTexture();
 	}
@@ -55,7 +55,7 @@ public class PlayerWalkHomeRunDerby : MonoBehaviour {
 	        // goes along local z, so this assumes local z points toward +x in world space.
 	        if(_transform.position.x - _PlayerPositionObject.position.x < mfDistance)
 	        {
-	            _transform.Translate(0, 0, x.x * Time.deltaTime);
+	            _transform.Translate(0, 0, mvWalkVelocity.x * Time.deltaTime);
 	        }
 			else
 			{
