@@ -128,11 +128,11 @@ namespace Slugfest
 		float mf_ThrowingYVelocity;
 		public GameObject _StickObject;
 		public Transform _NormalParticle;
-		float mf_ScoreMultipler;
+		float mf_OffCentreFactor;
 		public AudioClip[] _hitSound;
 		public GameLevelManagerSlugFest _GameLevelManager;
 		
-		float mf_ValueDifference;
+		float mf_DistanceFactor;
 		// Use this for initialization
 		void Start ()
 		{
@@ -191,7 +191,7 @@ namespace Slugfest
 				// _PerfectAngle; an offset of 0.25 with the default 45 gives 55 degrees.
 				mf_ThrowingAngle = _StickControls._YDifference * 40f + _PerfectAngle;
 				// Distance from the sweet spot, whichever side; later used to cut launch speed.
-				mf_ScoreMultipler = Mathf.Abs(_StickControls._YDifference * 20f);
+				mf_OffCentreFactor = Mathf.Abs(_StickControls._YDifference * 20f);
 				
 				// Horizontal offset scaled to degrees: an offset of half the stick's x scale gives
 				// 80.
@@ -204,8 +204,8 @@ namespace Slugfest
 				// returns the upper bound 3.
 				if (_StickControls._YDifference > mf_YEffectCameraMin && _StickControls._YDifference < mf_YEffectCameraMax && _xDiff > mf_XEffectCameraMin && _xDiff < mf_XEffectCameraMax)
 				{
-					int num = UnityEngine.Random.Range (1, 3);
-					switch (num)
+					int randomValue = UnityEngine.Random.Range (1, 3);
+					switch (randomValue)
 					{
 					case 1:
 						_CameraEffectAccordingToShot = CameraEffectAccordingToShot.SlowEffect;
@@ -222,7 +222,7 @@ namespace Slugfest
 				{
 				case CameraEffectAccordingToShot.Normal:
 					AnimationHandlerSlugFest.instance.PlayerEnable (false);
-					CameraEnableAndBallThrowJNormal ();
+					CameraEnableAndBallThrowNormal ();
 					break;
 				case CameraEffectAccordingToShot.SlowEffect:
 					GameManagerSlugFest.instance.EnableSlowEffectCamera (_PlayerCreated.gameObject);
@@ -253,20 +253,20 @@ namespace Slugfest
 			_PlayerCreated.GetComponent<Rigidbody> ().isKinematic=false;
 			_PlayerCreated.GetComponent<BallControlsSlugFest> ()._BallState = BallControlsSlugFest.BallState.Hit;
 			// Combined direction in degrees, held to ±60 so the ball cannot go too far sideways.
-			float nDiff = _xDiff + _xDiffBg;
-			if (nDiff > 60f)
+			float directionAngle = _xDiff + _xDiffBg;
+			if (directionAngle > 60f)
 			{
-				nDiff = 60f;
+				directionAngle = 60f;
 			}
-			else if (nDiff < -60f)
+			else if (directionAngle < -60f)
 			{
-				nDiff = -60f;
+				directionAngle = -60f;
 			}
 			// Speed shrinks as the contact moves off the sweet spot: with multiplier 5 the
 			// horizontal and vertical parts are both 30, so the ball always rises at 45 degrees.
-			_PlayerCreated.GetComponent<Rigidbody> ().velocity = new Vector3 ((35f-mf_ScoreMultipler) * Mathf.Sin (nDiff * Mathf.Deg2Rad), 
-				                                                               35f - mf_ScoreMultipler,
-				                                                               (35f - mf_ScoreMultipler) * Mathf.Cos (nDiff * Mathf.Deg2Rad));
+			_PlayerCreated.GetComponent<Rigidbody> ().velocity = new Vector3 ((35f-mf_OffCentreFactor) * Mathf.Sin (directionAngle * Mathf.Deg2Rad), 
+				                                                               35f - mf_OffCentreFactor,
+				                                                               (35f - mf_OffCentreFactor) * Mathf.Cos (directionAngle * Mathf.Deg2Rad));
 			_Stick.GetComponent<Renderer>().enabled = false;
 			_PlayerCreated.transform.localScale = new Vector3 (2f, 2f, 2f);
 			
@@ -336,36 +336,36 @@ namespace Slugfest
 		/// Launch for a hit without a special effect; offsets are worked out again here from the
 		/// same contact points.
 		/// </summary>
-		void CameraEnableAndBallThrowJNormal ()
+		void CameraEnableAndBallThrowNormal ()
 		{
 			_PlayerCreated.GetComponent<BallControlsSlugFest> ()._BallState = BallControlsSlugFest.BallState.Hit;
 			_xDiff = 160f * (_PlayerCreated.GetComponent<BallControlsSlugFest> ().hit1.point.x - _Stick.transform.position.x) / mfXScaleFactor;
 			_xDiffBg = 160f * (_PlayerCreated.GetComponent<BallControlsSlugFest> ().hit2.point.x - _StickBg.transform.position.x) / mfXScaleFactorBg;
 			// Closer contact hits harder: a hit1 distance of 0 with the defaults gives 1 + 5 * 0.2
 			// / 5 = 1.2; a distance of 5 gives 1.0, and anything past 5 gives less than 1.
-			mf_ValueDifference = 1f + ((5f - _PlayerCreated.GetComponent<BallControlsSlugFest> ().hit1.distance) * (_Maxvalue - _Minvalue ) / 5);
-			float xDiff;
-			xDiff = _xDiff + _xDiffBg;
-			if (xDiff > 60f)
+			mf_DistanceFactor = 1f + ((5f - _PlayerCreated.GetComponent<BallControlsSlugFest> ().hit1.distance) * (_Maxvalue - _Minvalue ) / 5);
+			float directionAngle;
+			directionAngle = _xDiff + _xDiffBg;
+			if (directionAngle > 60f)
 			{
-				xDiff = 60f;
+				directionAngle = 60f;
 			}
-			else if (xDiff < -60f)
+			else if (directionAngle < -60f)
 			{
-				xDiff = -60f;
+				directionAngle = -60f;
 			}
-			// Wider angles add speed and off-centre contact removes it: xDiff 30 and multiplier 2
+			// Wider angles add speed and off-centre contact removes it: directionAngle 30 and multiplier 2
 			// give 32 + 3 - 6 = 29.
-			float ballThroeVelocity = 32 + Mathf.Abs (xDiff) / 10 - 3 * mf_ScoreMultipler;
+			float ballThroeVelocity = 32 + Mathf.Abs (directionAngle) / 10 - 3 * mf_OffCentreFactor;
 			// Slow hits are raised to 20 or 21, since the int Random.Range excludes 22.
 			if (ballThroeVelocity < 20f)
 			{
 				ballThroeVelocity = UnityEngine.Random.Range (20, 22);
 			}
 			// The y part uses the absolute angle, so a low contact still sends the ball upward.
-			_PlayerCreated.GetComponent<Rigidbody> ().velocity = new Vector3 (ballThroeVelocity * Mathf.Sin (xDiff * Mathf.Deg2Rad) * Mathf.Cos (mf_ThrowingAngle * Mathf.Deg2Rad)  * mf_ValueDifference, 
-				                                                               ballThroeVelocity * Mathf.Sin (Mathf.Abs (mf_ThrowingAngle) * Mathf.Deg2Rad)  * mf_ValueDifference, 
-				                                                               Mathf.Abs (ballThroeVelocity) * Mathf.Cos (xDiff * Mathf.Deg2Rad) * Mathf.Cos (Mathf.Abs (mf_ThrowingAngle) * Mathf.Deg2Rad)  * mf_ValueDifference);
+			_PlayerCreated.GetComponent<Rigidbody> ().velocity = new Vector3 (ballThroeVelocity * Mathf.Sin (directionAngle * Mathf.Deg2Rad) * Mathf.Cos (mf_ThrowingAngle * Mathf.Deg2Rad)  * mf_DistanceFactor, 
+				                                                               ballThroeVelocity * Mathf.Sin (Mathf.Abs (mf_ThrowingAngle) * Mathf.Deg2Rad)  * mf_DistanceFactor, 
+				                                                               Mathf.Abs (ballThroeVelocity) * Mathf.Cos (directionAngle * Mathf.Deg2Rad) * Mathf.Cos (Mathf.Abs (mf_ThrowingAngle) * Mathf.Deg2Rad)  * mf_DistanceFactor);
 			_Stick.GetComponent<Renderer>().enabled = false;
 			_PlayerCreated.transform.localScale = new Vector3 (1.5f, 1.5f, 1.5f);
 			
