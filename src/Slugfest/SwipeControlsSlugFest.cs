@@ -38,12 +38,12 @@ namespace Slugfest
 		public float _Maxangle = 45f;
 		public Transform _Player;
 		public Transform _PlayerCreated;
-		bool Click;
+		bool mbSwipeEnded;
 		bool mbThrow;
 		bool AfterThrow;
 		RaycastHit hit;
-		float mfXPosition;
-		float mfZPosition;
+		float mfStartScreenX;
+		float mfStartScreenY;
 		float time;
 		public GameState _gameState;
 		public Transform _CreatedPosition;
@@ -106,8 +106,7 @@ namespace Slugfest
 			if (Physics.Raycast (ray, out hit))
 			{
 				screenPosition = _Camera.WorldToScreenPoint (hit.point);
-				Vector3 hitPosition = _Camera.ScreenToWorldPoint (screenPosition);
-				_TrailObject.position = hitPosition;
+				_TrailObject.position = _Camera.ScreenToWorldPoint (screenPosition);
 				_TrailObject.gameObject.SetActive (true);
 			} else
 			{
@@ -127,26 +126,26 @@ namespace Slugfest
 				{
 					mbMousePress = false;
 					mbBallTouch = true;
-					mfXPosition = Camera.main.WorldToScreenPoint (hit.point).x;
-					mfZPosition = Camera.main.WorldToScreenPoint (hit.point).y;
-					mfSaveXDirectionMovement = mfXPosition;
-					mfSaveYDirectionMovement = mfZPosition;
-					Click = false;
+					mfStartScreenX = Camera.main.WorldToScreenPoint (hit.point).x;
+					mfStartScreenY = Camera.main.WorldToScreenPoint (hit.point).y;
+					mfSaveXDirectionMovement = mfStartScreenX;
+					mfSaveYDirectionMovement = mfStartScreenY;
+					mbSwipeEnded = false;
 					mbThrow = false;
 					mfTimeAtMouseGetDown = Time.time;
 				} else if (Input.GetMouseButtonUp (0))
 				{
 					mbBallTouch = false;
-					Click = true;
+					mbSwipeEnded = true;
 					mbThrow = true;
 					mbReadForThrow = false;
-				} else if (!Click && !mbThrow && mbBallTouch && hit.collider.tag == "Ball")
+				} else if (!mbSwipeEnded && !mbThrow && mbBallTouch && hit.collider.tag == "Ball")
 				{
 					
-					Ray ray2 = Camera.main.ScreenPointToRay (Input.mousePosition);
-					RaycastHit hit2;
+					Ray layerRay = Camera.main.ScreenPointToRay (Input.mousePosition);
+					RaycastHit layerHit;
 					// Only colliders on _layer are hit, at any distance.
-					if (Physics.Raycast (ray2, out hit2, Mathf.Infinity, (int)_layer))
+					if (Physics.Raycast (layerRay, out layerHit, Mathf.Infinity, _layer))
 					{
 						if (mbBallTouch)
 						{
@@ -161,14 +160,14 @@ namespace Slugfest
 									// 0, max 45 and the ball at z = -5.5: 45 - 45/5 * 2.5 = 22.5
 									// degrees.
 									mfAngle = _Maxangle - ((_Maxangle - _MinAngle) / ((_BallMaxPosition - _BallMinPosition)) * (_BallMaxPosition - mfBallZPositionAtFlick));
-									_PlayerCreated.position = hit2.point;
-									mfZdirectionVelocity = ((Camera.main.WorldToScreenPoint (hit2.point).y - mfZPosition)) * _ThrowSpeed;
+									_PlayerCreated.position = layerHit.point;
+									mfZdirectionVelocity = ((Camera.main.WorldToScreenPoint (layerHit.point).y - mfStartScreenY)) * _ThrowSpeed;
 									
 									// Dividing by the press duration makes a faster drag give a
 									// faster ball; if the drag lands in the same frame as the
 									// press the duration is zero and the velocity becomes
 									// infinite.
-									Vector3 directionVelocity = new Vector3 ((((Camera.main.WorldToScreenPoint (hit2.point).x - mfXPosition)) * _ThrowSpeed) / mfTimeDurationDownAndUp, 
+									Vector3 directionVelocity = new Vector3 ((((Camera.main.WorldToScreenPoint (layerHit.point).x - mfStartScreenX)) * _ThrowSpeed) / mfTimeDurationDownAndUp, 
 						                                     (mfZdirectionVelocity * Mathf.Tan (mfAngle * Mathf.Deg2Rad)) / mfTimeDurationDownAndUp, 
 						                                     (mfZdirectionVelocity / mfTimeDurationDownAndUp));
 									_PlayerCreated.GetComponent<Rigidbody> ().velocity = directionVelocity;
@@ -187,7 +186,7 @@ namespace Slugfest
 							hit.collider.GetComponent<BallControlsSlugFest> ().mbNotHitted = true;
 							hit.collider.GetComponent<BallControlsSlugFest> ()._BallState = BallControlsSlugFest.BallState.Hit;
 							mbBallTouch = false;
-							Click = true;
+							mbSwipeEnded = true;
 							
 							mbThrow = true;
 							time = Time.time;
