@@ -28,8 +28,8 @@ namespace Slugfest
 				private RaycastHit hit;
 				public float _MinSwapeValue = 2.5f;
 				public float _MaxSwapeValue = 10f;
-				private float mfXPosition;
-				private float mfZPosition;
+				private float mfStartScreenX;
+				private float mfStartScreenY;
 				public Transform _CreatedPosition;
 				private float time;
 				public float _BallMinPosition = -8f;
@@ -42,31 +42,31 @@ namespace Slugfest
 				void Update ()
 				{
 					
-						Ray ray_sw_td = Camera.main.ScreenPointToRay (Input.mousePosition);
-						if (Physics.Raycast (ray_sw_td, out hit)) {            
+						Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+						if (Physics.Raycast (ray, out hit)) {            
 								// Matches the spawned ball by its clone name, so renaming the
 								// prefab stops detection. Pointing at the ball arms a throw and
 								// stores its screen x and y.
 								if("Ball(Clone)" == hit.collider.name)
 								{
 									mbThrow=false;
-									mfXPosition=Camera.main.WorldToScreenPoint(hit.point).x;
-									mfZPosition=Camera.main.WorldToScreenPoint(hit.point).y;
+									mfStartScreenX=Camera.main.WorldToScreenPoint(hit.point).x;
+									mfStartScreenY=Camera.main.WorldToScreenPoint(hit.point).y;
 								}
 								else if("Ball(Clone)" !=hit.collider.name && !mbThrow) 
 								{
-									Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-									RaycastHit hit_ball;
+									Ray layerRay = Camera.main.ScreenPointToRay (Input.mousePosition);
+									RaycastHit layerHit;
 						
-									if (Physics.Raycast (ray, out hit_ball, Mathf.Infinity, (int)_layer)) {
+									if (Physics.Raycast (layerRay, out layerHit, Mathf.Infinity, _layer)) {
 
-											_PlayerCreated.position = hit_ball.point;
+											_PlayerCreated.position = layerHit.point;
 											// Velocity comes from the screen-space drag: x delta ×
 											// 5 × _ThrowSpeed; y delta × half speed for height and
 											// × full speed for depth. A drag of 10 px right and 20
 											// px up at speed 100 gives (5000, 1000, 2000).
-											_PlayerCreated.GetComponent<Rigidbody> ().velocity = new Vector3 ((Camera.main.WorldToScreenPoint (hit_ball.point).x - mfXPosition) * 5 * _ThrowSpeed, (Camera.main.WorldToScreenPoint (hit_ball.point).y - mfZPosition) * _ThrowSpeed / 2, (Camera.main.WorldToScreenPoint (hit_ball.point).y - mfZPosition) * _ThrowSpeed);
-											print (hit_ball.collider.name);
+											_PlayerCreated.GetComponent<Rigidbody> ().velocity = new Vector3 ((Camera.main.WorldToScreenPoint (layerHit.point).x - mfStartScreenX) * 5 * _ThrowSpeed, (Camera.main.WorldToScreenPoint (layerHit.point).y - mfStartScreenY) * _ThrowSpeed / 2, (Camera.main.WorldToScreenPoint (layerHit.point).y - mfStartScreenY) * _ThrowSpeed);
+											print (layerHit.collider.name);
 											time = Time.time;
 											print ("Ball detected");
 											// Disarms, so one flick gives exactly one throw.
@@ -81,10 +81,10 @@ namespace Slugfest
 				private void TrailOnScreen ()
 				{
 						
-						Vector3 Distancerotation;
+						Vector3 screenPosition;
 						Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 						if (Physics.Raycast (ray, out hit)) {
-								Distancerotation = Camera.main.WorldToScreenPoint (hit.point);
+								screenPosition = Camera.main.WorldToScreenPoint (hit.point);
 								_TrailObject.position = hit.point;
 						}
 						
