@@ -40,7 +40,7 @@ namespace Slugfest
         private float testx;
         private float testy;
         private int i;
-        private float mTime;
+        private float mfLastSampleTime;
 
         public enum CollisionStay
         {
@@ -82,8 +82,8 @@ namespace Slugfest
         public float _YDifference;
         private float mfTime;
 
-        private float Xdifference;
-        private float Ydifference;
+        private float mfXStep;
+        private float mfYStep;
 
         private float x;
         private float y;
@@ -104,9 +104,9 @@ namespace Slugfest
         {
             // Samples only every _TimeInterval seconds, but movement is scaled by this frame's
             // deltaTime.
-            if ((Time.time - mTime) > _TimeInterval)
+            if ((Time.time - mfLastSampleTime) > _TimeInterval)
             {
-                mTime = Time.time;
+                mfLastSampleTime = Time.time;
                 // Only the change since the last sample is used, so a steady tilt does not move
                 // the bat.
                 preX = postX;
@@ -152,15 +152,15 @@ namespace Slugfest
                     // sensor jitter.
                     if (Mathf.Abs(mfXVariance) > _MinNotEffectedDiffrence)
                     {
-                        Xdifference = mfXVariance / 10;
+                        mfXStep = mfXVariance / 10;
                     }
                     else
                     {
-                        Xdifference = 0;
+                        mfXStep = 0;
                     }
                     // The 5000 per-second step is far larger than any offset, so MoveTowards
                     // reaches the full offset.
-                    x = Mathf.MoveTowards(_transform.position.x, _transform.position.x + Xdifference, 5000 * Time.deltaTime);
+                    x = Mathf.MoveTowards(_transform.position.x, _transform.position.x + mfXStep, 5000 * Time.deltaTime);
                 }
                 if ((_transform.position.y > _YMinValue && _transform.position.y < _YMaxValue) ||
                        (_transform.position.y < _YMinValue && mfYVariance > 0) ||
@@ -168,14 +168,14 @@ namespace Slugfest
                 {
                     if (Mathf.Abs(mfYVariance) > _MinNotEffectedDiffrence)
                     {
-                        Ydifference = mfYVariance / 10;
+                        mfYStep = mfYVariance / 10;
                     }
                     else
                     {
-                        Ydifference = 0;
+                        mfYStep = 0;
                     }
 
-                    y = Mathf.MoveTowards(_transform.position.y, _transform.position.y + Ydifference, 5000 * Time.deltaTime);
+                    y = Mathf.MoveTowards(_transform.position.y, _transform.position.y + mfYStep, 5000 * Time.deltaTime);
                 }
                 // If an axis was blocked this sample, x or y keeps the bat's current place.
                 _transform.position = new Vector3(x, y, _transform.position.z);
