@@ -612,7 +612,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);
 
 
-            GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(false);
+            GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotion(false);
         }
         else
         {
@@ -629,7 +629,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     void CollisionOnHomeRun()
     {
         AnimationHandlerHomeRunDerby.instance._SadAnimation = AnimationHandlerHomeRunDerby.SadAnimation.WithOutHitAnimation;
-        GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(true);
+        GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotion(true);
         GameStatesmanager.instance.LongestStrek(true);
         // Tie-break home runs count only toward the tie total. They are left out of the home-run
         // stats and the achievement check.
@@ -767,7 +767,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     void CollisionOutHomeRun()
     {
         AnimationHandlerHomeRunDerby.instance._SadAnimation = AnimationHandlerHomeRunDerby.SadAnimation.WithOutHitAnimation;
-        GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(true);
+        GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotion(true);
         GameStatesmanager.instance.LongestStrek(true);
         if (GameManagerHomeRunDerby.instance._GameMode == GameManagerHomeRunDerby.GameMode.TieBreak)
         {
@@ -859,7 +859,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     void LightHit()
     {
         AnimationHandlerHomeRunDerby.instance._SadAnimation = AnimationHandlerHomeRunDerby.SadAnimation.WithOutHitAnimation;
-        GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(true);
+        GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotion(true);
         GameStatesmanager.instance.LongestStrek(true);
         if (GameManagerHomeRunDerby.instance._GameMode == GameManagerHomeRunDerby.GameMode.TieBreak)
         {
@@ -878,7 +878,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             GameStatesmanager.instance._HomeRunCount++;
             GameStatesmanager.instance._TotalHomeRunCountForDerbyMode++;
         }
-        SoundManagerHomeRunDerby.instance.GlassDound();
+        SoundManagerHomeRunDerby.instance.GlassSound();
         Time.timeScale = 1;
         RandomGoodReactionSound = Random.Range(0, 2);
         if (PlayerPrefs.GetInt("SFX") == 0)

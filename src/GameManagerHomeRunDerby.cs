@@ -452,7 +452,7 @@ public class GameManagerHomeRunDerby : MonoBehaviour
 	/// the throw delay becomes 1.75 s and that streak restarts, so this repeats on every third in a
 	/// row. Otherwise it is 0.25 s.
 	/// </summary>
-	public void BatterCelebrationAndEmotionEmotion(bool pHomerun)
+	public void BatterCelebrationAndEmotion(bool pHomerun)
 	{
 		switch(pHomerun)
 		{

@@ -44,7 +44,7 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 	{
 		if(_eOutCondition == eOutCondition.OutStraight)
 		{
-		    GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(false);
+		    GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotion(false);
 			// A ball not in the Hit state reached this wall straight from the pitch, so it gets
 			// the out popup and the reset.
 			if(other.GetComponent<Collider>().gameObject.GetComponent<BallControlsHomeRunDerby>()._BallState != BallControlsHomeRunDerby.BallState.Hit)
@@ -111,7 +111,7 @@ public class OuterWallHomeRunDerby : MonoBehaviour {
 		}
 		else if(_eOutCondition == eOutCondition.OutLeftRightFall)
 		{
-		    GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotionEmotion(false);
+		    GameManagerHomeRunDerby.instance.BatterCelebrationAndEmotion(false);
 		    GameManagerHomeRunDerby.instance._GameOverTime = GameManagerHomeRunDerby.GameOverTime.GameOverState;			// Set GameOverTime
 		    AnimationHandlerHomeRunDerby.instance.PlayerEnable(true);														// Enable Player on GameOverTime
 		    Time.timeScale = 1;												// Let time flow

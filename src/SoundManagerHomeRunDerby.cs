@@ -36,7 +36,7 @@ public static SoundManagerHomeRunDerby instance;
 		// earlier Start can see null.
 		instance=this;
 	}	
-	public void GlassDound()
+	public void GlassSound()
 	{
 		if(_GlassBreckSound!=null&&PlayerPrefs.GetInt("SFX")==0)
 		{
