@@ -68,7 +68,7 @@ public class GameLevelManagerHomeRunDerby : MonoBehaviour {
 	
 	public int[] _TimeToOverCondition;
 	
-	private int TimeCountDownSpeed;
+	private int miWarningStage;
 	
 	public GUITexture[] _StarImage;
 	public GUIText _MultipliyerText;

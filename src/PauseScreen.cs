@@ -46,7 +46,7 @@ public class PauseScreen :GUIItemsManager {
         }
 
         ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Activate;
-        SoundManagerHomeRunDerby.instance.RaiseVolumeatatPause(false);
+        SoundManagerHomeRunDerby.instance.RaiseVolumeAtPause(false);
 
         if (GameManagerHomeRunDerby.instance._GoogleSign == 1)
         {
@@ -300,7 +300,7 @@ public class PauseScreen :GUIItemsManager {
     }
     public override void OnExitAnimationCompleted()
     {
-        SoundManagerHomeRunDerby.instance.RaiseVolumeatatPause(true);
+        SoundManagerHomeRunDerby.instance.RaiseVolumeAtPause(true);
 
 
     }

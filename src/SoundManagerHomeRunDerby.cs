@@ -175,7 +175,7 @@ break;
 	/// <summary>
 	/// true restores full background volume; false drops it to 0.4.
 	/// </summary>
-	public void RaiseVolumeatatPause(bool praisevolume)
+	public void RaiseVolumeAtPause(bool praisevolume)
 	{
 
 		if(praisevolume)
