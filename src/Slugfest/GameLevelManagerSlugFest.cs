@@ -52,7 +52,7 @@ namespace Slugfest
 				public AudioClip _TimeToOverSound;
 				public int[] _TimeToOverCondition;
 				public TimeAboutToOverSound[] _TimeAboutToOverSound;
-				private int TimeCountDownSpeed;
+				private int miWarningStage;
 
 				public Texture[] _Image;
 				public GUITexture[] _StarImage;
@@ -130,15 +130,15 @@ namespace Slugfest
 						// with 15 s left give stage 1. Above stage 0, the previous stage is kept
 						// and the check below fails.
 						if (mfRestrictedTime < _TimeAboutToOverSound [2]._TimeToOverCondition)
-								TimeCountDownSpeed = 2;
+								miWarningStage = 2;
 						else if (mfRestrictedTime < _TimeAboutToOverSound [1]._TimeToOverCondition)						
-								TimeCountDownSpeed = 1;						
+								miWarningStage = 1;						
 						else if (mfRestrictedTime < _TimeAboutToOverSound [0]._TimeToOverCondition)
-								TimeCountDownSpeed = 0;
-						if (mfRestrictedTime < _TimeAboutToOverSound [TimeCountDownSpeed]._TimeToOverCondition) {													
-								if (Time.time - _TimeAboutToOverSound [TimeCountDownSpeed]._Time > _TimeAboutToOverSound [TimeCountDownSpeed]._TimeInterval) {
+								miWarningStage = 0;
+						if (mfRestrictedTime < _TimeAboutToOverSound [miWarningStage]._TimeToOverCondition) {													
+								if (Time.time - _TimeAboutToOverSound [miWarningStage]._Time > _TimeAboutToOverSound [miWarningStage]._TimeInterval) {
 										AudioSource.PlayClipAtPoint (_TimeToOverSound, Vector3.zero);
-										_TimeAboutToOverSound [TimeCountDownSpeed]._Time = Time.time;
+										_TimeAboutToOverSound [miWarningStage]._Time = Time.time;
 								}
 						}
 				}
