@@ -500,7 +500,6 @@ public class BallControlsHomeRunDerby : MonoBehaviour
     #region public methods
     public void BallStartAndEndPosition(bool pStartPosition)
     {
-        bool startPosition = true;
         if (pStartPosition == false)
         {
             mvBallEndPosition = _transform.position;
@@ -513,7 +512,7 @@ public class BallControlsHomeRunDerby : MonoBehaviour
             scorePopUpObject.name = "Score PopUp";
             scorePopUpObject.GetComponent<GUIText>().text = ((int)mfTotalScoreInThatShot).ToString();
         }
-        else if (pStartPosition == startPosition)
+        else if (pStartPosition)
         {
             mvBallStartPosition = _transform.position;
         }

@@ -500,10 +500,8 @@ namespace Slugfest
 		/// </summary>
 		public void BallStartAndEndPosition(bool pStartPosition)
 		{
-			bool startPosition = true;
-			bool endPosition = false;
 			
-			if(pStartPosition == endPosition)
+			if(!pStartPosition)
 			{
 				
 				mvBallEndPosition =  _transform.position; 
@@ -516,7 +514,7 @@ namespace Slugfest
 				
 				
 			}
-			else if (pStartPosition == startPosition)
+			else if (pStartPosition)
 			{
 				mvBallStartPosition = _transform.position;
 			}
